@@ -1,0 +1,7 @@
+namespace BravoNor.Core.AI.AiActions
+{
+    public interface EndTurnActionDescriptor
+    {
+        int PlayerId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace BravoNor.Core.AI
+{
+    public interface AiRngProvider
+    {
+        ulong GetSeed();
+    }
+}

@@ -1,0 +1,11 @@
+using BravoNor.Engine;
+
+namespace BravoNor.Core.AI
+{
+    public interface CardInHandValueCalculator
+    {
+        float GetValueForCardInHand(
+            Entity cardEntity
+        );
+    }
+}

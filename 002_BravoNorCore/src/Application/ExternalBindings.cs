@@ -1,0 +1,9 @@
+using BravoNor.Core.Utilities;
+
+namespace BravoNor.Core.Application
+{
+    public struct ExternalBindings
+    {
+        public CardDataProvider CardDataProvider;
+    }
+}

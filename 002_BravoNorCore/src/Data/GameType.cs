@@ -1,0 +1,9 @@
+namespace BravoNor.Core.Data
+{
+    public enum GameType
+    {
+        Any,
+        PvE,
+        PvP
+    }
+}

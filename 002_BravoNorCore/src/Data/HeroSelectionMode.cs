@@ -1,0 +1,11 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace BravoNor.Core.Data
+{
+    [ExcludeFromCodeCoverage]
+    public enum HeroSelectionMode
+    {
+        PreSelected,
+        PlayerChoice
+    }
+}

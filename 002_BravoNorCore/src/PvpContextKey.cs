@@ -1,0 +1,8 @@
+namespace BravoNor.Core
+{
+    public enum PvpContextKey
+    {
+        LocalService,
+        RemoteService,
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace BravoNor.Core.Serialization
+{
+    public class SerializationException : Exception
+    {
+        public SerializationException(string message) : base(message)
+        {
+        }
+    }
+}

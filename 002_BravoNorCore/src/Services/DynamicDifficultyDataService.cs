@@ -1,0 +1,7 @@
+namespace BravoNor.Core.Services
+{
+	public interface DynamicDifficultyDataService
+	{
+		DynamicDifficultyConfig GetDifficultyConfig(int playerElo);
+	}
+}

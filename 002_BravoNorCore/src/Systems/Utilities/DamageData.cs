@@ -1,0 +1,10 @@
+namespace BravoNor.Core.Systems.Utilities
+{
+	public struct DamageData
+	{
+		public int SourceId;
+		public int TargetId;
+		public int LaneId;
+		public int Damage;
+	}
+}

@@ -1,0 +1,9 @@
+namespace BravoNor.Core.Systems.Utilities
+{
+	public enum MultiplierContext
+	{
+		Default,
+		Attack,
+		Health,
+	}
+}

@@ -1,0 +1,13 @@
+using BravoNor.Engine;
+using BravoNor.Engine.Components;
+
+namespace BravoNor.Core.Systems.Utilities
+{
+    public class OncePerTurnConditionEvaluator : ConditionEvaluator
+    {
+        public bool Evaluate(Condition condition, Entity effectEntity, EntityQueryContext context)
+        {
+            return !effectEntity.HasComponent<TriggeredThisTurn>();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace BravoNor.Core.Systems.Utilities
+{
+	public interface SunCountIncrementor
+	{
+		int GetSunCountIncrement();
+	}
+}

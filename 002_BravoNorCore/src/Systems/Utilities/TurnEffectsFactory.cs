@@ -1,0 +1,9 @@
+using BravoNor.Engine;
+
+namespace BravoNor.Core.Systems.Utilities
+{
+	public interface TurnEffectsFactory
+	{
+		PoolableList<Effect> CreateTurnEffects();
+	}
+}

@@ -1,0 +1,8 @@
+using BravoNor.Engine.Dtos;
+
+namespace BravoNor.Core.Utilities
+{
+	public class AiPlayerSelectionData : PlayerSelectionData
+	{
+	}
+}

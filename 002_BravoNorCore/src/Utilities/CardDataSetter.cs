@@ -1,0 +1,7 @@
+namespace BravoNor.Core.Utilities
+{
+	public interface CardDataSetter
+	{
+		void SetCardData(int cardGuid, CardData data);
+	}
+}

@@ -1,0 +1,9 @@
+using BravoNor.Engine;
+
+namespace BravoNor.Core.Utilities
+{
+	public interface FindFailure
+	{
+		ServiceFailure FindFailure();
+	}
+}

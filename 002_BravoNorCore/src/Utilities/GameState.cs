@@ -1,0 +1,10 @@
+namespace BravoNor.Core.Utilities
+{
+	public enum GameState
+	{
+		Uninitialized,
+		Playing,
+		GameOver,
+		Error
+	}
+}

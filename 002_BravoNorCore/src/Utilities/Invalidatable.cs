@@ -1,0 +1,7 @@
+namespace BravoNor.Core.Utilities
+{
+	public interface Invalidatable
+	{
+		void Invalidate();
+	}
+}

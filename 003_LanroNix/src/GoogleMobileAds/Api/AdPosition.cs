@@ -1,0 +1,11 @@
+/*
+ * Banner placement choices: Top is 0 and Bottom is 1.
+ */
+namespace GoogleMobileAds.Api
+{
+    public enum AdPosition
+    {
+        Top = 0,
+        Bottom = 1
+    }
+}

@@ -1,0 +1,12 @@
+/*
+ * Gender values: Unknown is 0, Male 1, Female 2.
+ */
+namespace GoogleMobileAds.Api
+{
+    public enum Gender
+    {
+        Unknown = 0,
+        Male = 1,
+        Female = 2
+    }
+}

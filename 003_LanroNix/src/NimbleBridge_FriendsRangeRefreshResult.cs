@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.InteropServices;
+
+public class NimbleBridge_FriendsRangeRefreshResult : NimbleBridge_FriendsRefreshResult {
+
+    /////////////////////////////////////////////////////////////////////////
+    // Internal Methods
+    /////////////////////////////////////////////////////////////////////////
+
+    [DllImport ("NimbleCInterface")]
+    private static extern int NimbleBridge_FriendsRangeRefreshResult_getRefreshStartIndex (NimbleBridge_FriendsRangeRefreshResult wrapper);
+
+    [DllImport ("NimbleCInterface")]
+    private static extern int NimbleBridge_FriendsRangeRefreshResult_getRefreshSize (NimbleBridge_FriendsRangeRefreshResult wrapper);
+
+    [DllImport ("NimbleCInterface")]
+    private static extern int NimbleBridge_FriendsRangeRefreshResult_getTotalFriendCount (NimbleBridge_FriendsRangeRefreshResult wrapper);
+
+    [DllImport ("NimbleCInterface")]
+    private static extern bool NimbleBridge_FriendsRangeRefreshResult_isFriendListEndInRefresh (NimbleBridge_FriendsRangeRefreshResult wrapper);
+
+    /////////////////////////////////////////////////////////////////////////
+    // Constructor
+    /////////////////////////////////////////////////////////////////////////
+
+    internal NimbleBridge_FriendsRangeRefreshResult (IntPtr handle) : base (handle) {}
+
+    /////////////////////////////////////////////////////////////////////////
+    // Other Methods
+    /////////////////////////////////////////////////////////////////////////
+
+    public int GetRefreshStartIndex () {
+        return NimbleBridge_FriendsRangeRefreshResult_getRefreshStartIndex (this);
+    }
+
+    public int GetRefreshSize () {
+        return NimbleBridge_FriendsRangeRefreshResult_getRefreshSize (this);
+    }
+
+    public int GetTotalFriendCount () {
+        return NimbleBridge_FriendsRangeRefreshResult_getTotalFriendCount (this);
+    }
+
+    public bool IsFriendListEndInRefresh () {
+        return NimbleBridge_FriendsRangeRefreshResult_isFriendListEndInRefresh (this);
+    }
+}

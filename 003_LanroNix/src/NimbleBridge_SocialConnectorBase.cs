@@ -1,0 +1,6 @@
+public abstract class NimbleBridge_SocialConnectorBase {
+    public enum State {
+        CONNECTED,
+        DISCONNECTED
+    }
+}

@@ -1,0 +1,5 @@
+using AntFarm;
+
+/*********** Callbacks ***********/
+
+public delegate void NimbleUserSearchCallback(NimbleBridge_User[] users, NimbleBridge_Error error);

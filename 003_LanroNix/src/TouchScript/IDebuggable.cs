@@ -1,0 +1,10 @@
+/*
+ * A single read-write DebugMode flag in the TouchScript namespace.
+ */
+namespace TouchScript
+{
+    public interface IDebuggable
+    {
+        bool DebugMode { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace BravoNor.Multiplayer.Config
+{
+    public enum MpCompleteUrl
+    {
+        ImHere,
+        MatchMaking,
+        MatchPoll,
+        PvPPlay,
+        InitGame,
+        PvPPoll,
+        GameComplete,
+        BaseUrl
+    }
+}

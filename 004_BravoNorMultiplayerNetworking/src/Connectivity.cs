@@ -1,0 +1,8 @@
+namespace BravoNor.Multiplayer.Networking
+{
+    public enum Connectivity
+    {
+        Connected,
+        NotConnected
+    }
+}

@@ -1,0 +1,13 @@
+using EventAggregator;
+
+namespace BravoNor.Multiplayer.Networking
+{
+    public interface HttpFactory
+    {
+        IHttp Create();
+        
+        IHttp CreateWithoutUsingUnity();
+
+        IHttp CreateUsingOnlyUnity();
+    }
+}

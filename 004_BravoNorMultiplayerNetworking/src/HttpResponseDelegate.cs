@@ -1,0 +1,4 @@
+namespace BravoNor.Multiplayer.Networking
+{
+    public delegate void HttpResponseDelegate(int status, string body);
+}

@@ -1,0 +1,7 @@
+namespace BravoNor.Multiplayer.Networking
+{
+    public interface IByteExecutable
+    {
+        void Execute(byte[] bytes);
+    }
+}

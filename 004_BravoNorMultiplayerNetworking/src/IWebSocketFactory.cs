@@ -1,0 +1,9 @@
+using WebSocketSharp;
+
+namespace BravoNor.Multiplayer.Networking
+{
+    public interface IWebSocketFactory
+    {
+        WebSocket GetWebsocket();
+    }
+}

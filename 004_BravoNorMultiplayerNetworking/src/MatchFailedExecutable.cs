@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using BravoNor.Engine.Dtos;
+using BravoNor.Engine.Utilities;
+
+namespace BravoNor.Multiplayer.Networking
+{
+    public class MatchFailedExecutable : JsonExecutable, IExecutable
+    {
+        [Inject]
+        public MatchmakingStateUpdateHandler MatchMakingState { private get; set; }
+
+        public Dictionary<string, object> Data { get; set; }
+
+        public void Execute()
+        {
+            MatchMakingState.HandleMakeMatchError(new ServerErrorResponseDto());
+        }
+    }
+}

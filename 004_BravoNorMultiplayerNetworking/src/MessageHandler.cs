@@ -1,0 +1,4 @@
+namespace BravoNor.Multiplayer.Networking
+{
+    public delegate void MessageHandler(byte[] data);
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace BravoNor.Multiplayer.Networking
+{
+    public class MissingStateException : Exception
+    {
+        public MissingStateException(string message) : base(message) {}
+    }
+}

@@ -1,0 +1,12 @@
+namespace BravoNor.Multiplayer.Networking
+{
+    public class PlayIdProvider
+    {
+        int PlayId;
+
+        public virtual int NextPlayId()
+        {
+            return PlayId++;
+        }
+    }
+}

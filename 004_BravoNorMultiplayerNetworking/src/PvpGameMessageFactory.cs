@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace BravoNor.Multiplayer.Networking
+{
+    public class PvpGameMessageFactory
+    {
+        [Inject] public PvpModel PvpModel { private get; set; }
+
+        public virtual Dictionary<string, string> CreateGameMessage()
+        {
+            var dataToPost = new Dictionary<string, string>
+            {
+                {PvPDataKey.GameId, PvpModel.MatchmakingTicket}
+            };
+            return dataToPost;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using BravoNor.Core.Services;
+
+namespace BravoNor.Multiplayer.Networking
+{
+    public class RemoteEndMulliganService : RemotePlayService, EndMulliganService
+    {
+    }
+}

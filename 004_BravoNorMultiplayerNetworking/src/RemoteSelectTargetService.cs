@@ -1,0 +1,9 @@
+using BravoNor.Core.Services;
+
+
+namespace BravoNor.Multiplayer.Networking
+{
+    public class RemoteSelectTargetService : RemotePlayService, SelectTargetService
+    {
+    }
+}

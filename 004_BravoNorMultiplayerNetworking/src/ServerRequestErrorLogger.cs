@@ -1,0 +1,9 @@
+using BravoNor.Engine.Dtos;
+
+namespace BravoNor.Multiplayer.Networking
+{
+    public interface ServerRequestErrorLogger
+    {
+        void LogError(ServerErrorResponseDto serverErrorResponseDto);
+    }
+}

@@ -1,0 +1,148 @@
+using System;
+using EventAggregator;
+using BravoNor.Engine;
+using BravoNor.Engine.Utilities;
+using WebSocketSharp;
+using ErrorEventArgs = WebSocketSharp.ErrorEventArgs;
+
+namespace BravoNor.Multiplayer.Networking
+{
+    public class WebSocketWrapperImpl : IWebSocketWrapper
+    {
+        private const string PVP_CHANNEL = "PVP";
+
+        private readonly IActionRouter Routem;
+        private readonly ChannelLogger Logger;
+        private WebSocket WebSocket;
+
+        private System.Action OnOpenAction;
+        private MessageHandler OnMessageAction;
+        private Action<Exception, string> OnErrorAction;
+        private Action OnCloseAction;
+
+        [Construct]
+        public WebSocketWrapperImpl(IActionRouter routem, ChannelLogger logger)
+        {
+            Routem = routem;
+            Logger = logger;
+        }
+
+        public void ConnectAsync(string url)
+        {
+            Logger.LogDebug(PVP_CHANNEL, string.Format("Connecting to {0}", url));
+
+            WebSocket = new WebSocket(url);
+            WebSocket.OnOpen += OnOpen;
+            WebSocket.OnMessage += OnMessage;
+            WebSocket.OnError += OnError;
+            WebSocket.OnClose += OnClose;
+
+            WebSocket.ConnectAsync();
+        }
+
+        public void SendAsync(string data)
+        {
+            Log(string.Format("Sending string {0}", data));
+
+            WebSocket.SendAsync(data, OnSendAsyncComplete);
+        }
+
+        public void SendAsync(byte[] serializedBytes)
+        {
+            Log(string.Format("Sending bytes"));
+
+            WebSocket.SendAsync(serializedBytes, OnSendAsyncComplete);
+        }
+
+        public void CloseAsync()
+        {
+            WebSocket.CloseAsync();
+        }
+
+        public void Destroy()
+        {
+            Routem.RouteActionToMainThread(ScheduledDestroy);
+        }
+
+        public void RegisterOnMessage(MessageHandler onMessage)
+        {
+            OnMessageAction = onMessage;
+        }
+
+        public void RegisterOnConnected(Action onConnected)
+        {
+            OnOpenAction = onConnected;
+        }
+
+        public void RegisterOnError(Action<Exception, string> onError)
+        {
+            OnErrorAction = onError;
+        }
+
+        public void RegisterOnClose(Action onClose)
+        {
+            OnCloseAction = onClose;
+        }
+
+        private void OnMessage(object sender, MessageEventArgs e)
+        {
+            if (OnMessageAction != null)
+            {
+                Routem.RouteActionToMainThread(delegate { OnMessageAction(e.RawData); });
+            }
+        }
+
+        private void OnSendAsyncComplete(bool result)
+        {
+            Log(string.Format("SendAsync complete: {0}", result));
+        }
+
+        private void Log(string message)
+        {
+            Routem.RouteActionToMainThread(
+                delegate {
+                    Logger.LogDebug(PVP_CHANNEL, message);
+                }
+            );
+        }
+
+        private void OnClose(object sender, CloseEventArgs e)
+        {
+            Log(string.Format("Websocket OnClose"));
+            if (OnCloseAction != null)
+            {
+                Routem.RouteActionToMainThread(OnCloseAction);
+            }
+        }
+
+        private void OnError(object sender, ErrorEventArgs e)
+        {
+            Log(string.Format("Websocket OnError {0}", e.Message));
+            if (OnErrorAction != null)
+            {
+                Routem.RouteActionToMainThread(delegate { OnErrorAction(e.Exception, e.Message); });
+            }
+        }
+
+        private void OnOpen(object sender, EventArgs e)
+        {
+            Log(string.Format("Websocket Connected"));
+            if (OnOpenAction != null)
+            {
+                Routem.RouteActionToMainThread(OnOpenAction);
+            }
+        }
+
+        private void ScheduledDestroy()
+        {
+            if (WebSocket == null) return;
+
+            OnCloseAction = null;
+            OnOpenAction = null;
+            OnMessageAction = null;
+            OnErrorAction = null;
+
+            ((IDisposable) WebSocket)?.Dispose();
+        }
+    }
+}
