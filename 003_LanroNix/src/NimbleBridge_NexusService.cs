@@ -319,9 +319,9 @@ public class NimbleBridge_NexusService {
     [StructLayout(LayoutKind.Sequential)]
     private struct StatusInfoImpl {
         public int status;
-        [MarshalAs(UnmanagedType.VariantBool)]
+        [MarshalAs(UnmanagedType.U1)]
         public bool hasPersonaConflict;
-        [MarshalAs(UnmanagedType.VariantBool)]
+        [MarshalAs(UnmanagedType.U1)]
         public bool hasPersonaIdChanged;
         public System.IntPtr error;
 

@@ -2,6 +2,7 @@ using System;
 using BravoNor.Core.Serialization;
 using strange.extensions.injector.api;
 using BravoNor.Engine;
+using BravoNor.Multiplayer.Config;
 
 namespace BravoNor.Multiplayer.Networking
 {

@@ -76,7 +76,7 @@ namespace BravoNor.Multiplayer.Networking
         {
             foreach (object message in messages)
             {
-                if (GameState.GAMEOVER != GameModel.GameState)
+                if (GameState.GameOver != GameModel.GameState)
                 {
                     ProcessMessage((string)message);
                 }

@@ -7,7 +7,7 @@ namespace BravoNor.Multiplayer.Networking
 {
     public class RemoteStartGameService : BaseService, StartGameService
     {
-        [Inject(PvpContextKey.Local)]
+        [Inject(PvpContextKey.LocalService)]
         public StartGameService LocalStartGameService { private get; set; }
 
         [Inject]

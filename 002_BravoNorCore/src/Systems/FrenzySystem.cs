@@ -5,7 +5,6 @@ using BravoNor.Engine.Components;
 using BravoNor.Engine.Effects;
 using BravoNor.Engine.Queries;
 
-using Inject = global::Inject;
 
 namespace BravoNor.Core.Systems
 {

@@ -6,7 +6,6 @@ using BravoNor.Engine.Effects;
 using BravoNor.Engine.Records;
 using BravoNor.Core.Systems.Utilities;
 
-using Inject = global::Inject;
 
 namespace BravoNor.Core.Systems
 {

@@ -2,7 +2,6 @@ using BravoNor.Core.Systems.Utilities;
 using BravoNor.Engine;
 using BravoNor.Engine.Effects;
 
-using Inject = global::Inject;
 
 namespace BravoNor.Core.Systems
 {

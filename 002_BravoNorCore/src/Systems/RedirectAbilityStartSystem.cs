@@ -4,7 +4,6 @@ using BravoNor.Engine.Effects;
 using BravoNor.Engine.Records;
 using BravoNor.Engine.Components;
 
-using Inject = global::Inject;
 
 namespace BravoNor.Core.Systems
 {

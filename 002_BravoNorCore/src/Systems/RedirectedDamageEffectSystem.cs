@@ -3,7 +3,6 @@ using BravoNor.Engine;
 using BravoNor.Engine.Effects;
 using BravoNor.Engine.Records;
 
-using Inject = global::Inject;
 
 namespace BravoNor.Core.Systems
 {

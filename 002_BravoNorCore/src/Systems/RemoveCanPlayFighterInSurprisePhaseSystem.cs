@@ -4,7 +4,6 @@ using BravoNor.Engine.Effects;
 using BravoNor.Engine.Components;
 using BravoNor.Engine.Queries;
 
-using Inject = global::Inject;
 
 namespace BravoNor.Core.Systems
 {

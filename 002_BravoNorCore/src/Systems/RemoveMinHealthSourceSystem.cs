@@ -3,7 +3,6 @@ using BravoNor.Engine;
 using BravoNor.Engine.Components;
 using BravoNor.Engine.Effects;
 
-using Inject = global::Inject;
 
 namespace BravoNor.Core.Systems
 {

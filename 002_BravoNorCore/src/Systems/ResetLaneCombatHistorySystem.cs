@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 
+using BravoNor.Core.Systems.Utilities;
 using BravoNor.Core.Utilities;
 using BravoNor.Engine;
 using BravoNor.Engine.Components;
 using BravoNor.Engine.Effects;
 using BravoNor.Engine.Queries;
 
-using Inject = global::Inject;
 
 namespace BravoNor.Core.Systems
 {

@@ -7,7 +7,6 @@ using BravoNor.Engine.Queries;
 using BravoNor.Engine.Components;
 using BravoNor.Engine.Records;
 
-using Inject = global::Inject;
 using BravoNor.Core.Systems.Utilities;
 
 namespace BravoNor.Core.Systems

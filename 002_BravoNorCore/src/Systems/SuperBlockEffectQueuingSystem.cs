@@ -6,7 +6,6 @@ using BravoNor.Engine;
 using BravoNor.Engine.Effects;
 using BravoNor.Engine.Components;
 
-using Inject = global::Inject;
 
 namespace BravoNor.Core.Systems
 {

@@ -5,7 +5,6 @@ using BravoNor.Engine.Effects;
 using BravoNor.Engine.Components;
 using BravoNor.Engine.Records;
 
-using Inject = global::Inject;
 
 namespace BravoNor.Core.Systems
 {

@@ -16,5 +16,8 @@ namespace BravoNor.Core.Utilities
 		//pvp errors
 		PvpNetworkError = 5,
 		PvpServerError = 6,
+		PvpCrapped = 7,
+		UnknownPvpError = 8,
+		PVP_RECONNECT_FAILED = 9,
 	}
 }

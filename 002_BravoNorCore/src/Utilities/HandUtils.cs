@@ -19,7 +19,7 @@ namespace BravoNor.Core.Utilities
 			return hand;
 		}
 
-        public static int GetContainingHandId(Entity card)
+        public static int GetContainingHandId(this Entity card)
         {
             var element = card.GetComponent<HandElement>();
             if (element == null)

@@ -1,5 +1,6 @@
 using BravoNor.Engine;
 using BravoNor.Engine.Effects;
+using BravoNor.Engine.Components;
 
 namespace BravoNor.Core.Utilities
 {

@@ -30,7 +30,7 @@ namespace BravoNor.Core.AI.AiActions
             }
             else if (blockingEffect is MainPhaseBlockingEffect)
             {
-                var orderedScriptedPlaysForTurn = ScriptedPlayFinder.FindOrderedScriptedPlaysForCurrentTurn();
+                var orderedScriptedPlaysForTurn = ScriptedPlayFinder.FindOrderedScriptedPlaysForCurrentTurn(false);
                 if (TryPlayScriptedEvents(orderedScriptedPlaysForTurn, playerId)) return;
                 
                 AiStrategyDecider.ChooseMainPhaseStrategy(playerId).EnqueueAiActions(playerId, AiActionQueue);

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using BravoNor.Engine;
 using BravoNor.Engine.Performance;
-using BravoNor.Core.Application.PerfCategories;
+using static BravoNor.Core.Application.PerfCategories;
 
 namespace BravoNor.Core.AI.AiActions
 {

@@ -1,6 +1,6 @@
 using BravoNor.Engine;
 using BravoNor.Engine.Performance;
-using BravoNor.Core.Application.PerfCategories;
+using static BravoNor.Core.Application.PerfCategories;
 using BravoNor.Core.Services;
 
 namespace BravoNor.Core.AI.AiActions

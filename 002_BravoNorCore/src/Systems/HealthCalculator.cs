@@ -1,0 +1,9 @@
+using BravoNor.Engine;
+
+namespace BravoNor.Core
+{
+    public interface HealthCalculator
+    {
+        int CalculateHealth(Component healthComponent);
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using BravoNor.Engine.Effects;
+
+namespace BravoNor.Engine.Components.Data
+{
+    public class ModifiableCounterGroup
+    {
+        public bool IsPersistent;
+        public List<EffectDuration> Durations = new List<EffectDuration>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace BravoNor.Engine
+{
+    public interface DeepCopyable
+    {
+        void DeepCopyFrom(object source, InstanceManager instanceManager);
+    }
+}

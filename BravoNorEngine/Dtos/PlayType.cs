@@ -1,0 +1,51 @@
+namespace BravoNor.Engine.Dtos
+{
+    // Every spelling the files use; names for the same play go to the same service and share a value.
+    // The serializer's own names (Regular...EnchantBoost, CARD...RECRUIT) keep values of their own.
+    public enum PlayType
+    {
+        StartGame,
+        EndTurn,
+        TurnEnd = EndTurn,
+        EndMainPhase = EndTurn,
+        PlayCard,
+        SpecialCard = PlayCard,
+        Mulligan,
+        MulliganCard = Mulligan,
+        MULLIGAN = Mulligan,
+        EndMulligan,
+        MulliganEnd = EndMulligan,
+        SelectTarget,
+        SELECT_TARGET = SelectTarget,
+        SelectRandomTarget,
+        Concede,
+        CONCEDE = Concede,
+        ForceEndTurn,
+        EndSuperblock,
+        SuperblockEnd = EndSuperblock,
+        EndSuperblockPhase = EndSuperblock,
+        PlaySuperblockCard,
+        PlaySuperblock = PlaySuperblockCard,
+        Regular,
+        Shuffle,
+        Upgrade,
+        Boost,
+        ZombieTypes,
+        FusionEnhanceTricks,
+        FusionEnhanceAsh,
+        FusionEnhanceGarg,
+        Pass,
+        PASS = Pass,
+        Disenchant,
+        EnchantBoost,
+        CARD,
+        TRICK,
+        ABILITY,
+        ENCHANTMENT,
+        KEYWORD,
+        TARGETED_ABILITY,
+        TARGETED_KEYWORD,
+        FORECAST,
+        RECRUIT
+    }
+}

@@ -1,0 +1,34 @@
+using BravoNor.Engine.Effects;
+
+namespace BravoNor.Engine
+{
+    // Routes effects from the front of the queue until an unresolved blocking effect, or the game is
+    // lost or conceded. Such an effect is routed once, when it first reaches the front.
+    public class EffectCollectionProcessor
+    {
+        [Inject] public EffectRouter Router { private get; set; }
+
+        public void ProcessEffects(EffectCollection effects)
+        {
+            while (!effects.IsEmpty())
+            {
+                Effect effect = effects.Peek();
+                bool holdsQueue = effect is BlockingEffect || effect is LoseEffect || effect is ConcedeEffect;
+                if (!effect.Routed)
+                {
+                    effect.Routed = true;
+                    Router.Route(effect);
+                }
+                if (holdsQueue && (!effect.IsResolved || !(effect is BlockingEffect)))
+                {
+                    return;
+                }
+                if (effects.Peek() != effect)
+                {
+                    continue;
+                }
+                effects.Shift();
+            }
+        }
+    }
+}

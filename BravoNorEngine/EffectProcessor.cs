@@ -1,0 +1,7 @@
+namespace BravoNor.Engine
+{
+    public interface EffectProcessor
+    {
+        void ProcessEffect(Effect effect);
+    }
+}

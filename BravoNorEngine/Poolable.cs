@@ -1,0 +1,7 @@
+namespace BravoNor.Engine
+{
+    public interface Poolable
+    {
+        void HandleReturnToPool(InstanceManager instanceManager);
+    }
+}

@@ -1,0 +1,792 @@
+/* Stand-in for the native platform SDK's Unity plugin (libNimblePlugin): the NimbleUnity_* functions that 003's
+   bridge classes import. Requests change the state kept in libNimbleCInterface and answer through the callback id
+   that NimbleBridge_CallbackHelper handed out: the handler set by NimbleUnity_setCallbackHandler is
+   called with the id before the request returns, and the *_getData readers answer while it runs. Not the real SDK. */
+#include "nimble.h"
+
+typedef struct { int mode; char *typeId, *partialName; } SearchReq;
+typedef struct { char *groupId, *messageContent; } Outgoing;
+typedef struct { char *name, *shortName, *groupType, *password; Map *attributes; } CreateParams;
+typedef struct { char *userId, *invitedBy, *nucleusId; int64_t timestamp; } GroupUser;
+typedef struct { char *messageId, *senderId, *recipientId, *messageContent, *type, *version, *senderDisplayName; unsigned char read; } InboxMsg;
+typedef struct { int length; char **keys; Persona *values; } PersonaMap;
+
+static R *rs(void *id) { return cur(id); }
+#define OUT_ERR(e) if (e) *(e) = E(r)
+
+API void NimbleUnity_setCallbackHandler(void (*fn)(void *)) { dispatch = fn; }
+
+/* Page [start, start + count) of n items into a NULL-terminated block; the page size goes to r->n[1]. */
+static void **page(void **all, int n, int start, int count, R *r)
+{
+    int k = 0; void **out = calloc((count > 0 ? count : 0) + 1, sizeof(void *));
+    for (int i = start; i < n && k < count; i++) out[k++] = all[i];
+    r->n[0] = start; r->n[1] = k; r->n[2] = n; r->p[0] = out;
+    return out;
+}
+
+/* Nexus */
+static void *conflictId;
+API Err *NimbleUnity_NexusService_initialize(const char *key, void *cb)
+{
+    conflictId = cb;
+    return key && *key ? NULL : mkerr(1, "an anonymous secret key is required");
+}
+API void *NimbleUnity_NexusService_addStatusUpdateListener(void *cb) { addL(L_NEXUS, cb); return cb; }
+API void NimbleUnity_NexusStatusUpdateCallback_getData(void *id, int *status)
+{
+    R *r = rs(id);
+    struct { int status; unsigned char conflict, changed; void *error; } *s = (void *)status;
+    s->status = (int)r->n[0]; s->conflict = 0; s->changed = r->n[2] != 0; s->error = NULL;
+}
+API void NimbleUnity_NexusPersonaConflictCallback_getData(void *id, void **resolver) { *resolver = rs(id)->p[0]; }
+API void NimbleUnity_NexusService_requestPersona(void *cb) { R r = { { &users[me] } }; fire(cb, &r); }
+API void NimbleUnity_NexusPersonaCallback_getData(void *id, Persona *p, void **e)
+{
+    R *r = rs(id);
+    if (r->p[0]) fillPersona(p, r->p[0], 1); else memset(p, 0, sizeof *p);
+    OUT_ERR(e);
+}
+API void NimbleUnity_NexusService_setDisplayName(const char *name, void *cb)
+{
+    R r = { { 0 } };
+    size_t len = name ? strlen(name) : 0;
+    if (len < 3 || len > 32) { r.ec = 3; r.er = "a display name has 3 to 32 characters"; }
+    for (int i = 0; !r.ec && i < nusers; i++)
+        if (i != me && !strcasecmp(users[i].name, name)) { r.ec = 4; r.er = "display name already taken"; }
+    if (!r.ec) snprintf(users[me].name, sizeof users[me].name, "%s", name);
+    r.p[0] = users[me].name;
+    fire(cb, &r);
+}
+API void NimbleUnity_NexusDisplayNameCallback_getData(void *id, void **name, void **e) { R *r = rs(id); *name = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_NexusService_requestServerAuthCode(const char *client, const char *scope, void *cb)
+{
+    R r = { { 0 } };
+    if (!client || !*client) { r.ec = 3; r.er = "a server client id is required"; }
+    else snprintf(r.s, sizeof r.s, "code.%s.%s.%s", users[me].id, client, scope ? scope : "");
+    r.p[0] = r.ec ? NULL : r.s;
+    fire(cb, &r);
+}
+API void NimbleUnity_NexusServerAuthCodeCallback_getData(void *id, void **code, void **e) { R *r = rs(id); *code = r->p[0]; OUT_ERR(e); }
+static void personaMap(char **ids, void *cb)
+{
+    R r = { { 0 } }; int n = 0, k = ucount((const char **)ids);
+    char **keys = strs(k); Persona *vals = calloc(k + 1, sizeof(Persona));
+    for (int i = 0; i < k; i++)
+    {
+        int x = ufind(ids[i]);
+        if (x >= 0) { keys[n] = users[x].id; fillPersona(&vals[n++], &users[x], 0); }
+    }
+    r.p[0] = keys; r.p[1] = vals; r.n[0] = n;
+    fire(cb, &r);
+    free(keys);
+}
+API void NimbleUnity_NexusService_requestPersonaForPersonaIds(char **ids, void *cb) { personaMap(ids, cb); }
+API void NimbleUnity_NexusService_requestPersonaForFriends(const char *auth, char **ids, void *cb) { (void)auth; personaMap(ids, cb); }
+API void NimbleUnity_NexusPersonasCallback_getData(void *id, PersonaMap *m, void **e)
+{
+    R *r = rs(id);
+    m->length = (int)r->n[0]; m->keys = r->p[0]; m->values = r->p[1]; OUT_ERR(e);
+}
+API void NimbleUnity_NexusService_requestPersonaForDisplayName(const char *search, void *cb)
+{
+    R r = { { 0 } }; int n = 0;
+    Persona *found = calloc(MU, sizeof(Persona));
+    for (int pass = 0; search && *search && pass < 2; pass++)
+        for (int i = 0; i < nusers; i++)
+        {
+            int exact = !strcasecmp(users[i].name, search);
+            if (pass == 0 ? exact : !exact && strcasestr(users[i].name, search)) fillPersona(&found[n++], &users[i], 0);
+        }
+    if (!search || !*search) { r.ec = 3; r.er = "empty search"; }
+    r.p[0] = found; r.n[0] = n;
+    fire(cb, &r);
+}
+API void NimbleUnity_NexusPersonaListCallback_getData(void *id, Arr *a, void **e) { R *r = rs(id); a->size = (int)r->n[0]; a->ptr = r->p[0]; OUT_ERR(e); }
+
+/* Nexus e-mail account: log in as the user with that e-mail, register a new one */
+static void conductorLogin(void)
+{
+    if (conductorKind < 0) return;
+    Resolver *res = calloc(1, sizeof *res); strcpy(res->a, "nucleus"); strcpy(res->b, "anonymous");
+    R r = { { res } };
+    fire(conductor[0], &r);
+}
+static void eaAnswer(void *cb, int x, int ec, const char *er)
+{
+    R r = { { 0 } }; r.ec = ec; r.er = er;
+    if (!ec) snprintf(r.s, sizeof r.s, "{\"personaId\":\"%s\",\"displayName\":\"%s\",\"email\":\"%s\"}", users[x].id, users[x].name, users[x].email);
+    r.p[0] = ec ? NULL : r.s;
+    fire(cb, &r);
+}
+static int byEmail(const char *email)
+{
+    for (int i = 0; email && i < nusers; i++)
+        if (!strcasecmp(users[i].email, email)) return i;
+    return -1;
+}
+static void login(const char *email, const char *secret, int withCode, void *cb)
+{
+    int x = byEmail(email);
+    if (x < 0) { eaAnswer(cb, 0, 2, "no account with this e-mail"); return; }
+    if (!secret || !*secret || (withCode && strcmp(secret, users[x].code))) { eaAnswer(cb, 0, 6, withCode ? "wrong code" : "password required"); return; }
+    eaLogged = 1;
+    switchUser(x);
+    conductorLogin();
+    eaAnswer(cb, x, 0, NULL);
+}
+API void NimbleUnity_NexusEAAccount_loginWithPassword(const char *email, const char *pw, void *cb) { login(email, pw, 0, cb); }
+API void NimbleUnity_NexusEAAccount_loginWithCode(const char *email, const char *code, void *cb) { login(email, code, 1, cb); }
+API void NimbleUnity_NexusEAAccount_registerEmail(const char *email, const char *dob, const char *lang, const char *country, void *cb)
+{
+    (void)dob; (void)lang; (void)country;
+    if (!email || !strchr(email, '@')) { eaAnswer(cb, 0, 3, "not an e-mail address"); return; }
+    if (byEmail(email) >= 0) { eaAnswer(cb, 0, 4, "e-mail already registered"); return; }
+    if (nusers == MU) { eaAnswer(cb, 0, 7, "no room for more accounts"); return; }
+    User *u = &users[nusers];
+    snprintf(u->id, sizeof u->id, "%lld", 100000000001LL + nusers); snprintf(u->email, sizeof u->email, "%s", email);
+    snprintf(u->name, sizeof u->name, "Player%s", u->id); strcpy(u->status, "offline"); u->created = tick();
+    snprintf(u->code, sizeof u->code, "%04d", (int)(u->created % 10000));
+    eaAnswer(cb, nusers++, 0, NULL);
+}
+API void NimbleUnity_NexusEAAccount_resendRegistrationCode(const char *email, void *cb)
+{
+    int x = byEmail(email);
+    R r = { { 0 } };
+    if (x < 0 || !users[x].code[0]) { r.ec = 2; r.er = "no registration for this e-mail"; }
+    else { snprintf(r.s, sizeof r.s, "{\"code\":\"%s\"}", users[x].code); r.p[0] = r.s; }
+    fire(cb, &r);
+}
+API void NimbleUnity_NexusEAAccountRequestCallback_getData(void *id, void **data, void **e) { R *r = rs(id); *data = r->p[0]; OUT_ERR(e); }
+
+/* Identity */
+API void NimbleUnity_Identity_requestServerAuthCodeForLegacyOriginToken(const char *ocs, const char *server, const char *scope, void *cb)
+{
+    R r = { { 0 } };
+    if (!ocs || !*ocs) { r.ec = 3; r.er = "a legacy token is required"; }
+    else { snprintf(r.s, sizeof r.s, "code.%s.%s.%s", users[me].id, server ? server : "", scope ? scope : ""); r.p[0] = r.s; }
+    fire(cb, &r);
+}
+API void NimbleUnity_IdentityServerAuthCodeCallback_getData(void *id, void **code, void **e) { R *r = rs(id); *code = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_IdentityAuthenticatorCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+static void setConductor(int kind, void *in, void *out, void *pending) { conductorKind = kind; conductor[0] = in; conductor[1] = out; conductor[2] = pending; }
+API void NimbleUnity_Identity_setAuthenticationConductor_plain(void *in, void *out) { setConductor(0, in, out, NULL); }
+API void NimbleUnity_Identity_setAuthenticationConductor_generic(void *in, void *out) { setConductor(1, in, out, NULL); }
+API void NimbleUnity_Identity_setAuthenticationConductor_migration(void *in, void *out, void *pending) { setConductor(2, in, out, pending); }
+API void NimbleUnity_Identity_AuthenticationLoginCallback_getData(void *id, void **res) { *res = rs(id)->p[0]; }
+API void NimbleUnity_Identity_AuthenticationPendingMigrationCallback_getData(void *id, void **res) { *res = rs(id)->p[0]; }
+API void NimbleUnity_Identity_GenericLoginCallback_getData(void *id, void **res) { *res = rs(id)->p[0]; }
+API void NimbleUnity_Identity_GenericLogoutCallback_getData(void *id, void **res) { *res = rs(id)->p[0]; }
+static void resolve(Resolver *res, void *cb)
+{
+    extern Auth *NimbleBridge_Identity_getAuthenticatorById(const char *);
+    R r = { { NimbleBridge_Identity_getAuthenticatorById(res ? res->a : NULL) } };
+    if (!r.p[0]) { r.ec = 2; r.er = "unknown authenticator"; }
+    fire(cb, &r);
+}
+API void NimbleUnity_MigrationLoginResolver_migrate(Resolver *res, void *cb) { resolve(res, cb); }
+API void NimbleUnity_MigrationLoginResolver_switchAuthenticators(Resolver *res, void *cb) { resolve(res, cb); }
+API void NimbleUnity_PendingMigrationResolver_resume(Resolver *res, void *cb) { resolve(res, cb); }
+
+/* Friends service */
+static void userList(int which, int start, int count, int names, void *cb)
+{
+    R r = { { 0 } }; void *all[MU]; int n = 0;
+    for (int i = 0; i < nusers; i++)
+    {
+        int hit = which == 0 ? rel[me][i] == 1 : which == 1 ? rel[i][me] == 2 : which == 2 ? rel[me][i] == 2 : rel[me][i] == 3;
+        if (!hit) continue;
+        FU *f = malloc(sizeof *f); f->u = &users[i]; f->names = names; all[n++] = f;
+    }
+    void **out = page(all, n, start, count, &r);
+    for (int i = 0; i < n; i++)
+    {
+        int kept = 0;
+        for (int k = 0; out[k]; k++) kept |= out[k] == all[i];
+        if (!kept) free(all[i]);
+    }
+    fire(cb, &r);
+}
+API void NimbleUnity_FriendsService_fetchFriendList(int s, int c, int names, void *cb) { userList(0, s, c, names, cb); }
+API void NimbleUnity_FriendsService_fetchInboundInvitations(int s, int c, int names, void *cb) { userList(1, s, c, names, cb); }
+API void NimbleUnity_FriendsService_fetchOutboundInvitations(int s, int c, int names, void *cb) { userList(2, s, c, names, cb); }
+API void NimbleUnity_FriendsService_fetchBlockedUserList(int s, int c, int names, void *cb) { userList(3, s, c, names, cb); }
+API void NimbleUnity_FriendsUserListCallback_getData(void *id, int *start, int *count, int *total, void **users_, void **e)
+{
+    R *r = rs(id);
+    *start = (int)r->n[0]; *count = (int)r->n[1]; *total = (int)r->n[2]; *users_ = r->p[0]; OUT_ERR(e);
+}
+static void act(int op, const char *uid, void *cb) { const char *er = NULL; int ec = friendAct(op, uid, &er); answer(cb, ec, er); }
+API void NimbleUnity_FriendsService_sendInvitation(const char *u, void *cb) { act(0, u, cb); }
+API void NimbleUnity_FriendsService_acceptInvitation(const char *u, void *cb) { act(1, u, cb); }
+API void NimbleUnity_FriendsService_declineInvitation(const char *u, void *cb) { act(2, u, cb); }
+API void NimbleUnity_FriendsService_cancelOutboundInvitation(const char *u, void *cb) { act(3, u, cb); }
+API void NimbleUnity_FriendsService_deleteFriend(const char *u, void *cb) { act(4, u, cb); }
+API void NimbleUnity_FriendsService_blockUser(const char *u, void *cb) { act(5, u, cb); }
+API void NimbleUnity_FriendsService_unblockUser(const char *u, void *cb) { act(6, u, cb); }
+API void NimbleUnity_FriendsService_checkFriendship(const char *u, void *cb)
+{
+    int x = ufind(u);
+    R r = { { 0 }, { x >= 0 && rel[me][x] == 1 } };
+    if (x < 0) { r.ec = 2; r.er = "no such user"; }
+    fire(cb, &r);
+}
+API void NimbleUnity_FriendsCheckFriendshipCallback_getData(void *id, int *isFriend, void **e) { R *r = rs(id); *isFriend = (int)r->n[0]; OUT_ERR(e); }
+API void NimbleUnity_FriendsGenericCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+
+/* Friends notifications */
+API void NimbleUnity_FriendsNotificationService_connect(void *cb) { connF = 1; answer(cb, 0, NULL); flush(); }
+API void *NimbleUnity_FriendsNotificationService_addFriendsNotificationListener(void *cb) { addL(L_FNOTIF, cb); flush(); return cb; }
+API void *NimbleUnity_FriendsNotificationService_addFriendsDisconnectedListener(void *cb) { addL(L_FDISC, cb); return cb; }
+API void NimbleUnity_FriendsConnectCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+API void NimbleUnity_FriendsDisconnectedCallback_getData(void *id, int *reason) { *reason = (int)rs(id)->n[0]; }
+API void NimbleUnity_FriendsNotificationCallback_getData(void *id, void **n)
+{
+    R *r = rs(id);
+    struct { void *from, *name; int type; } *out = (void *)n;
+    out->from = r->p[0]; out->name = r->p[1]; out->type = (int)r->n[0];
+}
+
+/* Old per-provider friends list */
+API void NimbleUnity_FriendsList_refreshFriendsList(void *fl, Scope *s, void *cb)
+{
+    Refresh *res = calloc(1, sizeof *res);
+    int total = 0, k = ucount((const char **)s->ids);
+    for (int i = 0; i < nusers; i++) total += rel[me][i] == 1;
+    res->ok = 1; res->total = total; res->ids = strs(k > total ? k : total);
+    if (s->kind == 0)
+    {
+        int n = 0, idx = 0;
+        for (int i = 0; i < nusers; i++)
+            if (rel[me][i] == 1 && idx++ >= s->start && n < s->size) res->ids[n++] = users[i].id;
+        res->start = s->start; res->size = n; res->end = s->start + n >= total;
+    }
+    else
+        for (int i = 0, n = 0; i < k; i++)
+        {
+            int x = ufind(s->ids[i]);
+            if (x >= 0 && rel[me][x] == 1) res->ids[n++] = users[x].id; else res->ok = 0;
+        }
+    R r = { { fl, s, res } };
+    fire(cb, &r);
+}
+API void NimbleUnity_FriendsRefreshCallback_getData(void *id, void **fl, void **scope, void **result)
+{
+    R *r = rs(id);
+    *fl = r->p[0]; *scope = r->p[1]; *result = r->p[2];
+}
+
+/* Origin friends (search and invitations by pid) */
+static void userArray(void *cb, int which, const char *q)
+{
+    R r = { { 0 } }; void **a = calloc(MU + 1, sizeof(void *)); int n = 0;
+    for (int i = 0; i < nusers; i++)
+    {
+        int hit = which == 0 ? q && !strcasecmp(users[i].email, q)
+                : which == 1 ? q && *q && !strncasecmp(users[i].name, q, strlen(q))
+                : which == 2 ? rel[me][i] == 2 : rel[i][me] == 2;
+        if (hit && i != me) a[n++] = &users[i];
+    }
+    r.p[0] = a;
+    fire(cb, &r);
+}
+API void NimbleUnity_OriginFriendsService_searchUserByEmail(const char *email, void *cb) { userArray(cb, 0, email); }
+API void NimbleUnity_OriginFriendsService_searchUserByDisplayName(const char *prefix, void *cb) { userArray(cb, 1, prefix); }
+API void NimbleUnity_OriginFriendsService_listFriendInvitationsSent(void *cb) { userArray(cb, 2, NULL); }
+API void NimbleUnity_OriginFriendsService_listFriendInvitationsReceived(void *cb) { userArray(cb, 3, NULL); }
+API void NimbleUnity_NimbleUserSearchCallback_getData(void *id, void **users_, void **e) { R *r = rs(id); *users_ = r->p[0]; OUT_ERR(e); }
+static void originAct(int op, const char *pid, void *cb)
+{
+    const char *er = NULL; int ec = friendAct(op, pid, &er);
+    R r = { { 0 }, { !ec } }; r.ec = ec; r.er = er;
+    fire(cb, &r);
+}
+API void NimbleUnity_OriginFriendsService_sendFriendInvitation(const char *pid, const char *comment, void *cb) { (void)comment; originAct(0, pid, cb); }
+API void NimbleUnity_OriginFriendsService_acceptFriendInvitation(const char *pid, void *cb) { originAct(1, pid, cb); }
+API void NimbleUnity_OriginFriendsService_declineFriendInvitation(const char *pid, void *cb) { originAct(2, pid, cb); }
+static void inviteOut(char **targets, void *cb)
+{
+    R r = { { 0 }, { ucount((const char **)targets) > 0 } };
+    if (!r.n[0]) { r.ec = 3; r.er = "no targets"; }
+    fire(cb, &r);
+}
+API void NimbleUnity_OriginFriendsService_sendInvitationOverEmail(char **t, const char *title, const char *msg, void *cb) { (void)title; (void)msg; inviteOut(t, cb); }
+API void NimbleUnity_OriginFriendsService_sendInvitationOverSMS(char **t, const char *msg, void *cb) { (void)msg; inviteOut(t, cb); }
+API void NimbleUnity_NimbleFriendInvitationCallback_getData(void *id, int *sent, void **e) { R *r = rs(id); *sent = (int)r->n[0]; OUT_ERR(e); }
+
+/* Presence */
+API void NimbleUnity_PresenceService_connect(void *cb) { connP = 1; answer(cb, 0, NULL); }
+API void *NimbleUnity_PresenceService_addPresenceUpdatedListener(void *cb) { addL(L_PRES, cb); return cb; }
+API void *NimbleUnity_PresenceService_addPresenceErrorListener(void *cb) { addL(L_PERR, cb); return cb; }
+API void NimbleUnity_PresenceCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+API void NimbleUnity_PresenceStatusCallback_getData(void *id, void **pid, void **status) { R *r = rs(id); *pid = r->p[0]; *status = r->p[1]; }
+API void NimbleUnity_PresenceErrorCallback_getData(void *id, void **e, void **data) { R *r = rs(id); OUT_ERR(e); *data = r->p[1]; }
+
+/* Groups */
+static void notice(Group *g, int type, int who)
+{
+    if (!g->chan) return;
+    Msg n = { 1, type };
+    g->chan->mem[who] = type == 2;
+    post(g->chan, &n, who);
+}
+static void setRole(Group *g, int x, int role)
+{
+    int was = g->role[x] == 1 || g->role[x] == 2, is = role == 1 || role == 2;
+    g->role[x] = role; g->by[x] = me; g->ts[x] = tick(); g->lastAccess = g->ts[x];
+    if (was != is) notice(g, is ? 2 : role == 5 ? 3 : 4, x);
+}
+static Group *create(const char *name, const char *shortName, const char *type, const char *pw, Map *attrs, R *r)
+{
+    if (!name || !*name) { r->ec = 3; r->er = "a group needs a name"; return NULL; }
+    for (int i = 0; i < MG; i++)
+        if (groups[i].used && !strcasecmp(groups[i].name, name)) { r->ec = 4; r->er = "group name already taken"; return NULL; }
+    for (int i = 0; i < MG; i++)
+        if (!groups[i].used)
+        {
+            Group *g = &groups[i]; memset(g, 0, sizeof *g);
+            g->used = 1; g->creator = me; g->created = tick();
+            snprintf(g->id, sizeof g->id, "g%d", i + 1); snprintf(g->key, sizeof g->key, "join-%s-%lld", g->id, (long long)(g->created % 100000));
+            snprintf(g->name, sizeof g->name, "%s", name); snprintf(g->shortName, sizeof g->shortName, "%s", shortName ? shortName : "");
+            snprintf(g->type, sizeof g->type, "%s", type ? type : ""); snprintf(g->password, sizeof g->password, "%s", pw ? pw : "");
+            g->opt[1] = !*g->password; g->opt[2] = 1; g->opt[3] = *g->password != 0; g->opt[4] = 1;
+            for (int k = 0; attrs && k < attrs->length && g->nattr < 8; k++, g->nattr++)
+            {
+                snprintf(g->attr[g->nattr][0], 48, "%s", attrs->keys[k]); snprintf(g->attr[g->nattr][1], 48, "%s", attrs->values[k]);
+            }
+            g->chan = newChan(0, g->name);
+            setRole(g, me, 2);
+            return g;
+        }
+    r->ec = 7; r->er = "no room for more groups";
+    return NULL;
+}
+API void NimbleUnity_GroupService_createGroup(const char *name, const char *shortName, const char *type, const char *pw, void *cb)
+{
+    R r = { { 0 } }; r.p[0] = create(name, shortName, type, pw, NULL, &r); fire(cb, &r);
+}
+API void NimbleUnity_GroupService_createGroupWithParams(CreateParams p, void *cb)
+{
+    R r = { { 0 } }; r.p[0] = create(p.name, p.shortName, p.groupType, p.password, p.attributes, &r); fire(cb, &r);
+}
+static void groupList(int role, int start, int count, const SearchReq *q, void *cb)
+{
+    R r = { { 0 } }; void *all[MG]; int n = 0;
+    for (int i = 0; i < MG; i++)
+    {
+        Group *g = &groups[i];
+        if (!g->used) continue;
+        int hit = q ? (!q->typeId || !*q->typeId || !strcmp(q->typeId, g->type)) && (!q->partialName || strcasestr(g->name, q->partialName))
+                      && (q->mode != 1 || g->opt[1]) && (q->mode != 2 || g->role[me] != 5)
+                    : role == 1 ? g->role[me] == 1 || g->role[me] == 2 : g->role[me] == role;
+        if (hit) all[n++] = g;
+    }
+    page(all, n, start, count, &r);
+    fire(cb, &r);
+}
+API void NimbleUnity_GroupService_fetchUserGroups(int s, int c, void *cb) { groupList(1, s, c, NULL, cb); }
+API void NimbleUnity_GroupService_fetchUserInvitations(int s, int c, void *cb) { groupList(3, s, c, NULL, cb); }
+API void NimbleUnity_GroupService_fetchUserJoinRequests(int s, int c, void *cb) { groupList(4, s, c, NULL, cb); }
+API void NimbleUnity_GroupService_searchGroup(SearchReq q, int s, int c, void *cb) { groupList(0, s, c, &q, cb); }
+API void NimbleUnity_GroupsGroupListCallback_getData(void *id, int *start, int *count, void **groups_, void **e)
+{
+    R *r = rs(id); *start = (int)r->n[0]; *count = (int)r->n[1]; *groups_ = r->p[0]; OUT_ERR(e);
+}
+API void NimbleUnity_GroupsDetailedGroupListCallback_getData(void *id, int *start, int *count, void **groups_, void **e)
+{
+    NimbleUnity_GroupsGroupListCallback_getData(id, start, count, groups_, e);
+}
+API void NimbleUnity_GroupsGroupCreationCallback_getData(void *id, void **g, void **e) { R *r = rs(id); *g = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_GroupsGroupDetailsCallback_getData(void *id, void **g, void **e) { R *r = rs(id); *g = r->p[0]; OUT_ERR(e); }
+static int member(Group *g, int x) { return g->role[x] == 1 || g->role[x] == 2; }
+/* Checks shared by the group requests: the group exists, I own it (need 1) or am in it (need 2), the user exists. */
+static int check(Group *g, int need, const char *uid, int *x, R *r)
+{
+    r->p[0] = g; r->p[1] = (void *)(uid ? uid : users[me].id);
+    if (!g || !g->used) { r->ec = 2; r->er = "no such group"; }
+    else if (need == 1 && g->role[me] != 2) { r->ec = 8; r->er = "only the owner may do this"; }
+    else if (need == 2 && !member(g, me)) { r->ec = 8; r->er = "not a member"; }
+    else if (uid && (*x = ufind(uid)) < 0) { r->ec = 2; r->er = "no such user"; }
+    return !r->ec;
+}
+static void join(Group *g, int x, const char *pw, const char *key, int byOwner, void *cb)
+{
+    R r = { { g, users[x].id }, { 2 } };
+    if (!g || !g->used) { r.ec = 2; r.er = "no such group"; }
+    else if (g->role[x] == 5) { r.ec = 8; r.er = "banned from this group"; }
+    else if (member(g, x)) { r.ec = 4; r.er = "already a member"; }
+    else if (!byOwner && g->opt[3] && strcmp(pw ? pw : "", g->password) && strcmp(key ? key : "", g->key)) { r.ec = 6; r.er = "wrong password"; }
+    else if (byOwner || g->opt[1] || g->role[x] == 3 || (key && !strcmp(key, g->key)) || (g->opt[3] && !strcmp(pw ? pw : "", g->password)))
+    { setRole(g, x, 1); r.n[0] = 0; }
+    else if (g->opt[4]) { setRole(g, x, 4); r.n[0] = 1; }
+    else { r.ec = 8; r.er = "this group takes no new members"; }
+    fire(cb, &r);
+}
+API void NimbleUnity_Group_join(Group *g, const char *pw, const char *key, void *cb) { join(g, me, pw, key, 0, cb); }
+/* Called as AddUser(userId, password): the owner adds that user. */
+API void NimbleUnity_Group_addUser(Group *g, const char *userId, const char *pw, void *cb)
+{
+    int x = -1; R r = { { 0 } };
+    (void)pw;
+    if (!check(g, 1, userId, &x, &r)) { r.n[0] = 2; fire(cb, &r); return; }
+    join(g, x, NULL, NULL, 1, cb);
+}
+API void NimbleUnity_GroupsGroupJoinCallback_getData(void *id, void **g, void **uid, int *result, void **e)
+{
+    R *r = rs(id); *g = r->p[0]; *uid = r->p[1]; *result = (int)r->n[0]; OUT_ERR(e);
+}
+API void NimbleUnity_Group_leave(Group *g, void *cb)
+{
+    int x; R r = { { 0 } };
+    if (check(g, 2, NULL, &x, &r))
+    {
+        if (g->role[me] == 2)
+            for (int i = 0; i < nusers; i++)
+                if (g->role[i] == 1) { g->role[i] = 2; break; }
+        setRole(g, me, 0);
+        int left = 0;
+        for (int i = 0; i < nusers; i++) left += member(g, i);
+        if (!left) { g->used = 0; if (g->chan) g->chan->used = 0; }
+    }
+    fire(cb, &r);
+}
+/* op on another user: needs role `from` (-1 = any but members), moves them to role `to`. */
+static void userOp(Group *g, const char *uid, int from, int to, void *cb)
+{
+    int x = -1; R r = { { 0 } };
+    if (check(g, to == 3 ? 2 : 1, uid, &x, &r))
+    {
+        if (to == 3 && !g->opt[2] && g->role[me] != 2) { r.ec = 8; r.er = "members may not invite to this group"; }
+        else if (from == -1 ? member(g, x) || g->role[x] == to : from == 1 ? g->role[x] != 1 : g->role[x] != from)
+        { r.ec = 3; r.er = "the user is not in the right state for this"; }
+        else setRole(g, x, to);
+    }
+    fire(cb, &r);
+}
+API void NimbleUnity_Group_removeUser(Group *g, const char *u, void *cb) { userOp(g, u, 1, 0, cb); }
+API void NimbleUnity_Group_inviteUser(Group *g, const char *u, void *cb) { userOp(g, u, -1, 3, cb); }
+API void NimbleUnity_Group_cancelInvitation(Group *g, const char *u, void *cb) { userOp(g, u, 3, 0, cb); }
+API void NimbleUnity_Group_approveJoinRequest(Group *g, const char *u, void *cb) { userOp(g, u, 4, 1, cb); }
+API void NimbleUnity_Group_denyJoinRequest(Group *g, const char *u, void *cb) { userOp(g, u, 4, 0, cb); }
+API void NimbleUnity_Group_unbanUser(Group *g, const char *u, void *cb) { userOp(g, u, 5, 0, cb); }
+API void NimbleUnity_Group_banUser(Group *g, const char *u, void *cb)
+{
+    int x = -1; R r = { { 0 } };
+    if (check(g, 1, u, &x, &r) && x != me) setRole(g, x, 5);
+    else if (!r.ec) { r.ec = 3; r.er = "cannot ban yourself"; }
+    fire(cb, &r);
+}
+API void NimbleUnity_GroupsGroupUserCallback_getData(void *id, void **g, void **uid, void **e) { R *r = rs(id); *g = r->p[0]; *uid = r->p[1]; OUT_ERR(e); }
+static void users_(Group *g, int role, int start, int count, void *cb)
+{
+    R r = { { g } }; int x, n = 0, k = 0;
+    GroupUser *all = calloc(MU, sizeof(GroupUser));
+    if (check(g, 2, NULL, &x, &r))
+        for (int i = 0; i < nusers; i++)
+        {
+            if (role == 1 ? !member(g, i) : g->role[i] != role) continue;
+            if (n++ < start || k >= count) continue;
+            all[k++] = (GroupUser){ users[i].id, g->by[i] == i ? "" : users[g->by[i]].id, users[i].id, g->ts[i] };
+        }
+    r.p[0] = g; r.p[1] = all; r.n[0] = start; r.n[1] = k;
+    fire(cb, &r);
+}
+API void NimbleUnity_Group_fetchMembers(Group *g, int s, int c, void *cb) { users_(g, 1, s, c, cb); }
+API void NimbleUnity_Group_fetchInvitations(Group *g, int s, int c, void *cb) { users_(g, 3, s, c, cb); }
+API void NimbleUnity_Group_fetchJoinRequests(Group *g, int s, int c, void *cb) { users_(g, 4, s, c, cb); }
+API void NimbleUnity_Group_fetchBannedUsers(Group *g, int s, int c, void *cb) { users_(g, 5, s, c, cb); }
+API void NimbleUnity_GroupsGroupUserListCallback_getData(void *id, void **g, int *start, int *count, Arr *a, void **e)
+{
+    R *r = rs(id); *g = r->p[0]; *start = (int)r->n[0]; *count = (int)r->n[1]; a->size = (int)r->n[1]; a->ptr = r->p[1]; OUT_ERR(e);
+}
+API void NimbleUnity_Group_remove(Group *g, void *cb)
+{
+    int x; R r = { { 0 } };
+    if (check(g, 1, NULL, &x, &r)) { g->used = 0; if (g->chan) g->chan->used = 0; }
+    fire(cb, &r);
+}
+API void NimbleUnity_Group_setAttribute(Group *g, const char *k, const char *v, void *cb)
+{
+    int x, i = 0; R r = { { 0 } };
+    if (check(g, 1, NULL, &x, &r))
+    {
+        while (i < g->nattr && strcmp(g->attr[i][0], k)) i++;
+        if (i == 8) { r.ec = 7; r.er = "no room for more attributes"; }
+        else { snprintf(g->attr[i][0], 48, "%s", k); snprintf(g->attr[i][1], 48, "%s", v ? v : ""); if (i == g->nattr) g->nattr++; }
+    }
+    fire(cb, &r);
+}
+API void NimbleUnity_Group_updateJoinOptions(Group *g, int freeJoin, int canInvite, int pwd, int canRequest, void *cb)
+{
+    int x; R r = { { 0 } };
+    if (check(g, 1, NULL, &x, &r)) { g->opt[0] = 1; g->opt[1] = freeJoin; g->opt[2] = canInvite; g->opt[3] = pwd; g->opt[4] = canRequest; }
+    fire(cb, &r);
+}
+API void NimbleUnity_GroupsGenericCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+API void NimbleUnity_Group_fetchDetails(Group *g, void *cb) { int x; R r = { { 0 } }; check(g, 0, NULL, &x, &r); fire(cb, &r); }
+API void NimbleUnity_Group_fetchJoinOptions(Group *g, void *cb) { NimbleUnity_Group_fetchDetails(g, cb); }
+API void NimbleUnity_GroupsGroupJoinOptionsCallback_getData(void *id, void **g, int *freeJoin, int *canInvite, int *pwd, int *canRequest, void **e)
+{
+    R *r = rs(id); Group *gr = r->p[0];
+    *g = gr; *freeJoin = gr && gr->opt[1]; *canInvite = gr && gr->opt[2]; *pwd = gr && gr->opt[3]; *canRequest = gr && gr->opt[4]; OUT_ERR(e);
+}
+
+/* Messaging service */
+API void NimbleUnity_MessagingService_connect(void *cb, void *errId, void *discId)
+{
+    R r = { { 0 } }; void **a = calloc(MC, sizeof(void *)); int n = 0;
+    connM = 1; msgErrId = errId; msgDiscId = discId;
+    for (int i = 0; i < MC; i++)
+        if (chans[i].used && chans[i].mem[me]) a[n++] = &chans[i];
+    r.p[0] = a; r.n[0] = n;
+    fire(cb, &r);
+    flush();
+}
+API void NimbleUnity_MessagingConnectCallback_getData(void *id, Arr *a, void **e) { R *r = rs(id); a->size = (int)r->n[0]; a->ptr = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_MessagingDisconnectedCallback_getData(void *id, int *reason) { *reason = (int)rs(id)->n[0]; }
+API void NimbleUnity_MessagingGenericCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+API void *NimbleUnity_MessagingService_addChatInvitationReceivedListener(void *cb) { addL(L_CHATINV, cb); flush(); return cb; }
+API void *NimbleUnity_MessagingService_addMessageReceivedListener(void *cb) { addL(L_MSG, cb); flush(); return cb; }
+API void NimbleUnity_MessagingService_initiateChat(char **ids, void *cb)
+{
+    int n = ucount((const char **)ids), xs[MU], k = 0;
+    if (!connM) { answer(cb, 5, "messaging not connected"); return; }
+    for (int i = 0; i < n; i++)
+        if ((xs[k++] = ufind(ids[i])) < 0 || k == MU) { answer(cb, 2, "no such user"); return; }
+    if (!k) { answer(cb, 3, "nobody to chat with"); return; }
+    char name[64]; snprintf(name, sizeof name, "Chat of %s", users[me].name);
+    Chan *c = newChan(1, name);
+    if (!c) { answer(cb, 7, "no room for more channels"); return; }
+    c->mem[me] = 1;
+    for (int i = 0; i < k; i++) c->mem[xs[i]] = 1;
+    answer(cb, 0, NULL);
+    for (int i = 0; i < k; i++)
+        if (xs[i] != me) event(xs[i], EV_CHATINV, me, 0, c, NULL);
+}
+API void NimbleUnity_ChatInvitationReceivedCallback_getData(void *id, void **inv)
+{
+    R *r = rs(id); Chan *c = r->p[2];
+    char **m = strs(MU); int n = 0;
+    for (int i = 0; c && i < nusers; i++)
+        if (c->mem[i]) m[n++] = users[i].id;
+    inv[0] = c; inv[1] = r->p[0]; inv[2] = m;
+}
+API void NimbleUnity_MessagingService_sendMessage(Msg *m, void *cb)
+{
+    int x = m && m->kind == 2 ? ufind(m->recipient) : -1;
+    if (!connM) { answer(cb, 5, "messaging not connected"); return; }
+    if (x < 0) { answer(cb, 2, "a direct message needs a known recipient"); return; }
+    Msg *sent = post(NULL, m, me);
+    answer(cb, 0, NULL);
+    event(x, EV_MSG, me, 0, NULL, sent);
+}
+API void NimbleUnity_MessageReceivedCallback_getData(void *id, void **m) { *m = rs(id)->p[3]; }
+
+/* Messaging channels */
+static int inChan(Chan *c, R *r)
+{
+    r->p[0] = c;
+    if (!c || !c->used) { r->ec = 2; r->er = "no such channel"; }
+    else if (!c->mem[me]) { r->ec = 8; r->er = "not a member of this channel"; }
+    return !r->ec;
+}
+API void NimbleUnity_MessagingChannel_leave(Chan *c, void *cb)
+{
+    R r = { { 0 } };
+    if (inChan(c, &r)) { Msg n = { 1, 4 }; post(c, &n, me); c->mem[me] = 0; if (c->lidOwner == me) c->lid = NULL; }
+    fire(cb, &r);
+}
+API void NimbleUnity_MessagingChannel_subscribe(Chan *c, void *cb, void *listener)
+{
+    R r = { { 0 } };
+    if (inChan(c, &r)) { c->lid = listener; c->lidOwner = me; }
+    fire(cb, &r);
+}
+API void NimbleUnity_MessagingChannel_unsubscribe(Chan *c, void *cb)
+{
+    R r = { { 0 } };
+    if (inChan(c, &r)) c->lid = NULL;
+    fire(cb, &r);
+}
+API void NimbleUnity_MessagingChannelCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+static void history(Chan *c, int count, int64_t before, void *cb)
+{
+    R r = { { 0 } };
+    Msg **out = calloc((count > 0 ? count : 0) + 1, sizeof(Msg *));
+    if (inChan(c, &r))
+    {
+        int end = c->nh, n = 0;
+        while (end > 0 && before && c->hist[end - 1]->ts >= before) end--;
+        for (int i = end - count > 0 ? end - count : 0; i < end; i++) out[n++] = c->hist[i];
+    }
+    r.p[1] = out;
+    fire(cb, &r);
+}
+API void NimbleUnity_MessagingChannel_fetchMessageHistory(Chan *c, int count, void *cb) { history(c, count, 0, cb); }
+API void NimbleUnity_MessagingChannel_fetchMessageHistoryWithTimestamp(Chan *c, int count, int64_t ts, void *cb) { history(c, count, ts, cb); }
+API void NimbleUnity_MessagingFetchMessagesCallback_getData(void *id, void **c, void **msgs, void **e) { R *r = rs(id); *c = r->p[0]; *msgs = r->p[1]; OUT_ERR(e); }
+API void NimbleUnity_MessagingChannel_sendMessage(Chan *c, Msg *m, void *cb)
+{
+    R r = { { 0 } };
+    if (inChan(c, &r))
+    {
+        if (!m) { r.ec = 3; r.er = "no message"; }
+        else r.p[1] = post(c, m, me);
+    }
+    fire(cb, &r);
+}
+API void NimbleUnity_MessagingSendMessageCallback_getData(void *id, void **c, void **m, void **e) { R *r = rs(id); *c = r->p[0]; *m = r->p[1]; OUT_ERR(e); }
+API void NimbleUnity_MessagingMessageReceivedCallback_getData(void *id, void **c, void **m) { R *r = rs(id); *c = r->p[0]; *m = r->p[1]; }
+static void mute(Chan *c, const char *uid, int on, void *cb)
+{
+    R r = { { 0 } }; int x = ufind(uid);
+    if (inChan(c, &r) && x < 0) { r.ec = 2; r.er = "no such user"; }
+    if (!r.ec) c->muted[x] = on;
+    r.p[1] = (void *)uid;
+    fire(cb, &r);
+}
+API void NimbleUnity_MessagingChannel_muteUser(Chan *c, const char *u, void *cb) { mute(c, u, 1, cb); }
+API void NimbleUnity_MessagingChannel_unmuteUser(Chan *c, const char *u, void *cb) { mute(c, u, 0, cb); }
+API void NimbleUnity_MessagingMuteUserCallback_getData(void *id, void **c, void **u, void **e) { R *r = rs(id); *c = r->p[0]; *u = r->p[1]; OUT_ERR(e); }
+API void NimbleUnity_MessagingChannel_fetchMembers(Chan *c, void *cb)
+{
+    R r = { { 0 } }; char **m = strs(MU); int n = 0;
+    if (inChan(c, &r))
+        for (int i = 0; i < nusers; i++)
+            if (c->mem[i]) m[n++] = users[i].id;
+    r.p[1] = m;
+    fire(cb, &r);
+    free(m);
+}
+API void NimbleUnity_MessagingChannelFetchMembersCallback_getData(void *id, void **c, void **m, void **e) { R *r = rs(id); *c = r->p[0]; *m = r->p[1]; OUT_ERR(e); }
+
+/* Inbox */
+static void fetchInbox(void *cb, int offset, int max)
+{
+    R r = { { 0 } }; int n = 0, k = 0;
+    InboxMsg *out = calloc(max > 0 ? max : 1, sizeof(InboxMsg));
+    for (int i = 0; i < MI; i++)
+    {
+        Inbox *m = &inbox[i];
+        if (!m->used || m->to != me) continue;
+        if (n++ < offset || k >= max) continue;
+        out[k++] = (InboxMsg){ m->id, m->sender, users[m->to].id, m->content, m->type, "1", m->senderName, (unsigned char)m->read };
+    }
+    r.p[0] = out; r.n[0] = k; r.n[1] = offset + k < n ? offset + k : -1;
+    fire(cb, &r);
+}
+API void NimbleUnity_InboxService_fetchInboxMessages(void *cb, int max) { fetchInbox(cb, 0, max); }
+API void NimbleUnity_InboxService_fetchInboxMessagesWithCursor(void *cb, Cursor *c, int max) { fetchInbox(cb, c ? c->offset : 0, max); }
+API void NimbleUnity_MessagingFetchInboxCallback_getData(void *id, Arr *a, void **cursor, void **e)
+{
+    R *r = rs(id); Cursor *c = NULL;
+    if (r->n[1] >= 0 && r->p[0]) { c = malloc(sizeof *c); c->offset = (int)r->n[1]; }
+    a->size = (int)r->n[0]; a->ptr = r->p[0]; *cursor = c; OUT_ERR(e);
+}
+static void inboxEach(char **ids, int del, int read, void *cb)
+{
+    int idx[MI], n = ucount((const char **)ids);
+    for (int i = 0; i < n; i++)
+    {
+        idx[i] = -1;
+        for (int k = 0; k < MI; k++)
+            if (inbox[k].used && inbox[k].to == me && !strcmp(inbox[k].id, ids[i])) idx[i] = k;
+        if (idx[i] < 0) { answer(cb, 2, "no such inbox message"); return; }
+    }
+    for (int i = 0; i < n; i++)
+        if (del) inbox[idx[i]].used = 0; else inbox[idx[i]].read = read;
+    answer(cb, 0, NULL);
+}
+API void NimbleUnity_InboxService_deleteMessages(char **ids, void *cb) { inboxEach(ids, 1, 0, cb); }
+API void NimbleUnity_InboxService_updateReadStatus(char **ids, int read, void *cb) { inboxEach(ids, 0, read, cb); }
+API void NimbleUnity_MessagingInboxCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+static void broadcastAnswer(Bc *b, void *cb, int ec, const char *er)
+{
+    R r = { { 0 } }; r.ec = ec; r.er = er;
+    if (b)
+    {
+        Broadcast *out = calloc(1, sizeof *out);
+        *out = (Broadcast){ b->id, b->sender, b->status, { 1, &b->ev }, b->created, b->created };
+        r.p[0] = out; r.n[0] = 1;
+    }
+    fire(cb, &r);
+}
+API void NimbleUnity_InboxService_sendBroadcastMessage(Outgoing o, void *cb)
+{
+    Group *g = NULL;
+    for (int i = 0; i < MG; i++)
+        if (groups[i].used && o.groupId && !strcmp(groups[i].id, o.groupId)) g = &groups[i];
+    if (!g || !member(g, me)) { broadcastAnswer(NULL, cb, g ? 8 : 2, g ? "not a member of this group" : "no such group"); return; }
+    if (nbcs == MB) { broadcastAnswer(NULL, cb, 7, "no room for more broadcasts"); return; }
+    Bc *b = &bcs[nbcs++];
+    snprintf(b->id, sizeof b->id, "b%d", nbcs); strcpy(b->sender, users[me].id); strcpy(b->group, g->id); strcpy(b->status, "SENT");
+    b->created = tick(); b->ev = (BEvent){ "SENT", b->created };
+    for (int i = 0; i < nusers; i++)
+        if (member(g, i)) deliver(i, me, "BROADCAST", o.messageContent ? o.messageContent : "");
+    broadcastAnswer(b, cb, 0, NULL);
+}
+API void NimbleUnity_InboxService_fetchBroadcast(const char *bid, void *cb)
+{
+    for (int i = 0; i < nbcs; i++)
+        if (bid && !strcmp(bcs[i].id, bid)) { broadcastAnswer(&bcs[i], cb, 0, NULL); return; }
+    broadcastAnswer(NULL, cb, 2, "no such broadcast");
+}
+API void NimbleUnity_MessagingBroadcastCallback_getData(void *id, Arr *a, void **e) { R *r = rs(id); a->size = (int)r->n[0]; a->ptr = r->p[0]; OUT_ERR(e); }
+
+/* Facebook, Facebook 2 and Google sign-in */
+static void fbLogin(void)
+{
+    if (fbOpen) return;
+    extern void NimbleBridge_Facebook_refreshSession(const char *, double);
+    char t[64]; snprintf(t, sizeof t, "fb.%s", users[me].id);
+    NimbleBridge_Facebook_refreshSession(t, (double)time(NULL) + 86400);
+}
+static void json(void *cb, int ec, const char *er, const char *fmt, const char *a, const char *b)
+{
+    R r = { { 0 } }; r.ec = ec; r.er = er;
+    if (!ec) { snprintf(r.s, sizeof r.s, fmt, a, b); r.p[0] = r.s; }
+    fire(cb, &r);
+}
+API void NimbleUnity_Facebook_login(char **perms, void *cb) { (void)perms; fbLogin(); R r = { { 0 }, { 1 } }; fire(cb, &r); }
+API void NimbleUnity_Facebook_sendAppRequest(const char *target, const char *msg, void *cb)
+{
+    (void)msg;
+    R r = { { 0 }, { fbOpen && target && *target } };
+    if (!r.n[0]) { r.ec = fbOpen ? 3 : 5; r.er = fbOpen ? "no target" : "no open Facebook session"; }
+    fire(cb, &r);
+}
+API void NimbleUnity_FacebookCallback_getData(void *id, int *ok, void **e) { R *r = rs(id); *ok = (int)r->n[0]; OUT_ERR(e); }
+API void NimbleUnity_FacebookFriendsRequestCallback_getData(void *id, void **friends, void **e) { R *r = rs(id); *friends = r->p[0]; OUT_ERR(e); }
+API void *NimbleUnity_Facebook2_addStateChangedListener(void *cb) { addL(L_FB2, cb); return cb; }
+API void NimbleUnity_Facebook2StateChangedCallback_getData(void *id, int *state) { *state = (int)rs(id)->n[0]; }
+API void NimbleUnity_Facebook2_login(char **perms, void *cb) { (void)perms; fbLogin(); json(cb, 0, NULL, "{\"accessToken\":\"%s\",\"id\":\"%s\"}", fbToken, users[me].id); }
+API void NimbleUnity_Facebook2_requestUserInfo(char **params, void *cb)
+{
+    (void)params;
+    json(cb, fbOpen ? 0 : 5, "no open Facebook session", "{\"id\":\"%s\",\"name\":\"%s\"}", users[me].id, users[me].name);
+}
+API void NimbleUnity_Facebook2_requestFriends(char **params, void *cb)
+{
+    char list[200] = ""; size_t len = 0;
+    (void)params;
+    for (int i = 0; i < nusers && len < sizeof list - 40; i++)
+        if (rel[me][i] == 1) len += snprintf(list + len, sizeof list - len, "%s{\"id\":\"%s\"}", len ? "," : "", users[i].id);
+    json(cb, fbOpen ? 0 : 5, "no open Facebook session", "{\"data\":[%s]%s}", list, "");
+}
+API void NimbleUnity_Facebook2_sendAppRequest(char **params, const char *msg, void *cb)
+{
+    (void)params;
+    json(cb, fbOpen ? 0 : 5, "no open Facebook session", "{\"request\":\"%s\",\"message\":\"%s\"}", users[me].id, msg ? msg : "");
+}
+API void NimbleUnity_Facebook2RequestCallback_getData(void *id, void **data, void **e) { R *r = rs(id); *data = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_GoogleService_login(int *apis, int size, char **scopes, void *cb)
+{
+    (void)apis; (void)scopes;
+    googleLogged = 1;
+    char n[8]; snprintf(n, sizeof n, "%d", size);
+    json(cb, 0, NULL, "{\"id\":\"%s\",\"apis\":%s}", users[me].id, n);
+}
+API void NimbleUnity_GoogleService_fetchAccessToken(void *cb) { json(cb, googleLogged ? 0 : 5, "not signed in to Google", "gp.%s%s", users[me].id, ""); }
+API void NimbleUnity_GoogleService_getUserInfo(void *cb) { json(cb, googleLogged ? 0 : 5, "not signed in to Google", "{\"id\":\"%s\",\"displayName\":\"%s\"}", users[me].id, users[me].name); }
+API void NimbleUnity_GoogleServiceAccessTokenCallback_getData(void *id, void **data, void **e) { R *r = rs(id); *data = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_GoogleServiceRequestCallback_getData(void *id, void **data, void **e) { R *r = rs(id); *data = r->p[0]; OUT_ERR(e); }

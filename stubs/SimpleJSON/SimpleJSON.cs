@@ -1,0 +1,104 @@
+// Stand-in for the SimpleJSON library (replaces its JSON.Parse / JSONNode / JSONArray / JSONClass), over System.Text.Json.
+// The 003 part ships only SimpleJSON.JSONBinaryTag; this supplies the parser and node types.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+
+namespace SimpleJSON
+{
+    public class JSONNode
+    {
+        public virtual string Value { get; set; }
+        public virtual int Count { get { return 0; } }
+        public virtual JSONNode this[string key] { get { return null; } }
+        public virtual JSONNode this[int index] { get { return null; } }
+        public virtual IEnumerable<JSONNode> Children { get { yield break; } }
+
+        public override string ToString()
+        {
+            return Value;
+        }
+    }
+
+    public class JSONData : JSONNode
+    {
+        public JSONData(string value)
+        {
+            Value = value;
+        }
+    }
+
+    public class JSONArray : JSONNode, IEnumerable<JSONNode>
+    {
+        private readonly List<JSONNode> list = new List<JSONNode>();
+
+        public override int Count { get { return list.Count; } }
+        public override JSONNode this[int index] { get { return index >= 0 && index < list.Count ? list[index] : null; } }
+        public override IEnumerable<JSONNode> Children { get { return list; } }
+
+        public void Add(JSONNode item)
+        {
+            list.Add(item);
+        }
+
+        public IEnumerator<JSONNode> GetEnumerator() { return list.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
+    }
+
+    public class JSONClass : JSONNode, IEnumerable<KeyValuePair<string, JSONNode>>
+    {
+        private readonly Dictionary<string, JSONNode> dict = new Dictionary<string, JSONNode>();
+
+        public override int Count { get { return dict.Count; } }
+        public override JSONNode this[string key] { get { JSONNode n; return dict.TryGetValue(key, out n) ? n : null; } }
+        public override JSONNode this[int index] { get { return index >= 0 && index < dict.Count ? dict.Values.ElementAt(index) : null; } }
+        public override IEnumerable<JSONNode> Children { get { return dict.Values; } }
+
+        public void Add(string key, JSONNode item)
+        {
+            dict[key] = item;
+        }
+
+        public IEnumerator<KeyValuePair<string, JSONNode>> GetEnumerator() { return dict.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return dict.GetEnumerator(); }
+    }
+
+    public static class JSON
+    {
+        public static JSONNode Parse(string aJSON)
+        {
+            using (JsonDocument doc = JsonDocument.Parse(aJSON))
+            {
+                return Convert(doc.RootElement);
+            }
+        }
+
+        private static JSONNode Convert(JsonElement e)
+        {
+            switch (e.ValueKind)
+            {
+                case JsonValueKind.Object:
+                    JSONClass obj = new JSONClass();
+                    foreach (JsonProperty p in e.EnumerateObject())
+                    {
+                        obj.Add(p.Name, Convert(p.Value));
+                    }
+                    return obj;
+                case JsonValueKind.Array:
+                    JSONArray arr = new JSONArray();
+                    foreach (JsonElement item in e.EnumerateArray())
+                    {
+                        arr.Add(Convert(item));
+                    }
+                    return arr;
+                case JsonValueKind.String:
+                    return new JSONData(e.GetString());
+                case JsonValueKind.Null:
+                    return new JSONData(null);
+                default:
+                    return new JSONData(e.GetRawText());
+            }
+        }
+    }
+}
