@@ -3,7 +3,8 @@ using BravoNor.Engine.Effects;
 namespace BravoNor.Engine
 {
     // Routes effects from the front of the queue until an unresolved blocking effect, or the game is
-    // lost or conceded. Such an effect is routed once, when it first reaches the front.
+    // lost or conceded. Such an effect is routed once, when it first reaches the front; a cancelled
+    // one holds nothing.
     public class EffectCollectionProcessor
     {
         [Inject] public EffectRouter Router { private get; set; }
@@ -19,7 +20,7 @@ namespace BravoNor.Engine
                     effect.Routed = true;
                     Router.Route(effect);
                 }
-                if (holdsQueue && (!effect.IsResolved || !(effect is BlockingEffect)))
+                if (holdsQueue && !effect.IsCancelled && (!effect.IsResolved || !(effect is BlockingEffect)))
                 {
                     return;
                 }

@@ -21,18 +21,13 @@ namespace BravoNor.Engine
             return Acquire(type, true);
         }
 
-        // clear: reset a reused instance once more before handing it out.
+        // A reused instance was already reset by Return; resetting it twice would return its parts twice.
         public object Acquire(Type type, bool clear)
         {
             Stack<object> pool;
             if (pools.TryGetValue(type, out pool) && pool.Count > 0)
             {
-                object reused = pool.Pop();
-                if (clear && reused is Poolable)
-                {
-                    ((Poolable)reused).HandleReturnToPool(this);
-                }
-                return reused;
+                return pool.Pop();
             }
             object instance = Activator.CreateInstance(type);
             if (Injector != null)

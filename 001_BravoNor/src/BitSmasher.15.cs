@@ -67,7 +67,7 @@ public sealed partial class BitSmasher : TypeModel
                             break;
                         case 0:
                             {
-                            selectionType = BravoNor.Engine.Components.TargetSelectionType.Primary;
+                            selectionType = BravoNor.Engine.Components.TargetSelectionType.Source;
                             break;
                             }
                         
@@ -153,7 +153,7 @@ public sealed partial class BitSmasher : TypeModel
                         
                         case 2:
                             {
-                            sortValue = BravoNor.Engine.Components.TargetScopeSortValue.Health;
+                            sortValue = BravoNor.Engine.Components.TargetScopeSortValue.Sun;
                             break;
                             }
                         
@@ -573,7 +573,7 @@ public sealed partial class BitSmasher : TypeModel
             
         }
         var faction = obj.Faction;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         switch (faction)
         {
             default:
@@ -687,7 +687,7 @@ public sealed partial class BitSmasher : TypeModel
             
         }
         var evaluationType = obj.ConditionEvaluationType;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         switch (evaluationType)
         {
             default:

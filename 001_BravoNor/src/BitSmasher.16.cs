@@ -15,7 +15,7 @@ public sealed partial class BitSmasher : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(EffectValueCondition), source.GetType());
         }
         EffectValue value = source.EffectValue;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         EffectValue effectValue = value;
         if (effectValue == EffectValue.None)
         {
@@ -61,7 +61,7 @@ public sealed partial class BitSmasher : TypeModel
             }
         }
         StatComparisonOperator value2 = source.ComparisonOperator;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         StatComparisonOperator comparisonOperator = value2;
         if (comparisonOperator == StatComparisonOperator.GreaterThanEqual)
         {
@@ -86,7 +86,7 @@ public sealed partial class BitSmasher : TypeModel
             }
         }
         int num = source.ValueAmount;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(num, writer);
     }
 
@@ -410,7 +410,7 @@ public sealed partial class BitSmasher : TypeModel
             }
         }
         int nextEntityId = source.NextEntityId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(nextEntityId, writer);
     }
 
@@ -506,7 +506,7 @@ public sealed partial class BitSmasher : TypeModel
             }
         }
         int id = source.Id;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(id, writer);
     }
 
@@ -588,7 +588,7 @@ public sealed partial class BitSmasher : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(ModifiableCounterGroup), source.GetType());
         }
         bool isPersistent = source.IsPersistent;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(isPersistent, writer);
         System.Collections.Generic.List<EffectDuration> durations = source.Durations;
         if (durations != null)
@@ -599,7 +599,7 @@ public sealed partial class BitSmasher : TypeModel
                 while (enumerator.MoveNext())
                 {
                     EffectDuration value = enumerator.Current;
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     EffectDuration duration = value;
                     if (duration == EffectDuration.UntilEndOfTurn)
                     {
@@ -685,7 +685,7 @@ public sealed partial class BitSmasher : TypeModel
                     else
                     {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                        while (ProtoReader.HasSubValue(WireType.Variant, reader))
                         {
                             System.Collections.Generic.List<EffectDuration> packedList = list;
                             int num3 = reader.ReadInt32();
@@ -741,10 +741,10 @@ public sealed partial class BitSmasher : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(IntModifier), source.GetType());
         }
         int additiveAmount = source.AdditiveAmount;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(additiveAmount, writer);
         EffectDuration value = source.Duration;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         EffectDuration duration = value;
         if (duration == EffectDuration.UntilEndOfTurn)
         {
@@ -834,7 +834,7 @@ public sealed partial class BitSmasher : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(ModifiableInt), source.GetType());
         }
         int baseValue = source.BaseValue;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(baseValue, writer);
         System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<IntModifier>> modifierGroups = source.ModifierGroups;
         if (modifierGroups != null)

@@ -19,7 +19,7 @@ public sealed partial class BitSmasher : TypeModel {
 				while (enumerator39.MoveNext())
 				{
 					Int32 current39 = enumerator39.Current;
-					ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 					ProtoBuf.ProtoWriter.WriteInt32(current39, dest);
 				}
 			}
@@ -36,7 +36,7 @@ public sealed partial class BitSmasher : TypeModel {
 				while (enumerator40.MoveNext())
 				{
 					Int32 current40 = enumerator40.Current;
-					ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 					ProtoBuf.ProtoWriter.WriteInt32(current40, dest);
 				}
 			}
@@ -67,16 +67,16 @@ public sealed partial class BitSmasher : TypeModel {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Fixed32, dest);
 		ProtoBuf.ProtoWriter.WriteSingle(musicVolume, dest);
 		Boolean sendNotifications = instance.SendNotifications;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteBoolean(sendNotifications, dest);
 		Boolean enableUsageSharing = instance.EnableUsageSharing;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteBoolean(enableUsageSharing, dest);
 		DateTime birthdate = instance.Birthdate;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
 		ProtoBuf.BclHelpers.WriteDateTime(birthdate, dest);
 		Boolean isAgeCompliant = instance.IsAgeCompliant;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteBoolean(isAgeCompliant, dest);
 		 string lastNodeAttempted = instance.LastNodeAttempted;
 		if (lastNodeAttempted != null)
@@ -100,7 +100,7 @@ public sealed partial class BitSmasher : TypeModel {
 			}
 		}
 		Boolean clickedOnRateUsDraperAd = instance.ClickedOnRateUsDraperAd;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteBoolean(clickedOnRateUsDraperAd, dest);
 		if (instance.LastDeckRefreshSuggestedForHero != null)
 		{
@@ -134,7 +134,7 @@ public sealed partial class BitSmasher : TypeModel {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(17, WireType.String, dest);
 		ProtoBuf.BclHelpers.WriteDateTime(lastReceivedNewCards, dest);
 		Boolean swrveHasEverBeenFullyInitialized = instance.SwrveHasEverBeenFullyInitialized;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(18, WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(18, WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteBoolean(swrveHasEverBeenFullyInitialized, dest);
 		if (instance.RecentDecks != null)
 		{
@@ -151,7 +151,7 @@ public sealed partial class BitSmasher : TypeModel {
 			}
 		}
 		FactionType pvpFaction = instance.PvpFaction;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(20, WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(20, WireType.Variant, dest);
 		switch(pvpFaction) {
 		case FactionType.Plant:
 			ProtoBuf.ProtoWriter.WriteInt32(0, dest);
@@ -167,7 +167,7 @@ public sealed partial class BitSmasher : TypeModel {
 			break;
 		}
 		PvpMode pvpMode = instance.PvpMode;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(21, WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(21, WireType.Variant, dest);
 		switch(pvpMode) {
 		case PvpMode.Standard:
 			ProtoBuf.ProtoWriter.WriteInt32(0, dest);
@@ -183,7 +183,7 @@ public sealed partial class BitSmasher : TypeModel {
 			break;
 		}
 		Boolean hasCompletedFtue = instance.HasCompletedFtue;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(22, WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(22, WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteBoolean(hasCompletedFtue, dest);
 		if (instance.UnopenedBoosterPacks != null)
 		{

@@ -22,7 +22,7 @@ public sealed partial class BitSmasher : TypeModel
     /// throws NullReferenceException when it is unboxed. A null passed under a class key is not
     /// stopped here and reaches the Write overload as null.
     /// </summary>
-    protected internal override void Serialize(int key, object value, ProtoWriter dest)
+    protected override void Serialize(int key, object value, ProtoWriter dest)
     {
         // The key is copied into a local only so it can be switched on. It is never changed, so
         // type and key hold the same number for the whole call.

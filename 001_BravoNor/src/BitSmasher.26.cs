@@ -6,7 +6,7 @@ using BravoNor.Engine;
 using BravoNor.Engine.Components;
 using BravoNor.Engine.Components.Data;
 using BravoNor.Engine.Data;
-using BravoNor.Engine.Data.QuestProgression;
+using static BravoNor.Engine.Data.QuestProgression;
 using BravoNor.Engine.Dtos;
 using BravoNor.Engine.Effects;
 using BravoNor.Engine.EventArgs;

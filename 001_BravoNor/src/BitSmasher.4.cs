@@ -127,7 +127,7 @@ public sealed partial class BitSmasher : TypeModel
 				TypeModel.ThrowUnexpectedSubtype(typeof(AdjacentLaneQuery), ((object)value).GetType());
 			}
 			InAdjacentLaneQuery.Direction side = value.Side;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			int num = (int)side;
 			int num2 = num;
 			if (num2 != 0)
@@ -261,7 +261,7 @@ public sealed partial class BitSmasher : TypeModel
 				TypeModel.ThrowUnexpectedSubtype(typeof(InLaneAdjacentToLaneQuery), ((object)value).GetType());
 			}
 			InAdjacentLaneQuery.Direction side = value.Side;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			int num = (int)side;
 			int num2 = num;
 			if (num2 != 0)
@@ -335,7 +335,7 @@ public sealed partial class BitSmasher : TypeModel
 				TypeModel.ThrowUnexpectedSubtype(typeof(DamageTakenComparisonQuery), ((object)value).GetType());
 			}
 			StatComparisonOperator comparisonOperator = value.ComparisonOperator;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			int num = (int)comparisonOperator;
 			int num2 = num;
 			if (num2 != 0)
@@ -358,7 +358,7 @@ public sealed partial class BitSmasher : TypeModel
 				global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 			}
 			int damageTakenValue = value.DamageTakenValue;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(damageTakenValue, dest);
 		}
 

@@ -322,17 +322,17 @@ public sealed partial class BitSmasher : TypeModel
 															}
 															else
 															{
-																value = FactionType.Brainiac;
+																value = FactionType.Machine;
 															}
 														}
 														else
 														{
-															value = FactionType.Crazy;
+															value = FactionType.Zombie;
 														}
 													}
 													else
 													{
-														value = FactionType.Sun;
+														value = FactionType.Plant;
 													}
 													instance.PvpFaction = value;
 												}
@@ -354,17 +354,17 @@ public sealed partial class BitSmasher : TypeModel
 															}
 															else
 															{
-																value2 = PvpMode.SplitPod;
+																value2 = PvpMode.Ranked;
 															}
 														}
 														else
 														{
-															value2 = PvpMode.FreeForAll;
+															value2 = PvpMode.Quick;
 														}
 													}
 													else
 													{
-														value2 = PvpMode.OneVOne;
+														value2 = PvpMode.Standard;
 													}
 													instance.PvpMode = value2;
 												}

@@ -1,7 +1,7 @@
 namespace BravoNor.Engine.Dtos
 {
     // Every spelling the files use; names for the same play go to the same service and share a value.
-    // The serializer's own names (Regular...EnchantBoost, CARD...RECRUIT) keep values of their own.
+    // The Play serializer knows only Regular...Concede: those names carry the game's plays on the wire.
     public enum PlayType
     {
         StartGame,
@@ -26,17 +26,17 @@ namespace BravoNor.Engine.Dtos
         EndSuperblockPhase = EndSuperblock,
         PlaySuperblockCard,
         PlaySuperblock = PlaySuperblockCard,
-        Regular,
-        Shuffle,
-        Upgrade,
-        Boost,
-        ZombieTypes,
-        FusionEnhanceTricks,
-        FusionEnhanceAsh,
-        FusionEnhanceGarg,
-        Pass,
+        Regular = PlayCard,
+        Shuffle = Mulligan,
+        Upgrade = StartGame,
+        Boost = EndMulligan,
+        ZombieTypes = SelectTarget,
+        FusionEnhanceTricks = SelectRandomTarget,
+        FusionEnhanceAsh = ForceEndTurn,
+        FusionEnhanceGarg = EndSuperblock,
+        Pass = EndTurn,
         PASS = Pass,
-        Disenchant,
+        Disenchant = PlaySuperblockCard,
         EnchantBoost,
         CARD,
         TRICK,

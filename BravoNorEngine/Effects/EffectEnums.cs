@@ -9,7 +9,7 @@ namespace BravoNor.Engine.Effects
         Turn = EndOfTurn,
         Instant = EndOfTurn,
         Permanent = 1,
-        CurrentGroup = 2
+        CurrentGroup = Permanent
     }
 
     public enum DeckPosition

@@ -50,7 +50,7 @@ namespace BravoNor.Engine.Queries
         {
             var sunCounter = entity.GetComponent<SunCounter>();
             return sunCounter != null && StatComparisonEvaluator.CompareValue(
-                ModifiableIntCalculator.CalculateValue(sunCounter.Amount) + sunCounter.AmountUsed, SunCounterValue, ComparisonOperator);
+                ModifiableIntCalculator.CalculateValue(sunCounter.Amount) - sunCounter.AmountUsed, SunCounterValue, ComparisonOperator);
         }
     }
 }

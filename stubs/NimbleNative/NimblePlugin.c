@@ -633,6 +633,7 @@ API void NimbleUnity_MessagingChannel_sendMessage(Chan *c, Msg *m, void *cb)
         if (!m) { r.ec = 3; r.er = "no message"; }
         else r.p[1] = post(c, m, me);
     }
+    if (!r.p[1]) r.p[1] = m;   /* the bridge reads a message back even when the send fails */
     fire(cb, &r);
 }
 API void NimbleUnity_MessagingSendMessageCallback_getData(void *id, void **c, void **m, void **e) { R *r = rs(id); *c = r->p[0]; *m = r->p[1]; OUT_ERR(e); }

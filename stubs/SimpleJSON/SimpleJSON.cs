@@ -68,6 +68,10 @@ namespace SimpleJSON
     {
         public static JSONNode Parse(string aJSON)
         {
+            if (string.IsNullOrWhiteSpace(aJSON))
+            {
+                return null;
+            }
             using (JsonDocument doc = JsonDocument.Parse(aJSON))
             {
                 return Convert(doc.RootElement);

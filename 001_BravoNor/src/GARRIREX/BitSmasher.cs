@@ -1,4 +1,3 @@
-namespace GARRIREX {
 
 public sealed partial class BitSmasher : ProtoBuf.Meta.TypeModel
 {
@@ -372,4 +371,3 @@ public sealed partial class BitSmasher : ProtoBuf.Meta.TypeModel
     }
 }
 
-}

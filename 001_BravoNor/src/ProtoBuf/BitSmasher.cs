@@ -10,8 +10,6 @@
  * parent continues, so calls on one writer or reader stay strictly nested.
  */
 #pragma warning disable CS0168, CS0169, CS3021, IDE0079, IDE1006
-namespace ProtoBuf
-{
     using global::System;
     using global::System.ComponentModel;
     using global::System.Runtime.InteropServices;
@@ -30,7 +28,7 @@ namespace ProtoBuf
             // The header packs the field number and wire type into one varint as (number << 3) |
             // type, so field 1 as Varint is the single byte 0x08, and the faction number follows
             // it.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             // Faction goes out as a fixed number rather than through its enum value: Plant 0,
             // Zombie 1, Shared 2. Any other value, such as one cast from an out-of-range integer,
             // throws after the header is written, so the whole write fails.
@@ -52,46 +50,46 @@ namespace ProtoBuf
             // and 0x00), and a negative number is sign-extended to 64 bits and takes ten bytes of
             // payload.
             int minimumDeckSize = value.MinimumDeckSize;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(minimumDeckSize, writer);
             int initialCardsToDrawFromDeck = value.InitialCardsToDrawFromDeck;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(initialCardsToDrawFromDeck, writer);
             int initialCardsToDrawFromSuperpowerPool = value.InitialCardsToDrawFromSuperpowerPool;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(initialCardsToDrawFromSuperpowerPool, writer);
             int numCardsToDrawPerTurn = value.NumCardsToDrawPerTurn;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(numCardsToDrawPerTurn, writer);
             int initialSunCount = value.InitialSunCount;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(initialSunCount, writer);
             // Booleans go out as the varint 0 or 1, so every flag occupies exactly two bytes
             // including its tag.
             bool shuffleDeckAtStartOfGame = value.ShuffleDeckAtStartOfGame;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteBoolean(shuffleDeckAtStartOfGame, writer);
             bool shuffleSuperpowerPoolAtStartOfGame = value.ShuffleSuperpowerPoolAtStartOfGame;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteBoolean(shuffleSuperpowerPoolAtStartOfGame, writer);
             bool mulliganAtStartOfGame = value.MulliganAtStartOfGame;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteBoolean(mulliganAtStartOfGame, writer);
             int maxHandSize = value.MaxHandSize;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(maxHandSize, writer);
             // Field 11 as Varint gives the tag (11 << 3) | 0 = 88, written as 0x58.
             int initialHealth = value.InitialHealth;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(initialHealth, writer);
             int superBlockChance = value.SuperBlockChance;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(superBlockChance, writer);
             int superBlockHealthThreshold = value.SuperBlockHealthThreshold;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(superBlockHealthThreshold, writer);
             int blockMeterMax = value.BlockMeterMax;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(blockMeterMax, writer);
             // A null table is left out entirely, and the reader then keeps the target's existing
             // table rather than clearing it.
@@ -438,10 +436,10 @@ namespace ProtoBuf
             // tag 0x10 (300 has low seven bits 44 plus a continuation bit, then 2). Any negative
             // value takes ten bytes.
             long estimatedWaitTimeInSeconds = value.EstimatedWaitTimeInSeconds;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(estimatedWaitTimeInSeconds, writer);
             long otherEstimatedWaitTimeInSeconds = value.OtherEstimatedWaitTimeInSeconds;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(otherEstimatedWaitTimeInSeconds, writer);
             global::BravoNor.Engine.Dtos.PlayerSelectionData opponentSelectionData = value.OpponentSelectionData;
             if (opponentSelectionData != null) {
@@ -573,7 +571,7 @@ namespace ProtoBuf
             // Uses the same mapping as the settings writer: Plant 0, Zombie 1, Shared 2, and
             // anything else throws. Field 5 as Varint is the tag 0x28.
             global::BravoNor.Engine.FactionType faction = value.Faction;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
             switch(faction) {
                 case global::BravoNor.Engine.FactionType.Plant:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
@@ -880,5 +878,4 @@ namespace ProtoBuf
             return value;
         }
     }
-}
 #pragma warning restore CS0168, CS0169, CS3021, IDE0079, IDE1006

@@ -1,7 +1,5 @@
 #if !NO_RUNTIME
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace BravoNor.Engine
-{
     public sealed partial class BitSmasher : global::ProtoBuf.Meta.TypeModel
     {
         private static global::BravoNor.Engine.EntityQuery Read(global::BravoNor.Engine.EntityQuery entityQuery, global::ProtoBuf.ProtoReader reader)
@@ -681,6 +679,5 @@ namespace BravoNor.Engine
             return entityQuery;
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
 #endif

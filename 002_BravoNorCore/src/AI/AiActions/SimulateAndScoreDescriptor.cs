@@ -81,6 +81,7 @@ namespace BravoNor.Core.AI.AiActions
                 case SimulateAndScoreState.CreateExecutor:
                     AiSimulateActionDescriptor = InstanceManager.Acquire<AiSimulateActionDescriptor>(true);
                     AiSimulateActionDescriptor.SimulatedActionDescriptor = AiActionDescriptor.SimulatedActionDescriptor;
+                    AiSimulateActionDescriptor.PlayerId = AiActionDescriptor.PlayerId;
                     AiSimulateActionExecutor = (AiSimulateActionExecutor)AiActionExecutorFactory.CreateExecutorForDescriptor(AiSimulateActionDescriptor);
                     PerfTracker.StartEvent(typeof(BravoNor.Core.Application.PerfCategories.AI), AiSimulateActionDescriptor.GetType(), AiSimulateActionDescriptor.ToDebugString());
 

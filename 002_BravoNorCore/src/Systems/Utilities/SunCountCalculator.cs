@@ -7,7 +7,7 @@ namespace BravoNor.Core.Systems.Utilities
 	{
 		public virtual int GetAvailableSun(SunCounter counter)
 		{
-			return ModifiableIntCalculator.CalculateValue(counter.Amount) + counter.AmountUsed;
+			return ModifiableIntCalculator.CalculateValue(counter.Amount) - counter.AmountUsed;
 		}
 	}
 }

@@ -7,8 +7,6 @@ using BravoNor.Engine.Components.Data;
 
 #pragma warning disable CS1591
 
-namespace BravoNor.Engine.Components
-{
 	public sealed partial class BitSmasher : TypeModel
 	{
 		private static void Write(Condition obj, ProtoWriter writer)
@@ -286,7 +284,7 @@ namespace BravoNor.Engine.Components
 				}
 			}
 			int combatOrderIndex = obj.CombatOrderIndex;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(combatOrderIndex, writer);
 		}
 
@@ -391,7 +389,7 @@ namespace BravoNor.Engine.Components
 				TypeModel.ThrowUnexpectedSubtype(typeof(DamageEffectDescriptor), obj.GetType());
 			}
 			int damageAmount = obj.DamageAmount;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(damageAmount, writer);
 		}
 
@@ -439,7 +437,7 @@ namespace BravoNor.Engine.Components
 			{
 				foreach (int num in targetIds)
 				{
-					ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+					ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 					ProtoWriter.WriteInt32(num, writer);
 				}
 			}
@@ -484,7 +482,7 @@ namespace BravoNor.Engine.Components
 					else
 					{
 						SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-						while (ProtoReader.HasSubValue(WireType.Varint, reader))
+						while (ProtoReader.HasSubValue(WireType.Variant, reader))
 						{
 							list.Add(reader.ReadInt32());
 						}
@@ -561,4 +559,3 @@ namespace BravoNor.Engine.Components
 			return obj;
 		}
 	}
-}

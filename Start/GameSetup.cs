@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using BravoNor.Core;
+using BravoNor.Core.AI;
+using BravoNor.Core.Application;
+using BravoNor.Core.Data;
+using BravoNor.Core.Serialization;
+using BravoNor.Core.Services;
+using BravoNor.Core.Utilities;
+using BravoNor.Engine;
+using BravoNor.Engine.Dtos;
+using BravoNor.Engine.Performance;
+using strange.extensions.injector.api;
+using strange.extensions.injector.impl;
+
+namespace BravoNor.Start
+{
+    // The client's part of starting a game: the injector, the card database, the game's bindings,
+    // the data services and the AI's, then a game initialised from a node.
+    public class GameSetup
+    {
+        public const string NodeId = "tutorial";
+
+        public IInjector Injector;
+        public GameModel GameModel;
+
+        public static string DataDir
+        {
+            get { return Path.Combine(AppContext.BaseDirectory, "Data"); }
+        }
+
+        // Builds the injector with the game's bindings, the data services and the AI's; no game yet.
+        public static GameSetup Bind(ulong? seed, string dataDir = null)
+        {
+            dataDir = dataDir ?? DataDir;
+            IInjector injector = new CrossContextInjectionBinder().injector;
+            IInjectionBinder binder = injector.binder;
+            var cards = new CardDataMapper();
+            new CardDataLoaderAndMapper(new JsonWrapper(), cards).LoadAndMapAllCards(File.ReadAllText(Path.Combine(dataDir, "cards.json")));
+            var tuning = new AiTuning();
+            binder.Bind<AiConfigurationFactory>().ToValue(tuning);
+            binder.Bind<AiGameStateScoringValues>().ToValue(tuning);
+            binder.Bind<PerfTracker>().ToSingleton();
+            binder.Bind<AiRngProvider>().To<NonAdvancingSeedProvider>().ToSingleton();
+            var external = new ExternalBindings { CardDataProvider = cards };
+            if (seed.HasValue)
+            {
+                GameBinder.AddConfiguredBindings(injector, external, new SystemBindingConfig { RngSeed = seed.Value });
+            }
+            else
+            {
+                GameBinder.AddBindings(injector, external);
+            }
+            SerializationBinder.BindSerializers(injector);
+            binder.Bind<CardGuidFinder>().ToSingleton();
+            var data = new DataStore(dataDir);
+            GameBinder.AddTurnStructure(injector, data.GetNode(NodeId).DisableSurprisePhase);
+            binder.Bind<NodeDataService>().ToValue(data);
+            binder.Bind<DeckDataService>().ToValue(data);
+            binder.Bind<HeroDataService>().ToValue(data);
+            binder.Bind<PlayerDataService>().ToValue(data);
+            if (data.GetNode(NodeId).DisableDynamicDifficulty)
+            {
+                binder.Bind<DynamicDifficultyService>().To<NullDynamicDifficultyService>().ToSingleton();
+            }
+            else
+            {
+                binder.Bind<DynamicDifficultyService>().To<PveDynamicDifficultyService>().ToSingleton();
+            }
+            binder.Bind<GameModel>().ToSingleton();
+            binder.Bind<GameInitializerService>().To<LocalGameInitializerService>().ToSingleton();
+            binder.Bind<PlayerBehaviorRunner>().To<AiPlayerBehaviorRunner>().ToSingleton();
+            BindLocal<PlayCardService>(binder);
+            BindLocal<EndTurnService>(binder);
+            BindLocal<PlaySuperblockCardService>(binder);
+            BindLocal<EndSuperblockService>(binder);
+            BindLocal<SelectTargetService>(binder);
+            BindLocal<MulliganService>(binder);
+            BindLocal<EndMulliganService>(binder);
+            return new GameSetup { Injector = injector, GameModel = binder.GetInstance<GameModel>() };
+        }
+
+        // Bind, then a game initialised from the node: the local player takes its PlayerConfig, the AI the other.
+        public static GameSetup Create(ulong? seed, string dataDir = null)
+        {
+            GameSetup setup = Bind(seed, dataDir);
+            var initializer = setup.Get<GameInitializerService>();
+            initializer.OnSuccess = result =>
+            {
+                setup.GameModel.OpponentPlayerId = result.PlayerIds[0].EntityId;
+                setup.GameModel.LocalPlayerId = result.PlayerIds[1].EntityId;
+            };
+            initializer.InitializeGame(new PlayerSelectionData { PlayerId = "local" }, new PlayerSelectionData { PlayerId = "opponent" }, NodeId);
+            return setup;
+        }
+
+        // The AI's executors inject the services without a name: the same local ones the ServiceFactory uses.
+        private static void BindLocal<T>(IInjectionBinder binder)
+        {
+            binder.Bind<T>().ToValue(binder.GetInstance<T>(PvpContextKey.LocalService));
+        }
+
+        public T Get<T>()
+        {
+            return Injector.binder.GetInstance<T>();
+        }
+
+        public void Start()
+        {
+            Play play = Get<PlayBuilder>().BuildEmpty();
+            play.Type = PlayType.StartGame;
+            Get<ServiceFactory>().GetService(play.Type).Process(play);
+            GameModel.GameState = GameState.Playing;
+        }
+    }
+}
