@@ -135,11 +135,10 @@ namespace BravoNor.Engine
             }
         }
 
+        // Keeps the id: a transformed card is cleared and reloaded in place, under the same id.
         public void HandleReturnToPool(InstanceManager instanceManager)
         {
             ComponentMap.Clear();
-            Owner = null;
-            id = 0;
         }
     }
 }

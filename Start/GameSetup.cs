@@ -30,7 +30,7 @@ namespace BravoNor.Start
         }
 
         // Builds the injector with the game's bindings, the data services and the AI's; no game yet.
-        public static GameSetup Bind(ulong? seed, string dataDir = null)
+        public static GameSetup Bind(ulong? seed, string dataDir = null, string nodeId = NodeId)
         {
             dataDir = dataDir ?? DataDir;
             IInjector injector = new CrossContextInjectionBinder().injector;
@@ -54,12 +54,12 @@ namespace BravoNor.Start
             SerializationBinder.BindSerializers(injector);
             binder.Bind<CardGuidFinder>().ToSingleton();
             var data = new DataStore(dataDir);
-            GameBinder.AddTurnStructure(injector, data.GetNode(NodeId).DisableSurprisePhase);
+            GameBinder.AddTurnStructure(injector, data.GetNode(nodeId).DisableSurprisePhase);
             binder.Bind<NodeDataService>().ToValue(data);
             binder.Bind<DeckDataService>().ToValue(data);
             binder.Bind<HeroDataService>().ToValue(data);
             binder.Bind<PlayerDataService>().ToValue(data);
-            if (data.GetNode(NodeId).DisableDynamicDifficulty)
+            if (data.GetNode(nodeId).DisableDynamicDifficulty)
             {
                 binder.Bind<DynamicDifficultyService>().To<NullDynamicDifficultyService>().ToSingleton();
             }
@@ -81,16 +81,16 @@ namespace BravoNor.Start
         }
 
         // Bind, then a game initialised from the node: the local player takes its PlayerConfig, the AI the other.
-        public static GameSetup Create(ulong? seed, string dataDir = null)
+        public static GameSetup Create(ulong? seed, string dataDir = null, string nodeId = NodeId)
         {
-            GameSetup setup = Bind(seed, dataDir);
+            GameSetup setup = Bind(seed, dataDir, nodeId);
             var initializer = setup.Get<GameInitializerService>();
             initializer.OnSuccess = result =>
             {
                 setup.GameModel.OpponentPlayerId = result.PlayerIds[0].EntityId;
                 setup.GameModel.LocalPlayerId = result.PlayerIds[1].EntityId;
             };
-            initializer.InitializeGame(new PlayerSelectionData { PlayerId = "local" }, new PlayerSelectionData { PlayerId = "opponent" }, NodeId);
+            initializer.InitializeGame(new PlayerSelectionData { PlayerId = "local" }, new PlayerSelectionData { PlayerId = "opponent" }, nodeId);
             return setup;
         }
 

@@ -100,7 +100,13 @@ namespace BravoNor.Start
                 while ((line = Console.ReadLine()) != null)
                 {
                     string command = line;
-                    pvp.MainThread.RouteActionToMainThread(() => { if (pvp.Game.Execute(command)) pvp.Game.RunAi(); });
+                    pvp.MainThread.RouteActionToMainThread(() =>
+                    {
+                        if (pvp.Game.Execute(command))
+                        {
+                            pvp.Game.RunAi();
+                        }
+                    });
                 }
             }) { IsBackground = true }.Start();
             pvp.Await(() => pvp.Game.IsOver && pvp.Sender.Unsent == 0);

@@ -97,14 +97,15 @@ namespace BravoNor.Tests
             RoundTrip(model);
         }
 
+        // Written and read as the root type; Same checks each one comes back as its own type.
         [Fact]
         public void SubtypesComeBackAsTheirOwnTypes()
         {
             var query = new CompositeAllQuery { Queries = { new HasComponentQuery { ComponentType = typeof(Burst) }, new NotQuery { Query = new InAdjacentLaneQuery { Side = InAdjacentLaneQuery.Direction.Both } } } };
-            Assert.IsType<CompositeAllQuery>(RoundTrip<EntityQuery>(query));
+            RoundTrip<EntityQuery>(query);
             var filter = new PrimaryTargetFilter { Query = query, SelectionType = TargetSelectionType.Source, TargetScopeSortValue = TargetScopeSortValue.Sun, NumTargets = 1 };
-            Assert.IsType<PrimaryTargetFilter>(RoundTrip<Component>(filter));
-            Assert.IsType<Burst>(RoundTrip<Component>(new Burst()));
+            RoundTrip<Component>(filter);
+            RoundTrip<Component>(new Burst());
         }
     }
 }

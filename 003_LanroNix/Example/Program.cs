@@ -1,13 +1,16 @@
 /*
- * Does Unity's part for 003's platform services, against the stand-in ad server given on the
- * command line (e.g. http://127.0.0.1:5080): puts a Draper component with a canvas ad provider on a
- * GameObject, starts it, loads and shows an interstitial, taps it, and reports the ad events and the
- * tracking the server counted; then updates a GATSClient on the served tuning.json until it has
- * loaded and prints sampling values and properties.
+ * Does Unity's part for 003's platform services. With the stand-in ad server's url on the command line
+ * (e.g. http://127.0.0.1:5080): puts a Draper component with a canvas ad provider on a GameObject, starts it,
+ * loads and shows an interstitial, taps it, and reports the ad events and the tracking the server counted; then
+ * updates a GATSClient on the served tuning.json until it has loaded and prints sampling values and properties.
+ * Then, with or without the url, runs the social screens on the native SDK stand-in (stubs/NimbleNative): an
+ * AntFarmWrapper on a GameObject takes the player through name entry, sends a friend request by display name,
+ * loads the friends list and inbound invitations, accepts an invitation and removes a friend.
  */
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using LanroNix;
 using LanroNix.DraperClient;
@@ -26,12 +29,17 @@ public static class Program
 
     public static int Main(string[] args)
     {
-        if (args.Length < 1 || !Uri.IsWellFormedUriString(args[0], UriKind.Absolute))
+        if (args.Length > 1 || args.Length == 1 && !Uri.IsWellFormedUriString(args[0], UriKind.Absolute))
         {
-            Console.Error.WriteLine("usage: Example <stand-in server url, e.g. http://127.0.0.1:5080>");
+            Console.Error.WriteLine("usage: Example [<stand-in ad server url, e.g. http://127.0.0.1:5080>]");
             return 2;
         }
-        Uri server = new Uri(args[0]);
+        bool adsAndTuning = args.Length == 0 || AdsAndTuning(new Uri(args[0]));
+        return SocialScreens() && adsAndTuning ? 0 : 1;
+    }
+
+    private static bool AdsAndTuning(Uri server)
+    {
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "lanronix-example");
 
         // The scene: a Draper object with an HTTP component and, as its child, a canvas ad provider
@@ -78,6 +86,79 @@ public static class Program
         Console.WriteLine("Greeting: " + gats.GetStringProperty("Greeting", "") + ", MaxFriends: " + gats.GetIntegerProperty("MaxFriends", 0)
             + ", ShowBanner: " + gats.GetBooleanProperty("ShowBanner", false));
         Console.WriteLine("cached at " + Path.Combine(Application.persistentDataPath, "tuning.json"));
-        return gats.IsInitialized() && loaded ? 0 : 1;
+        return gats.IsInitialized() && loaded;
+    }
+
+    private static bool SocialScreens()
+    {
+        Console.WriteLine("-- social screens on the native SDK stand-in");
+        NimbleNexusWrapper nexus = new NimbleNexusWrapper();
+        NimbleBridge_Error init = nexus.Initialize("example-anonymous-key", resolver => Console.WriteLine("persona conflict"));
+        Console.WriteLine("account service initialised: " + init.IsNull() + ", status " + nexus.GetStatusInfo().status
+            + ", persona " + nexus.GetPersona().personaId + " named " + nexus.GetPersona().displayName);
+
+        // The scene: the data core with the two lists the screens fill, the debug menu, and the AntFarm object.
+        GameObject core = new GameObject("DataCore", typeof(CarrotDataCore));
+        foreach (string key in new[] { "Friends", "Invitations" })
+        {
+            GameObject list = new GameObject(key);
+            list.AddComponent<FriendsDatabase>().DatabaseKey = key;
+            list.transform.SetParent(core.transform, false);
+        }
+        CarrotCheatManager debugMenu = new GameObject("DebugMenu", typeof(CarrotCheatManager), typeof(CarrotDebugResponse)).GetComponent<CarrotCheatManager>();
+        AntFarmWrapper antFarm = new GameObject("AntFarm").AddComponent<AntFarmWrapper>();
+        antFarm.PersistNextSocialMenuKey = "social.nextMenu";
+        antFarm.PersistDisplayNameKey = "social.displayName";
+        antFarm.PersistNameHasError = "social.nameHasError";
+        antFarm.PersistAddFriendRequestSuccess = "social.addFriendSent";
+        antFarm.PersistAddFriendNameHasError = "social.addFriendNameHasError";
+        PersistentData data = SpawningSingletonMonoBehaviour<PersistentData>.Instance;
+
+        // Name entry: a taken name is refused, a free one is saved on the persona.
+        Console.WriteLine("name chosen by the player: " + antFarm.HasPersonaNameBeenSetByUser());
+        antFarm.ShowNameEntry(true, () => Console.WriteLine("name entry done, persona named " + nexus.GetPersona().displayName));
+        foreach (string name in new[] { "Alice", "Gardener" })
+        {
+            Console.WriteLine("player enters the name " + name);
+            data.Set(antFarm.PersistDisplayNameKey, name);
+            antFarm.SaveSelectedDisplayName();
+            Console.WriteLine("name refused: " + (data.Get(antFarm.PersistNameHasError) == "TRUE"));
+        }
+        Console.WriteLine("name chosen by the player: " + antFarm.HasPersonaNameBeenSetByUser());
+
+        // The add-friend screen: the player types a display name and submits.
+        antFarm.ShowAddFriend(true);
+        AddFriend addFriend = new GameObject("AddFriendView").AddComponent<AddFriend>();
+        addFriend.ButtonCancel = new GameObject("Cancel");
+        addFriend.ButtonSubmit = new GameObject("Submit");
+        addFriend.textEntryField = new GameObject("NameField", typeof(Text));
+        addFriend.gameObject.SendMessage("Start");
+        foreach (string name in new[] { "Nobody", "Bob" })
+        {
+            Console.WriteLine("player asks " + name + " to be friends");
+            data.Set(antFarm.PersistAddFriendNameHasError, string.Empty);
+            addFriend.textEntryField.GetComponent<Text>().text = name;
+            addFriend.ButtonSubmit.GetComponent<CarrotButton>().Click();
+            Console.WriteLine("name not found: " + (data.Get(antFarm.PersistAddFriendNameHasError) == "TRUE")
+                + ", request sent: " + (data.Get(antFarm.PersistAddFriendRequestSuccess) == "TRUE"));
+        }
+
+        // The lists: inbound invitations and friends; an invitation is accepted, then that friend removed.
+        antFarm.FetchInboundInvitations(0, 10);
+        antFarm.FetchFriendsList(0, 10);
+        CarrotCheatManager.Command invitation = debugMenu.Commands.FirstOrDefault(c => c.Category == "Accept Invites");
+        if (invitation == null)
+        {
+            return false;
+        }
+        Console.WriteLine("player accepts the invitation of " + invitation.Label);
+        antFarm.AcceptInvitation(invitation.Data.Split('*')[0]);
+        antFarm.FetchFriendsList(0, 10);
+        bool accepted = debugMenu.Commands.Any(c => c.Category == "Remove Friends" && c.Label == invitation.Label);
+        Console.WriteLine("player removes " + invitation.Label + " from the friends list");
+        antFarm.DeleteFriend(invitation.Data.Split('*')[0], true);
+        antFarm.FetchFriendsList(0, 10);
+        bool removed = !debugMenu.Commands.Any(c => c.Category == "Remove Friends");
+        return nexus.GetPersona().displayName == "Gardener" && data.Get(antFarm.PersistAddFriendRequestSuccess) == "TRUE" && accepted && removed;
     }
 }

@@ -253,7 +253,7 @@ public class NimbleBridge_OriginFriendsService
 public class NimbleBridge_User : SafeHandle
 {
     [DllImport ("NimbleCInterface")]
-    private static extern void NimbleBridge_User_dispose(NimbleBridge_User wrapper);
+    private static extern void NimbleBridge_User_dispose(System.IntPtr wrapper);
 
     [DllImport ("NimbleCInterface")]
     private static extern string NimbleBridge_User_getDisplayName (NimbleBridge_User wrapper);
@@ -300,7 +300,7 @@ public class NimbleBridge_User : SafeHandle
 
     protected override bool ReleaseHandle ()
     {
-        NimbleBridge_User_dispose (this);
+        NimbleBridge_User_dispose (handle);
         return true;
     }
 

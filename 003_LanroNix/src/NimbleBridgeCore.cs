@@ -27,7 +27,7 @@ public static class NimbleBridge
 public class NimbleBridge_Error : SafeHandle
 {
     [DllImport(NimbleBridge.D_LIBRARY_NAME)]
-    private static extern void NimbleBridge_Error_dispose(NimbleBridge_Error wrapper);
+    private static extern void NimbleBridge_Error_dispose(System.IntPtr wrapper);
     [DllImport(NimbleBridge.D_LIBRARY_NAME)]
     private static extern int NimbleBridge_Error_getCode(NimbleBridge_Error wrapper);
     [DllImport(NimbleBridge.D_LIBRARY_NAME)]
@@ -51,7 +51,7 @@ public class NimbleBridge_Error : SafeHandle
 
     protected override bool ReleaseHandle()
     {
-        NimbleBridge_Error_dispose(this);
+        NimbleBridge_Error_dispose(handle);
         return true;
     }
 
@@ -250,7 +250,7 @@ public class NimbleBridge_Authenticator : SafeHandle
     public delegate void ServerAuthCodeCallback(string authCode, NimbleBridge_Error error);
 
     [DllImport(NimbleBridge.D_LIBRARY_NAME)]
-    private static extern void NimbleBridge_IdentityAuthenticator_dispose(NimbleBridge_Authenticator wrapper);
+    private static extern void NimbleBridge_IdentityAuthenticator_dispose(System.IntPtr wrapper);
     [DllImport(NimbleBridge.D_LIBRARY_NAME)]
     internal static extern void NimbleBridge_IdentityAuthenticator_deleteAuthenticatorArray(IntPtr array);
 
@@ -270,7 +270,7 @@ public class NimbleBridge_Authenticator : SafeHandle
 
     protected override bool ReleaseHandle()
     {
-        NimbleBridge_IdentityAuthenticator_dispose(this);
+        NimbleBridge_IdentityAuthenticator_dispose(handle);
         return true;
     }
 
@@ -328,7 +328,7 @@ public interface NimbleBridge_AuthenticationConductor
 public class NimbleBridge_GenericLoginResolver : SafeHandle
 {
     [DllImport(NimbleBridge.D_LIBRARY_NAME)]
-    private static extern void NimbleBridge_GenericLoginResolver_dispose(NimbleBridge_GenericLoginResolver wrapper);
+    private static extern void NimbleBridge_GenericLoginResolver_dispose(System.IntPtr wrapper);
 
     internal NimbleBridge_GenericLoginResolver(IntPtr handle) : base(IntPtr.Zero, true)
     {
@@ -342,7 +342,7 @@ public class NimbleBridge_GenericLoginResolver : SafeHandle
 
     protected override bool ReleaseHandle()
     {
-        NimbleBridge_GenericLoginResolver_dispose(this);
+        NimbleBridge_GenericLoginResolver_dispose(handle);
         return true;
     }
 }
@@ -350,7 +350,7 @@ public class NimbleBridge_GenericLoginResolver : SafeHandle
 public class NimbleBridge_GenericLogoutResolver : SafeHandle
 {
     [DllImport(NimbleBridge.D_LIBRARY_NAME)]
-    private static extern void NimbleBridge_GenericLogoutResolver_dispose(NimbleBridge_GenericLogoutResolver wrapper);
+    private static extern void NimbleBridge_GenericLogoutResolver_dispose(System.IntPtr wrapper);
 
     internal NimbleBridge_GenericLogoutResolver(IntPtr handle) : base(IntPtr.Zero, true)
     {
@@ -364,7 +364,7 @@ public class NimbleBridge_GenericLogoutResolver : SafeHandle
 
     protected override bool ReleaseHandle()
     {
-        NimbleBridge_GenericLogoutResolver_dispose(this);
+        NimbleBridge_GenericLogoutResolver_dispose(handle);
         return true;
     }
 }

@@ -8,7 +8,7 @@ public class NimbleBridge_MessagingMessage : System.Runtime.InteropServices.Safe
     private const string C_INTERFACE_LIBRARY = "NimbleCInterface";
 
 	[DllImport (C_INTERFACE_LIBRARY)]
-    private static extern void NimbleBridge_MessagingMessage_Dispose(NimbleBridge_MessagingMessage wrapper);
+    private static extern void NimbleBridge_MessagingMessage_Dispose(System.IntPtr wrapper);
 
     [DllImport(C_INTERFACE_LIBRARY)]
     internal static extern void NimbleBridge_MessagingMessageArray_Dispose(System.IntPtr array);
@@ -44,7 +44,7 @@ public class NimbleBridge_MessagingMessage : System.Runtime.InteropServices.Safe
     /// Releases the native counterpart of this message
     /// </summary>
     protected override bool ReleaseHandle() {
-        NimbleBridge_MessagingMessage_Dispose(this);
+        NimbleBridge_MessagingMessage_Dispose(handle);
         return true;
     }
 

@@ -14,7 +14,7 @@ public class NimbleBridge_FriendsList : SafeHandle {
     /////////////////////////////////////////////////////////////////////////
 
     [DllImport ("NimbleCInterface")]
-    private static extern void NimbleBridge_FriendsList_dispose (NimbleBridge_FriendsList wrapper);
+    private static extern void NimbleBridge_FriendsList_dispose (System.IntPtr wrapper);
 
     [DllImport ("NimbleCInterface")]
     private static extern bool NimbleBridge_FriendsList_isNull (NimbleBridge_FriendsList wrapper);
@@ -71,7 +71,7 @@ public class NimbleBridge_FriendsList : SafeHandle {
     }
 
     protected override bool ReleaseHandle () {
-        NimbleBridge_FriendsList_dispose (this);
+        NimbleBridge_FriendsList_dispose (handle);
         return true;
     }
 

@@ -9,7 +9,7 @@ public class NimbleBridge_FriendsRefreshResult : SafeHandle {
     /////////////////////////////////////////////////////////////////////////
 
     [DllImport ("NimbleCInterface")]
-    private static extern void NimbleBridge_FriendsRefreshResult_dispose (NimbleBridge_FriendsRefreshResult wrapper);
+    private static extern void NimbleBridge_FriendsRefreshResult_dispose (System.IntPtr wrapper);
 
     [DllImport ("NimbleCInterface")]
     private static extern bool NimbleBridge_FriendsRefreshResult_isSuccess (NimbleBridge_FriendsRefreshResult wrapper);
@@ -39,7 +39,7 @@ public class NimbleBridge_FriendsRefreshResult : SafeHandle {
     }
 
     protected override bool ReleaseHandle () {
-        NimbleBridge_FriendsRefreshResult_dispose (this);
+        NimbleBridge_FriendsRefreshResult_dispose (handle);
         return true;
     }
 

@@ -9,7 +9,7 @@ public class NimbleBridge_FriendsRefreshScope : SafeHandle {
     /////////////////////////////////////////////////////////////////////////
 
     [DllImport ("NimbleCInterface")]
-    private static extern void NimbleBridge_FriendsRefreshScope_dispose (NimbleBridge_FriendsRefreshScope wrapper);
+    private static extern void NimbleBridge_FriendsRefreshScope_dispose (System.IntPtr wrapper);
 
 
     /////////////////////////////////////////////////////////////////////////
@@ -33,7 +33,7 @@ public class NimbleBridge_FriendsRefreshScope : SafeHandle {
     }
 
     protected override bool ReleaseHandle () {
-        NimbleBridge_FriendsRefreshScope_dispose (this);
+        NimbleBridge_FriendsRefreshScope_dispose (handle);
         return true;
     }
 }

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 public class NimbleBridge_FriendsUser : SafeHandle
 {
     [DllImport ("NimbleCInterface")]
-    private static extern void NimbleBridge_FriendsUser_dispose (NimbleBridge_FriendsUser wrapper);
+    private static extern void NimbleBridge_FriendsUser_dispose (System.IntPtr wrapper);
 
     [DllImport ("NimbleCInterface")]
     private static extern string NimbleBridge_FriendsUser_getUserId (NimbleBridge_FriendsUser wrapper);
@@ -26,7 +26,7 @@ public class NimbleBridge_FriendsUser : SafeHandle
 
     protected override bool ReleaseHandle ()
     {
-        NimbleBridge_FriendsUser_dispose (this);
+        NimbleBridge_FriendsUser_dispose (handle);
         return true;
     }
 

@@ -16,7 +16,7 @@ public class NimbleBridge_GroupsGroup : SafeHandle
 
     override protected bool ReleaseHandle()
     {
-        NimbleBridge_GroupsGroup_Dispose(this);
+        NimbleBridge_GroupsGroup_Dispose(handle);
         return true;
     }
 
@@ -340,7 +340,7 @@ public class NimbleBridge_GroupsGroup : SafeHandle
     #region C dll stuff
 
     [DllImport("NimbleCInterface")]
-    static extern void NimbleBridge_GroupsGroup_Dispose(NimbleBridge_GroupsGroup wrapper);
+    static extern void NimbleBridge_GroupsGroup_Dispose(System.IntPtr wrapper);
     [DllImport("NimbleCInterface")]
     static extern void NimbleBridge_GroupsGroupUserArray_Dispose(NimbleBridge_GroupsGroupUserArray array);
 

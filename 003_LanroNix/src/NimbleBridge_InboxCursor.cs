@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 public class NimbleBridge_InboxCursor : SafeHandle
 {
 	[DllImport ("NimbleCInterface", EntryPoint="NimbleBridge_MessagingInboxCursor_Dispose")]
-	private static extern void NimbleBridge_MessagingInboxCursor_Dispose (NimbleBridge_InboxCursor wrapper);
+	private static extern void NimbleBridge_MessagingInboxCursor_Dispose (System.IntPtr wrapper);
 
 	[DllImport ("NimbleCInterface", EntryPoint="NimbleBridge_MessagingInboxCursor_clone")]
 	private static extern NimbleBridge_InboxCursor NimbleBridge_MessagingInboxCursor_clone (NimbleBridge_InboxCursor wrapper);
@@ -27,6 +27,10 @@ public class NimbleBridge_InboxCursor : SafeHandle
 		base.SetHandle(handle);
 	}
 
+	private NimbleBridge_InboxCursor () : base(IntPtr.Zero, true)
+	{
+	}
+
 	public override bool IsInvalid
 	{
 		get { return base.IsClosed || this.handle == IntPtr.Zero; }
@@ -34,7 +38,7 @@ public class NimbleBridge_InboxCursor : SafeHandle
 
 	protected override bool ReleaseHandle()
 	{
-		NimbleBridge_MessagingInboxCursor_Dispose( this );
+		NimbleBridge_MessagingInboxCursor_Dispose( handle );
 		return true;
 	}
 

@@ -11,7 +11,7 @@ using System.Runtime.InteropServices;
 public class NimbleBridge_LoginParams : SafeHandle
 {
     [DllImport("NimbleCInterface", EntryPoint = "NimbleBridge_IdentityLoginParams_dispose")]
-    static extern void NimbleBridge_IdentityLoginParams_dispose(NimbleBridge_LoginParams wrapper);
+    static extern void NimbleBridge_IdentityLoginParams_dispose(System.IntPtr wrapper);
     [DllImport("NimbleCInterface", EntryPoint = "NimbleBridge_IdentityLoginParams_LoginParams")]
     static extern IntPtr NimbleBridge_IdentityLoginParams_LoginParams(); //NimbleBridge_LoginParams
 
@@ -37,7 +37,7 @@ public class NimbleBridge_LoginParams : SafeHandle
 
     protected override bool ReleaseHandle()
     {
-        NimbleBridge_IdentityLoginParams_dispose (this);
+        NimbleBridge_IdentityLoginParams_dispose (handle);
         // Returning true tells SafeHandle that the release succeeded.
         return true;
     }

@@ -13,7 +13,7 @@ public class NimbleBridge_MigrationLoginResolver : SafeHandle
     #region Generic SafeHandle members
 
     [DllImport("NimbleCInterface", EntryPoint = "NimbleBridge_MigrationLoginResolver_dispose")]
-    private static extern void NimbleBridge_MigrationLoginResolver_dispose(NimbleBridge_MigrationLoginResolver wrapper);
+    private static extern void NimbleBridge_MigrationLoginResolver_dispose(System.IntPtr wrapper);
 
     /// <summary>
     /// Gives the interop marshaler the parameterless constructor it needs; it leaves the handle
@@ -39,7 +39,7 @@ public class NimbleBridge_MigrationLoginResolver : SafeHandle
 
     protected override bool ReleaseHandle()
     {
-        NimbleBridge_MigrationLoginResolver_dispose(this);
+        NimbleBridge_MigrationLoginResolver_dispose(handle);
         return true;
     }
     #endregion

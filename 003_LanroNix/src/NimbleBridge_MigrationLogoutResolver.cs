@@ -12,7 +12,7 @@ public class NimbleBridge_MigrationLogoutResolver : SafeHandle
     #region Generic SafeHandle members
 
     [DllImport("NimbleCInterface", EntryPoint = "NimbleBridge_MigrationLogoutResolver_dispose")]
-    private static extern void NimbleBridge_MigrationLogoutResolver_dispose(NimbleBridge_MigrationLogoutResolver wrapper);
+    private static extern void NimbleBridge_MigrationLogoutResolver_dispose(System.IntPtr wrapper);
 
     /// <summary>
     /// Parameterless constructor for the interop marshaler; it leaves the handle zero and invalid.
@@ -36,7 +36,7 @@ public class NimbleBridge_MigrationLogoutResolver : SafeHandle
 
     protected override bool ReleaseHandle()
     {
-        NimbleBridge_MigrationLogoutResolver_dispose(this);
+        NimbleBridge_MigrationLogoutResolver_dispose(handle);
         return true;
     }
     #endregion

@@ -8,7 +8,7 @@ public class NimbleBridge_NexusPersonaConflictResolver
     : System.Runtime.InteropServices.SafeHandle {
   [DllImport(NimbleBridge.D_LIBRARY_NAME)]
   private static extern void NimbleBridge_NexusPersonaConflictResolver_dispose(
-      NimbleBridge_NexusPersonaConflictResolver wrapper);
+      System.IntPtr wrapper);
 
   [DllImport(NimbleBridge.D_LIBRARY_NAME)]
   private static extern IntPtr NimbleBridge_NexusPersonaConflictResolver_getConflictedPersonaIds(
@@ -29,7 +29,7 @@ public class NimbleBridge_NexusPersonaConflictResolver
   public override bool IsInvalid { get {return IsClosed || handle == IntPtr.Zero;} }
 
   protected override bool ReleaseHandle() {
-    NimbleBridge_NexusPersonaConflictResolver_dispose(this);
+    NimbleBridge_NexusPersonaConflictResolver_dispose(handle);
     return true;
   }
 

@@ -12,7 +12,7 @@ public class NimbleBridge_PendingMigrationResolver : SafeHandle
     #region Generic SafeHandle members
 
     [DllImport("NimbleCInterface", EntryPoint = "NimbleBridge_PendingMigrationResolver_dispose")]
-    private static extern void NimbleBridge_PendingMigrationResolver_dispose(NimbleBridge_PendingMigrationResolver wrapper);
+    private static extern void NimbleBridge_PendingMigrationResolver_dispose(System.IntPtr wrapper);
 
     /// <summary>
     /// Parameterless constructor for the interop marshaler; it leaves the handle zero and invalid.
@@ -33,7 +33,7 @@ public class NimbleBridge_PendingMigrationResolver : SafeHandle
 
     protected override bool ReleaseHandle()
     {
-        NimbleBridge_PendingMigrationResolver_dispose(this);
+        NimbleBridge_PendingMigrationResolver_dispose(handle);
         return true;
     }
     #endregion

@@ -87,7 +87,7 @@ namespace BravoNor.Multiplayer.Networking
         {
             var rawSeedData = Convert.FromBase64String(response.SerializedRngSeedData);
             var seedData = SerializationPlatform.Deserialize(rawSeedData, new RngSeedData());
-            //X
+            Rng.SetFromSeedAndCallCount(seedData.Seed, seedData.Calls);
         }
 
         void SetInstanceManagerOnAllTheEntities()

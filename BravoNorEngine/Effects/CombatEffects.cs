@@ -4,7 +4,12 @@ namespace BravoNor.Engine.Effects
 {
     public class DamageEffect : Effect
     {
-        public int DamageAmount;
+        // Kept in Data: a redirect carries only the Data of the damage it takes over.
+        public int DamageAmount
+        {
+            get { return Data.GetValue((int)EffectValue.Damage); }
+            set { Data.SetValue((int)EffectValue.Damage, value); }
+        }
         public int LaneId = -1;
         public bool ShowParticleEffect;
         public bool WillKillHero;

@@ -131,10 +131,15 @@ namespace PvpServerStandIn
                 {
                     seat = new Seat { Persona = persona, Selection = body["sd"], Faction = body["f"], Queue = body["q"] };
                     seats[persona] = seat;
-                    Pair(seat);
                 }
+                seat.Held++;
+                Pair(seat);
             }
             await Task.WhenAny(seat.Matched.Task, Task.Delay(HoldMilliseconds));
+            lock (gate)
+            {
+                seat.Held--;
+            }
             if (!seat.Matched.Task.IsCompleted)
             {
                 return Reply("WaitingForMatch", "eta", HoldMilliseconds / 1000);
@@ -151,10 +156,11 @@ namespace PvpServerStandIn
             return Reply("MatchReady", "gi", game.Id, "sd", game.Selections[other]);
         }
 
+        // Pairs with a player of the other faction whose request is held now (one that cancelled is not).
         private void Pair(Seat seat)
         {
-            Seat other = seats.Values.FirstOrDefault(s => s != seat && s.Queue == seat.Queue && s.Faction != seat.Faction && !s.Matched.Task.IsCompleted);
-            if (other == null)
+            Seat other = seats.Values.FirstOrDefault(s => s != seat && s.Queue == seat.Queue && s.Faction != seat.Faction && s.Held > 0 && !s.Matched.Task.IsCompleted);
+            if (other == null || seat.Matched.Task.IsCompleted)
             {
                 return;
             }
@@ -237,6 +243,7 @@ namespace PvpServerStandIn
             public string Selection;
             public string Faction;
             public string Queue;
+            public int Held;
             public readonly TaskCompletionSource<Game> Matched = new TaskCompletionSource<Game>(TaskCreationOptions.RunContinuationsAsynchronously);
         }
 
