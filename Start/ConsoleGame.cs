@@ -175,7 +175,7 @@ namespace BravoNor.Start
                     object value = field.GetValue(record);
                     if (value is int && (int)value != -1 && (field.Name.EndsWith("Id") || (int)value != 0))
                     {
-                        parts.Add(field.Name + "=" + (field.Name.EndsWith("Id") ? Describe((int)value) : value));
+                        parts.Add(field.Name + "=" + (field.Name.EndsWith("Id") && field.Name != "EffectGroupId" ? Describe((int)value) : value));
                     }
                 }
                 Out.WriteLine("  " + string.Join(" ", parts));

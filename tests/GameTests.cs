@@ -96,7 +96,7 @@ namespace BravoNor.Tests
             var lanes = run.Setup.Get<PlayableLocationEntityFinder>().FindLaneEntitiesInCombatOrder();
             Assert.False(run.Do($"PlayCard {dear} {lanes[0].Id} 0"));
             Assert.Contains("Refused: NotEnoughSun", run.Out.ToString());
-            var play = run.Setup.Get<GameStateUtils>().GetValidPlays(run.Local).First();
+            var play = run.Setup.Get<GameStateUtils>().GetValidPlays(run.Local).First(p => !run.Setup.Get<EntityModel>().GetEntityById(p.CardId).HasComponent<EffectEntities>());
             Assert.True(run.Do($"PlayCard {play.CardId} {play.Targets[0]} 0"));
             Assert.DoesNotContain(play.CardId, run.Hand);
             Assert.Equal(0, sun.GetAvailableSun(run.Player.GetComponent<SunCounter>()));
@@ -107,15 +107,24 @@ namespace BravoNor.Tests
         [Fact]
         public void EndTurnAndForceEndTurnRunTheTurnToTheNextOne()
         {
-            Run run = Started();
-            Assert.True(run.Do("ForceEndTurn"));
-            Assert.IsType<MainPhaseBlockingEffect>(run.Front);
-            Assert.True(run.Do("EndTurn"));
-            Assert.Contains("CombatPhaseEnd", run.Out.ToString());
-            Assert.Equal(2, run.Setup.Get<SunCountCalculator>().GetAvailableSun(run.Player.GetComponent<SunCounter>()));
-            Assert.True(run.Do("ForceEndTurn"));
-            Assert.Contains("SunCountIncremented AmountIncremented=1 TotalSun=3", run.Out.ToString());
-            Assert.Equal(run.Local, run.Game.Pending());
+            // In the first seed whose second combat draws no superblock card (that would wait for the player).
+            for (ulong seed = 1; ; seed++)
+            {
+                Run run = Started(seed);
+                Assert.True(run.Do("ForceEndTurn"));
+                Assert.IsType<MainPhaseBlockingEffect>(run.Front);
+                Assert.True(run.Do("EndTurn"));
+                Assert.Contains("CombatPhaseEnd", run.Out.ToString());
+                Assert.Equal(2, run.Setup.Get<SunCountCalculator>().GetAvailableSun(run.Player.GetComponent<SunCounter>()));
+                Assert.True(run.Do("ForceEndTurn"));
+                if (run.Front is SuperblockPhaseBlockingEffect)
+                {
+                    continue;
+                }
+                Assert.Contains("SunCountIncremented AmountIncremented=1 TotalSun=3", run.Out.ToString());
+                Assert.Equal(run.Local, run.Game.Pending());
+                return;
+            }
         }
 
         [Fact]
