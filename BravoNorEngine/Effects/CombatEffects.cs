@@ -172,24 +172,7 @@ namespace BravoNor.Engine.Effects
         }
     }
 
-    public class RemoveGrantAbilityEffect : Effect
+    public class RemoveGrantAbilityEffect : GrantAbilityEffect
     {
-        public GrantableAbilityType GrantableAbilityType;
-        public EffectDuration Duration;
-
-        public override void DeepCopyFrom(Effect source, InstanceManager instances)
-        {
-            base.DeepCopyFrom(source, instances);
-            var other = (RemoveGrantAbilityEffect)source;
-            GrantableAbilityType = other.GrantableAbilityType;
-            Duration = other.Duration;
-        }
-
-        public override void HandleReturnToPool(InstanceManager instances)
-        {
-            base.HandleReturnToPool(instances);
-            GrantableAbilityType = default(GrantableAbilityType);
-            Duration = EffectDuration.EndOfTurn;
-        }
     }
 }
