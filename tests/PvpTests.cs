@@ -12,6 +12,7 @@ using PvpServerStandIn;
 using Xunit;
 
 // The PvP client (004) as the start program's PvP mode joins it, two players against the stand-in server on loopback.
+[Collection("MultiplayerUrl")]
 public class PvpTests : IDisposable
 {
     private readonly PvpServer server;

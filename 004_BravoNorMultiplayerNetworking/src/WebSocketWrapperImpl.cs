@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using EventAggregator;
 using BravoNor.Engine;
 using BravoNor.Engine.Utilities;
@@ -37,26 +38,26 @@ namespace BravoNor.Multiplayer.Networking
             WebSocket.OnError += OnError;
             WebSocket.OnClose += OnClose;
 
-            WebSocket.ConnectAsync();
+            Task.Run(() => WebSocket.Connect()); // WebSocketSharp's *Async calls use delegate BeginInvoke, which .NET refuses
         }
 
         public void SendAsync(string data)
         {
             Log(string.Format("Sending string {0}", data));
 
-            WebSocket.SendAsync(data, OnSendAsyncComplete);
+            Task.Run(() => WebSocket.Send(data)).ContinueWith(t => OnSendAsyncComplete(!t.IsFaulted));
         }
 
         public void SendAsync(byte[] serializedBytes)
         {
             Log(string.Format("Sending bytes"));
 
-            WebSocket.SendAsync(serializedBytes, OnSendAsyncComplete);
+            Task.Run(() => WebSocket.Send(serializedBytes)).ContinueWith(t => OnSendAsyncComplete(!t.IsFaulted));
         }
 
         public void CloseAsync()
         {
-            WebSocket.CloseAsync();
+            Task.Run(() => WebSocket.Close());
         }
 
         public void Destroy()
