@@ -18,14 +18,11 @@ namespace BravoNor.Engine
         PLAYER = 7,
         CROSS_FACTION = 8,
         SUN = 9,
-        Sun = SUN,
         BRAINS = 10,
         AnyFriendly = 11,
         Friendly = 12,
         Enemy = 13,
         Premium = 14,
-        Other = 15,
-        Crazy = 16,
-        Brainiac = 17
+        Other = 15
     }
 }

@@ -10,11 +10,6 @@ namespace BravoNor.Engine.Performance
         private readonly Stack<KeyValuePair<Type, Stopwatch>> open = new Stack<KeyValuePair<Type, Stopwatch>>();
         private readonly Dictionary<Type, TimeSpan> totals = new Dictionary<Type, TimeSpan>();
 
-        public IDictionary<Type, TimeSpan> Totals
-        {
-            get { return totals; }
-        }
-
         public void StartEvent(Type category, Type subject, string description)
         {
             open.Push(new KeyValuePair<Type, Stopwatch>(subject, Stopwatch.StartNew()));

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using BravoNor.Core;
 using BravoNor.Core.Serialization;
 using BravoNor.Core.Services;
@@ -20,6 +19,15 @@ namespace BravoNor.Start
     // happened printed from the game's History.
     public class ConsoleGame
     {
+        // The forms of the commands whose play needs ids: each <...> must be given, [order] may be left out.
+        private static readonly Dictionary<PlayType, string> Forms = new Dictionary<PlayType, string>
+        {
+            { PlayType.Mulligan, "Mulligan <card>" },
+            { PlayType.PlayCard, "PlayCard <card> <target> [order]" },
+            { PlayType.PlaySuperblockCard, "PlaySuperblockCard <card> <target>" },
+            { PlayType.SelectTarget, "SelectTarget <target>" }
+        };
+
         private readonly GameSetup Setup;
         private readonly TextWriter Out;
         private readonly EffectCollection Effects;
@@ -28,7 +36,6 @@ namespace BravoNor.Start
         private readonly GameStateUtils State;
         private readonly PlayerBehaviorRunner Runner;
         private int Printed;
-        private int Stalls;
         public bool AiPlaysBoth;
         public bool OpponentIsRemote;
         public Func<PlayType, Service> ServiceFor;
@@ -85,16 +92,10 @@ namespace BravoNor.Start
             {
                 return false;
             }
-            int before = History.Records.Count;
             Runner.StartPlay(pid);
             for (int i = 0; !Runner.UpdatePlay(); i++)
             {
                 if (i > 100000) throw new InvalidOperationException("The AI does not finish its play.");
-            }
-            Stalls = History.Records.Count == before ? Stalls + 1 : 0;
-            if (Stalls > 2)
-            {
-                Submit(PlayType.ForceEndTurn, pid, -1, new List<int>(), 0);
             }
             PrintRecords();
             return true;
@@ -130,11 +131,25 @@ namespace BravoNor.Start
                 return false;
             }
             List<int> args = words.Skip(1).Select(int.Parse).ToList();
+            string form;
+            if (Forms.TryGetValue(type, out form) && args.Count < form.Split(' ').Count(w => w.StartsWith("<")))
+            {
+                Out.WriteLine("Form: {0}", form);
+                return false;
+            }
             bool hasCard = type == PlayType.Mulligan || type == PlayType.PlayCard || type == PlayType.PlaySuperblockCard;
             int card = hasCard && args.Count > 0 ? args[0] : -1;
             List<int> rest = args.Skip(hasCard ? 1 : 0).ToList();
             bool hasOrder = type == PlayType.PlayCard && rest.Count > 1;
             int order = hasOrder ? rest[rest.Count - 1] : 0;
+            foreach (int id in args.Take(hasOrder ? args.Count - 1 : args.Count))
+            {
+                if (Model.GetEntityById(id) == null)
+                {
+                    Out.WriteLine("Refused: no entity {0} in this game", id);
+                    return false;
+                }
+            }
             string failure = Submit(type, Local, card, hasOrder ? rest.Take(rest.Count - 1) : rest, order);
             PrintRecords();
             if (failure != null)
@@ -164,18 +179,26 @@ namespace BravoNor.Start
             return failure;
         }
 
-        private void PrintRecords()
+        public void PrintRecords()
         {
             for (; Printed < History.Records.Count; Printed++)
             {
                 Record record = History.Records[Printed];
-                var parts = new List<string> { record.GetType().Name.Replace("Record", "") };
-                foreach (FieldInfo field in record.GetType().GetFields())
+                var fields = record.GetType().GetFields().Where(f => f.FieldType == typeof(int)).Select(f => new KeyValuePair<string, object>(f.Name, f.GetValue(record))).ToList();
+                DataBagRecord bag = record as DataBagRecord;
+                if (bag != null)
                 {
-                    object value = field.GetValue(record);
-                    if (value is int && (int)value != -1 && (field.Name.EndsWith("Id") || (int)value != 0))
+                    fields.AddRange(bag.Values.Select(pair => new KeyValuePair<string, object>(pair.Key.ToString(), pair.Value)));
+                }
+                var parts = new List<string> { record.GetType().Name.Replace("Record", "") };
+                foreach (KeyValuePair<string, object> field in fields)
+                {
+                    // An id field (name ending Id or _ID) of -1 names no entity; a group id is printed as it is.
+                    bool isId = field.Value is int && field.Key.ToUpperInvariant().EndsWith("ID");
+                    if (!isId || (int)field.Value != -1)
                     {
-                        parts.Add(field.Name + "=" + (field.Name.EndsWith("Id") && field.Name != "EffectGroupId" ? Describe((int)value) : value));
+                        bool isEntity = isId && !field.Key.ToUpperInvariant().Contains("GROUP");
+                        parts.Add(field.Key + "=" + (isEntity ? Describe((int)field.Value) : field.Value is Type ? ((Type)field.Value).Name : field.Value));
                     }
                 }
                 Out.WriteLine("  " + string.Join(" ", parts));

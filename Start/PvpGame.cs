@@ -19,7 +19,8 @@ namespace BravoNor.Start
 {
     // The PvP mode (--pvp URL [--name NAME] [--faction Plant|Zombie] [--ai]): the PvP client joined to the game's
     // injector; the local player's plays go through the Remote* services to the server, the opponent's come back
-    // through the poller. Network answers run on the main thread's queue, as do the typed commands.
+    // through the poller. Network answers run on the main thread's queue, as do the typed commands ('cancel' while
+    // waiting for a match ends the search).
     public class PvpGame : GameStateUpdateHandler, MatchmakingStateUpdateHandler
     {
         public readonly GameSetup Setup;
@@ -29,6 +30,7 @@ namespace BravoNor.Start
         public ConsoleGame Game;
         public bool Matched;
         public bool Initialized;
+        public bool Cancelled;
         public string Error;
         private readonly TextWriter Out;
 
@@ -73,43 +75,71 @@ namespace BravoNor.Start
             binder.Bind<PvpPlayPoster>().ToValue(Setup.Injector.Inject(Sender));
         }
 
+        // Sets the exit code: 1 for a usage error or when the network, matchmaking or the game's start gives up.
         public static void Run(string url, string[] args)
         {
-            int nameAt = Array.IndexOf(args, "--name");
-            int factionAt = Array.IndexOf(args, "--faction");
-            var selection = new PlayerSelectionData
+            string name = Program.Option(args, "--name", "player" + Environment.ProcessId);
+            string faction = Program.Option(args, "--faction", "Plant");
+            if (name == null || (faction != "Plant" && faction != "Zombie"))
             {
-                PlayerId = nameAt >= 0 ? args[nameAt + 1] : "player" + Environment.ProcessId,
-                Faction = factionAt >= 0 ? Enum.Parse<FactionType>(args[factionAt + 1], true) : FactionType.Plant,
-            };
+                Program.Fail(name == null ? "--name needs a name" : "--faction needs Plant or Zombie" + (faction == null ? "" : ", not '" + faction + "'"));
+                return;
+            }
+            var selection = new PlayerSelectionData { PlayerId = name, Faction = Enum.Parse<FactionType>(faction) };
             var pvp = new PvpGame(url, selection, new MainThreadQueue(), Console.Out);
-            pvp.Setup.Get<IMatchmakingClient>().FindMatchAsync();
-            if (!pvp.Await(() => pvp.Matched))
-            {
-                return;
-            }
-            pvp.Setup.Get<PvpGameInitializer>().InitializeGame();
-            if (!pvp.Await(() => pvp.Initialized))
-            {
-                return;
-            }
-            pvp.StartGame(Array.IndexOf(args, "--ai") >= 0);
             new Thread(() =>
             {
                 string line;
                 while ((line = Console.ReadLine()) != null)
                 {
                     string command = line;
-                    pvp.MainThread.RouteActionToMainThread(() =>
-                    {
-                        if (pvp.Game.Execute(command))
-                        {
-                            pvp.Game.RunAi();
-                        }
-                    });
+                    pvp.MainThread.RouteActionToMainThread(() => pvp.Command(command));
                 }
             }) { IsBackground = true }.Start();
-            pvp.Await(() => pvp.Game.IsOver && pvp.Sender.Unsent == 0);
+            Environment.ExitCode = pvp.Play(Array.IndexOf(args, "--ai") >= 0) ? 0 : 1;
+        }
+
+        // Finds a match, takes the game the server set up and plays it to its end; false if something gave up.
+        public bool Play(bool aiPlaysLocal)
+        {
+            Setup.Get<IMatchmakingClient>().FindMatchAsync();
+            if (!Await(() => Matched || Cancelled))
+            {
+                return false;
+            }
+            if (Cancelled)
+            {
+                return true;
+            }
+            Setup.Get<PvpGameInitializer>().InitializeGame();
+            if (!Await(() => Initialized))
+            {
+                return false;
+            }
+            StartGame(aiPlaysLocal);
+            return Await(() => Game.IsOver && Sender.Unsent == 0);
+        }
+
+        // A typed line: a command once the game has started; before, 'cancel' ends the search for a match.
+        public void Command(string line)
+        {
+            if (Game != null)
+            {
+                if (Game.Execute(line))
+                {
+                    Game.RunAi();
+                }
+            }
+            else if (line.Trim() == "cancel" && !Matched)
+            {
+                Setup.Get<IMatchmakingClient>().CancelMatchmaking();
+                Cancelled = true;
+                Out.WriteLine("Search cancelled.");
+            }
+            else
+            {
+                Out.WriteLine("Not in a game yet; 'cancel' ends the search for a match.");
+            }
         }
 
         // Runs the main thread's queue until done() holds; false on an error or time-out.
@@ -150,7 +180,8 @@ namespace BravoNor.Start
 
         private void Fail(string what, GameError error, ServerErrorResponseDto dto)
         {
-            Error = what + ": " + error.ErrorCode + (dto == null ? "" : " (" + dto.StatusCode + " " + dto.RequestedUrl + " " + dto.ErrorDetail + ")");
+            string debug = dto == null || string.IsNullOrEmpty(dto.ErrorDebug) ? "" : ": " + dto.ErrorDebug;
+            Error = what + ": " + error.ErrorCode + (dto == null ? "" : " (" + dto.StatusCode + " " + dto.RequestedUrl + " " + dto.ErrorDetail + debug + ")");
             Out.WriteLine(Error);
         }
 
@@ -187,9 +218,12 @@ namespace BravoNor.Start
             Out.WriteLine("Game initialised from the server's state: you are #{0}, the opponent #{1}.", Setup.GameModel.LocalPlayerId, Setup.GameModel.OpponentPlayerId);
         }
 
+        // An opponent's play, replayed: its records under its own heading now, the local AI's answer after the whole poll.
         public void HandleGameStateUpdated()
         {
             Out.WriteLine("The opponent's play:");
+            Game.PrintRecords();
+            Out.WriteLine();
             MainThread.RouteActionToMainThread(() => Game.RunAi());
         }
 

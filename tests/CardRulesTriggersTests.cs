@@ -13,7 +13,8 @@ using Xunit;
 
 namespace BravoNor.Tests
 {
-    // The triggers of the trigger table reached by the shipped fighters 7001-7012, each of which gains its side one sun.
+    // The triggers of the trigger table reached by the shipped fighters 7001-7012, each of which gains its side one sun
+    // (Seed Counter once a turn).
     public class CardRulesTriggersTests
     {
         private readonly GameSetup Setup = GameSetup.Create(1);
@@ -107,6 +108,19 @@ namespace BravoNor.Tests
             Assert.Equal(new[] { 2, 3, 4, 2, 3, 3 }, Gains.Select(r => r.AvailableSun)); // turn 1's gains end with the turn
             Assert.True(InPile(grave, Zombies));
             Assert.Equal(3, Sun(Plants));
+        }
+
+        [Fact]
+        public void TheOncePerTurnDrawTriggerFiresForOneDrawATurn()
+        {
+            int counter = Add(7006, 0);
+            EndPhasesUntilMainPhaseOf(Plants);
+            int zone = Setup.Get<PlayableLocationEntityFinder>().FindOneTimeEffectZoneEntity().Id;
+            Play(4001, zone);
+            Play(4001, zone);
+            Assert.Single(Gains, r => r.SourceId == counter);
+            EndPhasesUntilMainPhaseOf(Plants);
+            Assert.Equal(2, Gains.Count(r => r.SourceId == counter));
         }
     }
 }

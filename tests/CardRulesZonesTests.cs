@@ -94,7 +94,7 @@ namespace BravoNor.Tests
         }
 
         [Fact]
-        public void CreateCardPlaysTheNewCardInTheChosenLane()
+        public void CreateCardFromSubsetPlaysACardOfTheSubsetInTheChosenLane()
         {
             Play(4003, Lane(1));
             int created = Model.GetEntityById(Lane(1)).GetComponent<Lane>().GetFightersForPlayer(Player().Id).Single();

@@ -45,7 +45,7 @@ namespace BravoNor.Tests
         // The AI plays both sides until the local player faces the wanted decision, in the first seed that gets there.
         private static Run Reach<T>() where T : Effect
         {
-            for (ulong seed = 1; ; seed++)
+            for (ulong seed = 1; seed < 40; seed++)
             {
                 Run run = Started(seed);
                 run.Game.AiPlaysBoth = true;
@@ -58,6 +58,8 @@ namespace BravoNor.Tests
                     return run;
                 }
             }
+            Assert.Fail("no seed below 40 reaches " + typeof(T).Name);
+            return null;
         }
 
         [Fact]
@@ -76,6 +78,7 @@ namespace BravoNor.Tests
             Run run = Started();
             int card = run.Hand[0];
             Assert.True(run.Do("Mulligan " + card));
+            Assert.Contains("MulliganCard TargetId=" + run.Game.Describe(card) + " PlayerId=you#", run.Out.ToString());
             Assert.DoesNotContain(card, run.Hand);
             Assert.Equal(4, run.Hand.Count);
             Assert.False(run.Do("Mulligan " + card));
@@ -84,6 +87,22 @@ namespace BravoNor.Tests
             Assert.IsType<MainPhaseBlockingEffect>(run.Front);
             Assert.Equal(run.Local, run.Front.TargetId);
             Assert.Contains(run.Hand, c => run.Setup.Get<EntityModel>().GetEntityById(c).HasComponent<Superpower>());
+        }
+
+        [Fact]
+        public void ACommandLackingItsIdsGetsItsFormAndAnUnknownIdIsRefused()
+        {
+            Run run = Started();
+            foreach (string command in new[] { "Mulligan", "SelectTarget", "PlaySuperblockCard " + run.Hand[0], "PlayCard " + run.Hand[0] })
+            {
+                Assert.False(run.Do(command));
+                Assert.StartsWith("Form: " + command.Split(' ')[0] + " <", run.Out.ToString());
+            }
+            foreach (string command in new[] { "Mulligan 99999", "SelectTarget 99999", $"PlayCard {run.Hand[0]} 99999 0" })
+            {
+                Assert.False(run.Do(command));
+                Assert.StartsWith("Refused: no entity 99999", run.Out.ToString());
+            }
         }
 
         [Fact]
@@ -108,7 +127,7 @@ namespace BravoNor.Tests
         public void EndTurnAndForceEndTurnRunTheTurnToTheNextOne()
         {
             // In the first seed whose second combat draws no superblock card (that would wait for the player).
-            for (ulong seed = 1; ; seed++)
+            for (ulong seed = 1; seed < 40; seed++)
             {
                 Run run = Started(seed);
                 Assert.True(run.Do("ForceEndTurn"));
@@ -125,6 +144,7 @@ namespace BravoNor.Tests
                 Assert.Equal(run.Local, run.Game.Pending());
                 return;
             }
+            Assert.Fail("no seed below 40 draws no superblock card");
         }
 
         [Fact]

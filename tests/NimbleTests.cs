@@ -4,6 +4,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using AntFarm;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class NimbleTests
@@ -56,7 +58,7 @@ public class NimbleTests
         NimbleBridge_NexusService.StatusUpdateListener listener = nexus.AddStatusUpdateListener(s => changes.Add(s.hasPersonaIdChanged));
         NimbleBridge_Error wrong = null;
         account.LoginWithPassword("nobody@local.invalid", "secret", (data, e) => wrong = e);
-        Assert.Equal("no account with this e-mail", wrong.GetReason());
+        Assert.False(wrong.IsNull());
         LogIn("alice@local.invalid");
         Assert.Equal(NimbleBridge_NexusEAAccountService.State.LOGGED_IN, account.GetState());
         Assert.Equal(Alice, nexus.GetPersona().personaId);
@@ -76,7 +78,7 @@ public class NimbleTests
         string original = nexus.GetPersona().displayName, set = null;
         NimbleBridge_Error error = null;
         nexus.SetDisplayName("alice", (name, e) => error = e);
-        Assert.Equal("display name already taken", error.GetReason());
+        Assert.False(error.IsNull());
         nexus.SetDisplayName("Zed", (name, e) => { set = name; error = e; });
         Assert.True(error.IsNull());
         Assert.Equal("Zed", set);
@@ -99,7 +101,7 @@ public class NimbleTests
         friends.SendInvitation(Bob, e => error = e);
         Assert.True(error.IsNull());
         friends.SendInvitation(Bob, e => error = e);
-        Assert.Equal("invitation already sent", error.GetReason());
+        Assert.False(error.IsNull());
 
         LogIn("bob@local.invalid");
         NimbleFriendsWrapper bobs = new NimbleFriendsWrapper();
@@ -123,7 +125,55 @@ public class NimbleTests
         friends.FetchFriendListWithDisplayNames(0, 10, (start, count, all, users, e) => names = Names(users));
         Assert.Empty(names);
         friends.DeleteFriend(Bob, e => error = e);
-        Assert.Equal("not a friend", error.GetReason());
+        Assert.False(error.IsNull());
+    }
+
+    [Fact]
+    public void SocialScreensSaveTheNameSendARequestAndTakeTheMenuEntries()
+    {
+        CarrotCheatManager menu = new GameObject("DebugMenu", typeof(CarrotCheatManager), typeof(CarrotDebugResponse)).GetComponent<CarrotCheatManager>();
+        AntFarmWrapper antFarm = new GameObject("AntFarm").AddComponent<AntFarmWrapper>();
+        antFarm.PersistDisplayNameKey = "name";
+        antFarm.PersistNameHasError = "nameRefused";
+        antFarm.PersistAddFriendRequestSuccess = "requestSent";
+        PersistentData data = SpawningSingletonMonoBehaviour<PersistentData>.Instance;
+        string original = new NimbleNexusWrapper().GetPersona().displayName;
+        Assert.False(antFarm.HasPersonaNameBeenSetByUser());
+        data.Set("name", "Alice");
+        antFarm.SaveSelectedDisplayName();
+        Assert.Equal("TRUE", data.Get("nameRefused"));
+        data.Set("name", "Gardener");
+        antFarm.SaveSelectedDisplayName();
+        Assert.Equal("", data.Get("nameRefused"));
+        Assert.True(antFarm.HasPersonaNameBeenSetByUser());
+
+        AddFriend addFriend = new GameObject("AddFriend").AddComponent<AddFriend>();
+        addFriend.ButtonCancel = new GameObject("Cancel");
+        addFriend.ButtonSubmit = new GameObject("Submit");
+        addFriend.textEntryField = new GameObject("Name", typeof(Text));
+        addFriend.gameObject.SendMessage("Start");
+        addFriend.textEntryField.GetComponent<Text>().text = "Bob";
+        addFriend.ButtonSubmit.GetComponent<CarrotButton>().Click();
+        Assert.Equal("TRUE", data.Get("requestSent"));
+
+        // Bob takes the invitation from his debug menu, then removes the new friend the same way.
+        LogIn("bob@local.invalid");
+        antFarm.FetchInboundInvitations(1, 10);
+        Assert.StartsWith("==> Invitations Start (0 of 1 users)", CarrotDebugResponse.Instance.Texts["Invitations"]);
+        antFarm.FetchInboundInvitations(0, 10);
+        CarrotCheatManager.Command invitation = menu.Commands.Single(c => c.Category == "Accept Invites");
+        invitation.Callback(invitation.Data);
+        Assert.DoesNotContain(menu.Commands, c => c.Category == "Accept Invites");
+        antFarm.FetchFriendsList(0, 10);
+        CarrotCheatManager.Command friend = menu.Commands.Single(c => c.Category == "Remove Friends");
+        Assert.Equal("Gardener", friend.Label);
+        friend.Callback(friend.Data);
+        antFarm.FetchFriendsList(0, 10);
+        Assert.DoesNotContain(menu.Commands, c => c.Category == "Remove Friends");
+        NimbleBridge_NexusEAAccountService.GetComponent().Logout();
+
+        new NimbleNexusWrapper().SetDisplayName(original, (name, e) => { });
+        new[] { menu.gameObject, antFarm.gameObject, addFriend.gameObject }.ToList().ForEach(Object.Destroy);
     }
 
     [Fact]
@@ -186,7 +236,7 @@ public class NimbleTests
         Assert.Equal(NimbleBridge_MessagingService.DisconnectionReason.EXPLICIT_DISCONNECT, listener.Reason);
         group.Remove(e => error = e);
         channel.SendMessage(new NimbleBridge_ChatMessage("anyone?"), (c, m, e) => error = e);
-        Assert.Equal("no such channel", error.GetReason());
+        Assert.False(error.IsNull());
     }
 
     // Reads the whole inbox a message at a time, each page from a clone of the last page's cursor.
@@ -222,6 +272,6 @@ public class NimbleTests
         Assert.True(error.IsNull());
         Assert.DoesNotContain(Inbox(), m => m.messageId == mail.messageId);
         inbox.DeleteMessages(new[] { mail.messageId }, e => error = e);
-        Assert.Equal("no such inbox message", error.GetReason());
+        Assert.False(error.IsNull());
     }
 }

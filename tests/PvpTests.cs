@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using BravoNor.Core;
 using BravoNor.Engine;
 using BravoNor.Engine.Dtos;
@@ -68,10 +70,28 @@ public class PvpTests : IDisposable
     [Fact]
     public void MatchFoundGivesEachTheOthersSelection()
     {
+        var log = new ConcurrentQueue<string>();
+        server.Log = log.Enqueue;
         Match();
+        Assert.Contains("alice /matchmaking/v1/makeMatch -> 200 JoinMatch", log);
+        Assert.Contains("alice /matchmaking/v1/joinMatch -> 200 MatchReady", log);
         Assert.Equal("bob", plant.Model.OpponentSelectionData.PlayerId);
         Assert.Equal(FactionType.Plant, zombie.Model.OpponentSelectionData.Faction);
         Assert.Equal(plant.Model.MatchmakingTicket, zombie.Model.MatchmakingTicket);
+    }
+
+    [Fact]
+    public void CancelledSearchIsNotPaired()
+    {
+        var carol = new PvpGame(server.BaseUrl, new PlayerSelectionData { PlayerId = "carol", Faction = FactionType.Plant }, main, TextWriter.Null);
+        plant.Setup.Get<IMatchmakingClient>().FindMatchAsync();
+        Assert.True(SpinWait.SpinUntil(() => server.IsWaiting("alice"), 5000));
+        plant.Command("cancel");
+        zombie.Setup.Get<IMatchmakingClient>().FindMatchAsync();
+        carol.Setup.Get<IMatchmakingClient>().FindMatchAsync();
+        Run(() => zombie.Matched && carol.Matched);
+        Assert.Equal("carol", zombie.Model.OpponentSelectionData.PlayerId);
+        Assert.False(plant.Matched);
     }
 
     [Fact]

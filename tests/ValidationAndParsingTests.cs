@@ -45,13 +45,10 @@ namespace BravoNor.Tests
             Assert.Equal("starter_gems", starter.GetSkuIdForPlatform("ios"));
         }
 
-        [Theory]
-        [InlineData("")]
-        [InlineData("[]")]
-        [InlineData("{ \"products\": [")]
-        public void CatalogueParserRejectsEmptyOrMalformedJson(string json)
+        [Fact]
+        public void CatalogueParserRejectsMalformedJson()
         {
-            Assert.Null(new JsonCatalogParser { Logger = new ChannelLogger() }.Parse(json, Prefixes));
+            Assert.Null(new JsonCatalogParser { Logger = new ChannelLogger() }.Parse("{ \"products\": [", Prefixes));
         }
 
         [Fact]

@@ -1,17 +1,22 @@
 /*
  * Does Unity's part for 003's platform services. With the stand-in ad server's url on the command line
  * (e.g. http://127.0.0.1:5080): puts a Draper component with a canvas ad provider on a GameObject, starts it,
- * loads and shows an interstitial, taps it, and reports the ad events and the tracking the server counted; then
- * updates a GATSClient on the served tuning.json until it has loaded and prints sampling values and properties.
- * Then, with or without the url, runs the social screens on the native SDK stand-in (stubs/NimbleNative): an
+ * loads and shows an interstitial, taps it, loads a native ad with its image, tracks its view and takes its
+ * action, asks for an empty placement, and reports the ad events; then updates a GATSClient on the served
+ * tuning.json until it has fetched it twice, prints sampling values and properties and the tracking the server
+ * counted. Then, with or without the url, sends a metric through NullCopernicus and round-trips it through
+ * CopernicusSerializer, and runs the social screens on the native SDK stand-in (stubs/NimbleNative): an
  * AntFarmWrapper on a GameObject takes the player through name entry, sends a friend request by display name,
- * loads the friends list and inbound invitations, accepts an invitation and removes a friend.
+ * loads the friends list and inbound invitations, and accepts an invitation and removes a friend through the
+ * debug menu's entries.
  */
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Lanronix.Copernicus;
 using LanroNix;
 using LanroNix.DraperClient;
 using LanroNix.Utilities;
@@ -35,7 +40,8 @@ public static class Program
             return 2;
         }
         bool adsAndTuning = args.Length == 0 || AdsAndTuning(new Uri(args[0]));
-        return SocialScreens() && adsAndTuning ? 0 : 1;
+        bool analytics = Analytics();
+        return SocialScreens() && analytics && adsAndTuning ? 0 : 1;
     }
 
     private static bool AdsAndTuning(Uri server)
@@ -72,21 +78,62 @@ public static class Program
             Console.WriteLine("player taps the ad (" + shown.adRawImage.texture.width + "x" + shown.adRawImage.texture.height + ")");
             shown.HandleClicked();
         }
-        Console.WriteLine("tracking counted by the server: " + new WWW(server + "stats").text);
 
-        // Remote tuning from the served tuning.json.
+        // A native ad: its image is loaded, its view tracked, and the player takes its action.
+        bool nativeLoaded = false;
+        Queue<DraperNativeUnityAd> nativeAds = new Queue<DraperNativeUnityAd>();
+        Draper.Base.GetAds("store_banner", new Dictionary<string, string>(), ads => nativeAds = ads);
+        foreach (DraperNativeUnityAd nativeAd in nativeAds)
+        {
+            draper.StartCoroutine(nativeAd.LoadCoroutine(ad => nativeLoaded = ad.IsLoaded));
+            Console.WriteLine("native ad loaded: " + nativeLoaded + ", \"" + nativeAd.GetHashtablePayload()["title"] + "\" ("
+                + nativeAd.GetTexture().width + "x" + nativeAd.GetTexture().height + ")");
+            nativeAd.TrackView();
+            Console.WriteLine("player takes the native ad's action");
+            if (nativeAd.HandleAction())
+            {
+                Application.OpenURL(nativeAd.GetHashtablePayload()["action"] as string);
+            }
+        }
+
+        // A placement the server has no ad for.
+        bool emptyLoaded = true;
+        Draper.Base.Load("empty_level_start", new Dictionary<string, string>(), ok => emptyLoaded = ok, 10);
+        Console.WriteLine("empty placement loaded: " + emptyLoaded);
+
+        // Remote tuning from the served tuning.json, whose GATS.RefreshInterval (1 s) brings a second fetch.
         GATSClient gats = new GATSClient("tuning.json", draperObject.GetComponent<UnityHttp>(), new ConsoleLog(), server + "gats");
-        for (int frame = 0; frame < 50 && !gats.IsInitialized(); frame++)
+        int fetches = 0;
+        gats.RefreshEvent += (sender, e) => Console.WriteLine("tuning fetch " + ++fetches + " back: Greeting " + gats.GetStringProperty("Greeting", "")
+            + ", GATS.RefreshInterval " + gats.GetIntegerProperty("GATS.RefreshInterval", 0));
+        for (int frame = 0; frame < 50 && fetches < 2; frame++)
         {
             gats.Update();
             Thread.Sleep(100);
         }
-        Console.WriteLine("tuning loaded: " + gats.IsInitialized());
         Console.WriteLine("sampling Battle: " + gats.GetSamplingValueFor("Battle") + ", Store: " + gats.GetSamplingValueFor("Store"));
         Console.WriteLine("Greeting: " + gats.GetStringProperty("Greeting", "") + ", MaxFriends: " + gats.GetIntegerProperty("MaxFriends", 0)
             + ", ShowBanner: " + gats.GetBooleanProperty("ShowBanner", false));
         Console.WriteLine("cached at " + Path.Combine(Application.persistentDataPath, "tuning.json"));
-        return gats.IsInitialized() && loaded;
+        Console.WriteLine("tracking counted by the server: " + new WWW(server + "stats").text);
+        return fetches == 2 && loaded && nativeLoaded && !emptyLoaded;
+    }
+
+    private static bool Analytics()
+    {
+        Console.WriteLine("-- analytics");
+        Hashtable metric = new Hashtable { { "level", 3 }, { "won", true } };
+        ICopernicus copernicus = new NullCopernicus();
+        copernicus.SendMetric("level_end", metric);
+        copernicus.Update();
+        copernicus.Close();
+        Console.WriteLine("metric level_end sent, updated and closed through NullCopernicus (it sends nothing)");
+        MemoryStream stream = new MemoryStream();
+        CopernicusSerializer.serialize(stream, metric);
+        stream.Position = 0;
+        Hashtable back = (Hashtable)CopernicusSerializer.deserialize(stream);
+        Console.WriteLine("metric written (" + stream.Length + " bytes) and read back: level " + back["level"] + ", won " + back["won"]);
+        return back["level"].Equals(3) && back["won"].Equals(true);
     }
 
     private static bool SocialScreens()
@@ -143,7 +190,8 @@ public static class Program
                 + ", request sent: " + (data.Get(antFarm.PersistAddFriendRequestSuccess) == "TRUE"));
         }
 
-        // The lists: inbound invitations and friends; an invitation is accepted, then that friend removed.
+        // The lists: inbound invitations and friends; the player takes the debug menu's entries to accept an
+        // invitation, then to remove that friend.
         antFarm.FetchInboundInvitations(0, 10);
         antFarm.FetchFriendsList(0, 10);
         CarrotCheatManager.Command invitation = debugMenu.Commands.FirstOrDefault(c => c.Category == "Accept Invites");
@@ -151,14 +199,20 @@ public static class Program
         {
             return false;
         }
-        Console.WriteLine("player accepts the invitation of " + invitation.Label);
-        antFarm.AcceptInvitation(invitation.Data.Split('*')[0]);
+        Console.WriteLine("player takes the menu entry Accept Invites: " + invitation.Label);
+        invitation.Callback(invitation.Data);
+        bool taken = !debugMenu.Commands.Any(c => c.Category == "Accept Invites");
+        Console.WriteLine("invitation gone from the menu: " + taken);
         antFarm.FetchFriendsList(0, 10);
-        bool accepted = debugMenu.Commands.Any(c => c.Category == "Remove Friends" && c.Label == invitation.Label);
-        Console.WriteLine("player removes " + invitation.Label + " from the friends list");
-        antFarm.DeleteFriend(invitation.Data.Split('*')[0], true);
+        CarrotCheatManager.Command friend = debugMenu.Commands.FirstOrDefault(c => c.Category == "Remove Friends" && c.Label == invitation.Label);
+        if (friend == null)
+        {
+            return false;
+        }
+        Console.WriteLine("player takes the menu entry Remove Friends: " + friend.Label);
+        friend.Callback(friend.Data);
         antFarm.FetchFriendsList(0, 10);
         bool removed = !debugMenu.Commands.Any(c => c.Category == "Remove Friends");
-        return nexus.GetPersona().displayName == "Gardener" && data.Get(antFarm.PersistAddFriendRequestSuccess) == "TRUE" && accepted && removed;
+        return nexus.GetPersona().displayName == "Gardener" && data.Get(antFarm.PersistAddFriendRequestSuccess) == "TRUE" && taken && removed;
     }
 }

@@ -262,8 +262,8 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
 
     private void FetchFriendsCallback(
         int startIndex,
-        int countRequested,
         int count,
+        int totalCount,
         NimbleBridge_FriendsUser[] users,
         NimbleBridge_Error error)
     {
@@ -282,9 +282,9 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
                 SingletonMonoBehaviour<CarrotCheatManager>.Instance.UnsubscribeCategory("Remove Friends");
 
                 // print out test text
-                AntFarmLog.Log("Friend Count: " + startIndex + " : " + count + " : " + countRequested + " : " + users.Length);
+                AntFarmLog.Log("Friend Count: " + startIndex + " : " + totalCount + " : " + count + " : " + users.Length);
 
-                string outputMessage = "==> Friends Start (" + users.Length + " of " + countRequested + " total friends):\n";
+                string outputMessage = "==> Friends Start (" + users.Length + " of " + totalCount + " total friends):\n";
 
                 for (int i = 0; i < users.Length; i++)
                 {
@@ -305,8 +305,8 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
 
     private void FetchInboundInvitationsCallback(
         int startIndex,
-        int countRequested,
         int count,
+        int totalCount,
         NimbleBridge_FriendsUser[] users,
         NimbleBridge_Error error)
     {
@@ -325,11 +325,11 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
                 SingletonMonoBehaviour<CarrotCheatManager>.Instance.UnsubscribeCategory("Accept Invites");
 
                 // print out test text
-                string outputMessage = "==> Invitations Start (" + count + " of " + countRequested + " users):\n";
+                string outputMessage = "==> Invitations Start (" + count + " of " + totalCount + " users):\n";
                 for (int i = 0; i < users.Length; i++)
                 {
                     outputMessage += "#" + i + ": " + NimbleNexusUtilities.FriendsUserToString(users[i]);
-                    SingletonMonoBehaviour<CarrotCheatManager>.Instance.SubscribeCommand(this.GetType().ToString(), "Accept Invites", users[i].DisplayName, this.AcceptInvitation_Cheat, users[i].UserId + "*" + users[i].DisplayName);
+                    SingletonMonoBehaviour<CarrotCheatManager>.Instance.SubscribeCommand("AntFarmTestMain", "Accept Invites", users[i].DisplayName, this.AcceptInvitation_Cheat, users[i].UserId + "*" + users[i].DisplayName);
                 }
                 outputMessage += "==> Invitations End";
                 SingletonMonoBehaviour<CarrotDebugResponse>.Instance.SetText("Invitations", outputMessage);

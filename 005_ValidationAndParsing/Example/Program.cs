@@ -10,9 +10,10 @@ namespace ValidationAndParsing.Example
 {
     // Reads a catalogue, pack definitions, a card list and an inventory from Data/ (or the directory given first),
     // looks up SKUs, builds one booster pack (random seed given second) and reports card limits.
+    // Exits with 1 if the catalogue does not parse.
     public static class Program
     {
-        public static void Main(string[] args)
+        public static int Main(string[] args)
         {
             string dataDir = args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "Data");
             int seed = args.Length > 1 ? int.Parse(args[1]) : 1;
@@ -20,9 +21,15 @@ namespace ValidationAndParsing.Example
             var prefixes = new Dictionary<string, string> { { "ios", "ios." }, { "android", "android." } };
             var parser = new JsonCatalogParser { Logger = new ChannelLogger() };
             Catalog catalog = parser.Parse(Read(dataDir, "catalog.json"), prefixes);
+            if (catalog == null)
+            {
+                Console.WriteLine("Catalogue " + Path.Combine(dataDir, "catalog.json") + " could not be read.");
+                return 1;
+            }
             Console.WriteLine("Catalogue: " + string.Join(", ", catalog.GetProducts().Select(p => p.Id + " (" + p.Type + ")")));
             PrintSku("SKU gems_100", catalog.GetSku("gems_100"));
-            PrintSku("SKU starter_gems", catalog.GetSku("starter_gems"));
+            Sku gemsSku = catalog.GetSku("starter_gems");
+            PrintSku("SKU starter_gems", gemsSku);
             foreach (string platformId in new[] { "com.example.gems100", "android.gems_100", "ios.gems_100", "starter_gems" })
             {
                 Sku found = catalog.GetSkuFromPlatformIdentifier(platformId);
@@ -31,16 +38,10 @@ namespace ValidationAndParsing.Example
 
             string cardList = Read(dataDir, "cards.json");
             var cards = new EditorCardDataProvider(ref cardList);
-            var packs = new PackDefinitionCatalog(Read(dataDir, "packs.json"));
-            PlayerInventory inventory = ReadInventory(Read(dataDir, "inventory.json"));
-            string packId = catalog.GetSku("starter_gems").FulfillmentItems.First(item => item.FulfillmentType == "pack").PackId;
-
-            Console.WriteLine("Pack definition " + packId + ": " + packs.Lookup(packId).Slots.Count + " slots");
-            PrintInventory("Inventory before", inventory);
-            UnopenedBoosterPack pack = new PackFactory().BuildPack(cards, new Random(seed), packs.Lookup(packId), inventory);
-            Console.WriteLine("Pack " + pack.PackTypeId + " (seed " + seed + "): "
-                + string.Join(", ", pack.Contents.Select(c => (c.IsHero ? "hero " : "card ") + c.Id)));
-            PrintInventory("Inventory after", inventory);
+            if (gemsSku != null)
+            {
+                PrintPack(dataDir, gemsSku, cards, seed);
+            }
 
             Console.WriteLine("Card limits:");
             foreach (string cardId in new[] { "102", "101", "201", "999" })
@@ -49,6 +50,28 @@ namespace ValidationAndParsing.Example
                 Console.WriteLine("  card " + cardId + ": max " + (max == EditorCardDataProvider.MaxGoldCard ? "unlimited" : max.ToString())
                     + ", PvE awardable " + cards.IsPveAwardable(cardId));
             }
+            return 0;
+        }
+
+        // Builds the pack that the SKU's fulfilment names, from the inventory in the data folder.
+        private static void PrintPack(string dataDir, Sku gemsSku, EditorCardDataProvider cards, int seed)
+        {
+            var packs = new PackDefinitionCatalog(Read(dataDir, "packs.json"));
+            PlayerInventory inventory = ReadInventory(Read(dataDir, "inventory.json"));
+            string packId = gemsSku.FulfillmentItems.First(item => item.FulfillmentType == "pack").PackId;
+            PackDefinition definition = packs.Lookup(packId);
+            if (definition == null)
+            {
+                Console.WriteLine("Pack definition " + packId + ": no such pack in packs.json");
+                return;
+            }
+
+            Console.WriteLine("Pack definition " + packId + ": " + definition.Slots.Count + " slots");
+            PrintInventory("Inventory before", inventory);
+            UnopenedBoosterPack pack = new PackFactory().BuildPack(cards, new Random(seed), definition, inventory);
+            Console.WriteLine("Pack " + pack.PackTypeId + " (seed " + seed + "): "
+                + string.Join(", ", pack.Contents.Select(c => (c.IsHero ? "hero " : "card ") + c.Id)));
+            PrintInventory("Inventory after", inventory);
         }
 
         private static string Read(string dataDir, string name)
@@ -68,6 +91,11 @@ namespace ValidationAndParsing.Example
 
         private static void PrintSku(string title, Sku sku)
         {
+            if (sku == null)
+            {
+                Console.WriteLine(title + ": not in the catalogue");
+                return;
+            }
             Console.WriteLine(title + ": " + sku.Id + " of " + sku.ProductId + ", " + sku.Cost + " " + sku.Currency
                 + ", max purchases " + sku.MaxAllowedPurchaseQuantity
                 + ", gives [" + string.Join(", ", sku.FulfillmentItems.Select(i => i.Quantity + " " + i.FulfillmentType + (i.PackId == null ? "" : " " + i.PackId))) + "]"

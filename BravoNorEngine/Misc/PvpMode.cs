@@ -1,16 +1,13 @@
 namespace BravoNor.Engine
 {
-    // The serializer's copies use three different sets of names; each name keeps its own value so
-    // ToString() (sent to the matchmaking server by 004) stays unambiguous.
+    // Casual is 004's default; the serializer's copies use two sets of names (Standard/Quick/Ranked and
+    // Normal/Blitz/Frenzy). Each name keeps its own value so ToString() (sent to the matchmaking server by 004) stays unambiguous.
     public enum PvpMode
     {
         Casual,
         Standard,
         Quick,
         Ranked,
-        OneVOne,
-        FreeForAll,
-        SplitPod,
         Normal,
         Blitz,
         Frenzy

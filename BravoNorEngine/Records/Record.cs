@@ -29,6 +29,11 @@ namespace BravoNor.Engine.Records
     {
         private readonly Dictionary<RecordKey, object> values = new Dictionary<RecordKey, object>();
 
+        public IReadOnlyDictionary<RecordKey, object> Values
+        {
+            get { return values; }
+        }
+
         public void SetValue(RecordKey key, object value)
         {
             values[key] = value;

@@ -16,10 +16,10 @@ void (*dispatch)(void *id);
 
 typedef struct { int to, kind, from, type; Chan *ch; Msg *m; } Ev;
 static Ev evq[256]; static int nev;
-static struct { void *id; R *r; } stk[32]; static int sp;
+static struct { void *id; Result *r; } stk[32]; static int sp;
 static int seq;
 
-char *sd(const char *s) { return s ? strdup(s) : NULL; }
+char *copyString(const char *s) { return s ? strdup(s) : NULL; }
 int64_t tick(void) { static int64_t t; int64_t n = (int64_t)time(NULL) * 1000; t = n > t ? n : t + 1; return t; }
 int ufind(const char *id)
 {
@@ -34,23 +34,23 @@ Err *mkerr(int code, const char *reason)
     e->code = code; strcpy(e->domain, "NimbleStandIn"); snprintf(e->reason, sizeof e->reason, "%s", reason);
     return e;
 }
-void *E(R *r) { return r->ec ? mkerr(r->ec, r->er) : NULL; }
-void fire(void *id, R *r)
+void *errorOf(Result *r) { return r->errorCode ? mkerr(r->errorCode, r->errorReason) : NULL; }
+void fire(void *id, Result *r)
 {
     if (!dispatch || !id) return;
     stk[sp].id = id; stk[sp++].r = r;
     dispatch(id);
     sp--;
 }
-R *cur(void *id)
+Result *resultFor(void *id)
 {
-    static R none;
+    static Result none;
     for (int i = sp - 1; i >= 0; i--)
         if (stk[i].id == id) return stk[i].r;
-    memset(&none, 0, sizeof none); none.ec = 1; none.er = "no result pending for this callback";
+    memset(&none, 0, sizeof none); none.errorCode = 1; none.errorReason = "no result pending for this callback";
     return &none;
 }
-void answer(void *id, int ec, const char *er) { R r = { 0 }; r.ec = ec; r.er = er; fire(id, &r); }
+void answer(void *id, int ec, const char *er) { Result r = { 0 }; r.errorCode = ec; r.errorReason = er; fire(id, &r); }
 void addL(int kind, void *id)
 {
     for (int i = 0; i < 8; i++)
@@ -61,7 +61,7 @@ void delL(int kind, void *id)
     for (int i = 0; i < 8; i++)
         if (lst[kind][i] == id) lst[kind][i] = NULL;
 }
-void fireL(int kind, R *r)
+void fireL(int kind, Result *r)
 {
     for (int i = 0; i < 8; i++)
         if (lst[kind][i]) fire(lst[kind][i], r);
@@ -81,17 +81,17 @@ void flush(void)
         for (int j = 0; j < 8; j++) any |= lst[k][j] != NULL;
         if (!ready || !any) continue;
         memmove(evq + i, evq + i + 1, (--nev - i) * sizeof(Ev)); i--;
-        R r = { { users[e.from].id, users[e.from].name, e.ch, e.m }, { e.type, e.from } };
+        Result r = { { users[e.from].id, users[e.from].name, e.ch, e.m }, { e.type, e.from } };
         fireL(k, &r);
     }
 }
 void fillPersona(Persona *p, User *u, int dup)
 {
-    #define D(x) (dup ? sd(x) : (char *)(x))
+    #define D(x) (dup ? copyString(x) : (char *)(x))
     char date[24]; snprintf(date, sizeof date, "%lld", (long long)u->created);
     p->personaId = D(u->id); p->pidId = D(u->id); p->name = D(u->name); p->displayName = D(u->name);
     p->namespaceName = D("cem_ea_id"); p->isVisible = 1; p->status = D("ACTIVE"); p->statusReasonCode = D("");
-    p->privacyLevel = D("FRIENDS"); p->dateCreated = sd(date); p->lastAuthenticated = sd(u == &users[me] ? date : "");
+    p->privacyLevel = D("FRIENDS"); p->dateCreated = copyString(date); p->lastAuthenticated = copyString(u == &users[me] ? date : "");
     #undef D
 }
 char **strs(int n) { return calloc(n + 1, sizeof(char *)); }
@@ -107,19 +107,19 @@ char **authIds(int loggedOnly)
 Msg *newMsg(int kind, const char *text)
 {
     Msg *m = calloc(1, sizeof(Msg));
-    m->kind = kind; m->text = sd(text); snprintf(m->id, sizeof m->id, "m%d", ++seq); m->ts = tick();
+    m->kind = kind; m->text = copyString(text); snprintf(m->id, sizeof m->id, "m%d", ++seq); m->ts = tick();
     return m;
 }
 Msg *post(Chan *c, Msg *src, int author)
 {
     Msg *m = newMsg(src->kind, src->text);
-    m->ntype = src->ntype; m->recipient = sd(src->recipient); m->ctype = sd(src->ctype); m->payload = sd(src->payload);
+    m->ntype = src->ntype; m->recipient = copyString(src->recipient); m->ctype = copyString(src->ctype); m->payload = copyString(src->payload);
     strcpy(m->author, users[author].id); strcpy(m->authorName, users[author].name);
     if (c)
     {
         if (c->nh == MH) memmove(c->hist, c->hist + 1, (--c->nh) * sizeof(Msg *));
         c->hist[c->nh++] = m;
-        R r = { { c, m } };
+        Result r = { { c, m } };
         if (c->lid && !c->muted[author]) fire(c->lid, &r);
     }
     return m;
@@ -185,7 +185,7 @@ void switchUser(int u)
 {
     int changed = u != me;
     me = u;
-    R r = { { 0 }, { 3, 0, changed } };
+    Result r = { { 0 }, { 3, 0, changed } };
     fireL(L_NEXUS, &r);
     flush();
 }
@@ -209,8 +209,8 @@ __attribute__((constructor)) static void init(void)
 
 /* Errors, authenticators and resolvers as the managed core (NimbleBridgeCore.cs) reads and releases them */
 API int NimbleBridge_Error_getCode(Err *e) { return e ? e->code : 0; }
-API char *NimbleBridge_Error_getDomain(Err *e) { return sd(e ? e->domain : ""); }
-API char *NimbleBridge_Error_getReason(Err *e) { return sd(e ? e->reason : ""); }
+API char *NimbleBridge_Error_getDomain(Err *e) { return copyString(e ? e->domain : ""); }
+API char *NimbleBridge_Error_getReason(Err *e) { return copyString(e ? e->reason : ""); }
 API void NimbleBridge_Error_dispose(Err *e) { free(e); }
 API void NimbleBridge_IdentityAuthenticator_deleteAuthenticatorArray(void *a) { free(a); }
 API void NimbleBridge_IdentityAuthenticator_dispose(Auth *a) { (void)a; }
@@ -251,15 +251,15 @@ API void *NimbleBridge_IdentityLoginParams_LoginParamsOriginAuthCode(const char 
 API void *NimbleBridge_IdentityLoginParams_LoginParamsOriginCredential(const char *u, const char *p) { (void)u; (void)p; return calloc(1, 8); }
 API void NimbleBridge_IdentityLoginParams_dispose(void *p) { free(p); }
 API char **NimbleBridge_MigrationLoginResolver_getLoggedInAuthenticatorIds(Resolver *r) { (void)r; return authIds(1); }
-API char *NimbleBridge_MigrationLoginResolver_getLoggingInAuthenticatorId(Resolver *r) { return sd(r ? r->a : ""); }
+API char *NimbleBridge_MigrationLoginResolver_getLoggingInAuthenticatorId(Resolver *r) { return copyString(r ? r->a : ""); }
 API void NimbleBridge_MigrationLoginResolver_ignore(Resolver *r) { (void)r; }
 API void NimbleBridge_MigrationLoginResolver_dispose(Resolver *r) { (void)r; }
 API char **NimbleBridge_MigrationLogoutResolver_getStillLoggedInAuthenticatorIds(Resolver *r) { (void)r; return authIds(1); }
-API char *NimbleBridge_MigrationLogoutResolver_getLoggingOutAuthenticatorId(Resolver *r) { return sd(r ? r->a : ""); }
+API char *NimbleBridge_MigrationLogoutResolver_getLoggingOutAuthenticatorId(Resolver *r) { return copyString(r ? r->a : ""); }
 API void NimbleBridge_MigrationLogoutResolver_resolve(Resolver *r, const char *main) { if (r && main) snprintf(r->b, sizeof r->b, "%s", main); }
 API void NimbleBridge_MigrationLogoutResolver_dispose(Resolver *r) { (void)r; }
-API char *NimbleBridge_PendingMigrationResolver_getMigrationSourceAuthenticatorId(Resolver *r) { return sd(r ? r->a : ""); }
-API char *NimbleBridge_PendingMigrationResolver_getMigrationTargetAuthenticatorId(Resolver *r) { return sd(r ? r->b : ""); }
+API char *NimbleBridge_PendingMigrationResolver_getMigrationSourceAuthenticatorId(Resolver *r) { return copyString(r ? r->a : ""); }
+API char *NimbleBridge_PendingMigrationResolver_getMigrationTargetAuthenticatorId(Resolver *r) { return copyString(r ? r->b : ""); }
 API void NimbleBridge_PendingMigrationResolver_dispose(Resolver *r) { (void)r; }
 API int NimbleBridge_AgeCompliance_getBirthdate(void) { return birthdate; }
 API void NimbleBridge_AgeCompliance_setBirthdate(int b) { birthdate = b; }
@@ -279,10 +279,10 @@ API char **NimbleBridge_NexusService_getLoggedInAuthenticators(void) { return au
 API char *NimbleBridge_NexusService_getAccessToken(void)
 {
     char t[64]; snprintf(t, sizeof t, "at.%s.%s", users[me].id, eaLogged ? "nucleus" : "anonymous");
-    return sd(t);
+    return copyString(t);
 }
 API Persona NimbleBridge_NexusService_getPersona(void) { Persona p; fillPersona(&p, &users[me], 1); return p; }
-API char *NimbleBridge_NexusService_getDisplayName(void) { return sd(users[me].name); }
+API char *NimbleBridge_NexusService_getDisplayName(void) { return copyString(users[me].name); }
 API void NimbleBridge_NexusService_deletePersonaArray(void *p) { free(p); }
 API void NimbleBridge_NexusService_removeStatusUpdateListener(void *l) { delL(L_NEXUS, l); }
 API void NimbleBridge_NexusPersonaArray_Dispose(Arr a) { free(a.ptr); }
@@ -296,21 +296,21 @@ API void NimbleBridge_NexusEAAccount_logout(void)
     if (!eaLogged) return;
     eaLogged = 0;
     Resolver *r = calloc(1, sizeof *r); strcpy(r->a, "nucleus");
-    R res = { { r } };
+    Result res = { { r } };
     if (conductorKind >= 0) fire(conductor[1], &res);
     switchUser(0);
 }
 
 /* Friends: users, the per-provider friends list and its refresh */
-API char *NimbleBridge_FriendsUser_getUserId(FU *f) { return sd(f->u->id); }
-API char *NimbleBridge_FriendsUser_getDisplayName(FU *f) { return sd(f->names ? f->u->name : ""); }
+API char *NimbleBridge_FriendsUser_getUserId(FU *f) { return copyString(f->u->id); }
+API char *NimbleBridge_FriendsUser_getDisplayName(FU *f) { return copyString(f->names ? f->u->name : ""); }
 API void NimbleBridge_FriendsUser_dispose(FU *f) { free(f); }
-API char *NimbleBridge_User_getDisplayName(User *u) { return sd(u->name); }
-API char *NimbleBridge_User_getAuthenticatorId(User *u) { (void)u; return sd("nucleus"); }
-API char *NimbleBridge_User_getUserId(User *u) { return sd(u->id); }
-API char *NimbleBridge_User_getPid(User *u) { return sd(u->id); }
-API char *NimbleBridge_User_getPersonaId(User *u) { return sd(u->id); }
-API char *NimbleBridge_User_getImageUrl(User *u) { (void)u; return sd(""); }
+API char *NimbleBridge_User_getDisplayName(User *u) { return copyString(u->name); }
+API char *NimbleBridge_User_getAuthenticatorId(User *u) { (void)u; return copyString("nucleus"); }
+API char *NimbleBridge_User_getUserId(User *u) { return copyString(u->id); }
+API char *NimbleBridge_User_getPid(User *u) { return copyString(u->id); }
+API char *NimbleBridge_User_getPersonaId(User *u) { return copyString(u->id); }
+API char *NimbleBridge_User_getImageUrl(User *u) { (void)u; return copyString(""); }
 API int NimbleBridge_User_getPlayedCurrentGame(User *u) { (void)u; return 1; }
 API double NimbleBridge_User_getRefreshTimestamp(User *u) { return u->created / 1000.0; }
 API Map *NimbleBridge_User_getExtraInfo(User *u)
@@ -340,7 +340,7 @@ static Scope *scope(int kind, int start, int size, char **ids)
 {
     Scope *s = calloc(1, sizeof *s); int n = ucount((const char **)ids);
     s->kind = kind; s->start = start; s->size = size; s->ids = strs(n);
-    for (int i = 0; i < n; i++) s->ids[i] = sd(ids[i]);
+    for (int i = 0; i < n; i++) s->ids[i] = copyString(ids[i]);
     return s;
 }
 static char **copyIds(char **ids) { int n = ucount((const char **)ids); char **a = strs(n); memcpy(a, ids, n * sizeof(char *)); return a; }
@@ -369,14 +369,14 @@ API int NimbleBridge_FriendsRangeRefreshResult_isFriendListEndInRefresh(Refresh 
 API void NimbleBridge_FriendsNotificationService_disconnect(void)
 {
     connF = 0;
-    R r = { { 0 }, { 0 } };
+    Result r = { { 0 }, { 0 } };
     fireL(L_FDISC, &r);
 }
 API void NimbleBridge_FriendsNotificationService_removeFriendsNotificationListener(void *l) { delL(L_FNOTIF, l); }
 API void NimbleBridge_FriendsNotificationService_removeFriendsDisconnectedListener(void *l) { delL(L_FDISC, l); }
 
 /* Presence */
-static void presenceOf(int x) { R r = { { users[x].id, users[x].status } }; if (presSub[x]) fireL(L_PRES, &r); }
+static void presenceOf(int x) { Result r = { { users[x].id, users[x].status } }; if (presSub[x]) fireL(L_PRES, &r); }
 API Err *NimbleBridge_PresenceService_updateStatus(const char *status)
 {
     if (!connP) return mkerr(5, "presence service not connected");
@@ -393,7 +393,7 @@ static Err *subscribe(char **ids, int on)
         int x = ufind(ids[i]);
         if (x < 0)
         {
-            R r = { { 0, (void *)ids[i] }, { 0 }, 2, "no such persona" };
+            Result r = { { 0, (void *)ids[i] }, { 0 }, 2, "no such persona" };
             fireL(L_PERR, &r);
             if (!e) e = mkerr(2, "no such persona");
             continue;
@@ -416,9 +416,9 @@ typedef struct { int64_t creator, dateCreated, size, lastAccessDate; char *group
                  unsigned char hasOverridden, isFreeJoin, canInvite, isPwd, canRequest; char *shortName, *hashedPassword, *inviteURLKey, *password; } Details;
 static char *ownerActs[] = { "invite", "kick", "ban", "promote", "demote", "setAttribute", NULL }, *memberActs[] = { "chat", "leave", NULL };
 static Role roles[] = { { "member", "member", "member", "member", "owner", ownerActs, 0 }, { "", "", "", "", "member", memberActs, 0 } };
-API char *NimbleBridge_Group_getGroupId(Group *g) { return sd(g->id); }
-API char *NimbleBridge_Group_getGroupName(Group *g) { return sd(g->name); }
-API char *NimbleBridge_Group_getRole(Group *g) { return sd(roleNames[g->role[me]]); }
+API char *NimbleBridge_Group_getGroupId(Group *g) { return copyString(g->id); }
+API char *NimbleBridge_Group_getGroupName(Group *g) { return copyString(g->name); }
+API char *NimbleBridge_Group_getRole(Group *g) { return copyString(roleNames[g->role[me]]); }
 API void NimbleBridge_GroupsGroup_Dispose(Group *g) { (void)g; }
 API void NimbleBridge_GroupsGroupUserArray_Dispose(Arr a) { free(a.ptr); }
 API Details NimbleBridge_DetailedGroup_getDetails(Group *g)
@@ -428,18 +428,18 @@ API Details NimbleBridge_DetailedGroup_getDetails(Group *g)
     for (int i = 0; i < nusers; i++) size += g->role[i] == 1 || g->role[i] == 2;
     snprintf(hash, sizeof hash, "%lx", *g->password ? h : 0);
     d.creator = atoll(users[g->creator].id); d.dateCreated = g->created; d.size = size; d.lastAccessDate = g->lastAccess;
-    d.groupTypeId = sd(g->type); d.attributes = newMap(g->nattr);
+    d.groupTypeId = copyString(g->type); d.attributes = newMap(g->nattr);
     for (int i = 0; i < g->nattr; i++) mapPut(d.attributes, g->attr[i][0], g->attr[i][1]);
     d.roles = (Arr){ 2, roles };
     d.hasOverridden = g->opt[0]; d.isFreeJoin = g->opt[1]; d.canInvite = g->opt[2]; d.isPwd = g->opt[3]; d.canRequest = g->opt[4];
-    d.shortName = sd(g->shortName); d.hashedPassword = sd(hash); d.inviteURLKey = sd(g->key);
-    d.password = sd(g->role[me] == 2 ? g->password : "");
+    d.shortName = copyString(g->shortName); d.hashedPassword = copyString(hash); d.inviteURLKey = copyString(g->key);
+    d.password = copyString(g->role[me] == 2 ? g->password : "");
     return d;
 }
 
 /* Messaging: channels and messages */
-API char *NimbleBridge_MessagingChannel_getId(Chan *c) { return sd(c->id); }
-API char *NimbleBridge_MessagingChannel_getName(Chan *c) { return sd(c->name); }
+API char *NimbleBridge_MessagingChannel_getId(Chan *c) { return copyString(c->id); }
+API char *NimbleBridge_MessagingChannel_getName(Chan *c) { return copyString(c->name); }
 API int NimbleBridge_MessagingChannel_getType(Chan *c) { return c->type; }
 API char **NimbleBridge_MessagingChannel_getMutedUsers(Chan *c)
 {
@@ -453,13 +453,13 @@ API void NimbleBridge_MessagingChannelArray_Dispose(Arr a) { free(a.ptr); }
 API void NimbleBridge_MessagingMessageArray_Dispose(void *a) { free(a); }
 API void NimbleBridge_MessagingMessage_Dispose(Msg *m) { (void)m; }
 API int NimbleBridge_MessagingMessage_getType(Msg *m) { return m->kind; }
-API char *NimbleBridge_MessagingMessage_getMessageId(Msg *m) { return sd(m->id); }
-API char *NimbleBridge_MessagingMessage_getAuthorUserId(Msg *m) { return sd(m->author); }
-API char *NimbleBridge_MessagingMessage_getAuthorDisplayName(Msg *m) { return sd(m->authorName); }
+API char *NimbleBridge_MessagingMessage_getMessageId(Msg *m) { return copyString(m->id); }
+API char *NimbleBridge_MessagingMessage_getAuthorUserId(Msg *m) { return copyString(m->author); }
+API char *NimbleBridge_MessagingMessage_getAuthorDisplayName(Msg *m) { return copyString(m->authorName); }
 API int64_t NimbleBridge_MessagingMessage_getTimestamp(Msg *m) { return m->ts; }
 API Msg *NimbleBridge_ChatMessage_ChatMessage(const char *text) { return newMsg(0, text); }
-API char *NimbleBridge_ChatMessage_getText(Msg *m) { return sd(m->text ? m->text : ""); }
-API void NimbleBridge_ChatMessage_setText(Msg *m, const char *text) { free(m->text); m->text = sd(text); }
+API char *NimbleBridge_ChatMessage_getText(Msg *m) { return copyString(m->text ? m->text : ""); }
+API void NimbleBridge_ChatMessage_setText(Msg *m, const char *text) { free(m->text); m->text = copyString(text); }
 API int NimbleBridge_ChatMessage_isChatMessage(Msg *m) { return m->kind == 0; }
 API int NimbleBridge_NotificationMessage_isNotificationMessage(Msg *m) { return m->kind == 1; }
 API int NimbleBridge_NotificationMessage_getNotificationType(Msg *m) { return m->ntype; }
@@ -467,24 +467,24 @@ API int NimbleBridge_CustomMessage_isCustomMessage(Msg *m) { return m->kind == 2
 API Msg *NimbleBridge_CustomMessage_CustomMessage(const char *to, const char *type, const char *payload)
 {
     Msg *m = newMsg(2, NULL);
-    m->recipient = sd(to); m->ctype = sd(type); m->payload = sd(payload);
+    m->recipient = copyString(to); m->ctype = copyString(type); m->payload = copyString(payload);
     return m;
 }
-API char *NimbleBridge_CustomMessage_getRecipientUserId(Msg *m) { return sd(m->recipient ? m->recipient : ""); }
-API char *NimbleBridge_CustomMessage_getCustomType(Msg *m) { return sd(m->ctype ? m->ctype : ""); }
-API char *NimbleBridge_CustomMessage_getPayload(Msg *m) { return sd(m->payload ? m->payload : ""); }
+API char *NimbleBridge_CustomMessage_getRecipientUserId(Msg *m) { return copyString(m->recipient ? m->recipient : ""); }
+API char *NimbleBridge_CustomMessage_getCustomType(Msg *m) { return copyString(m->ctype ? m->ctype : ""); }
+API char *NimbleBridge_CustomMessage_getPayload(Msg *m) { return copyString(m->payload ? m->payload : ""); }
 API void NimbleBridge_MessagingService_disconnect(void)
 {
     if (!connM) return;
     connM = 0;
-    R r = { { 0 }, { 0 } };
+    Result r = { { 0 }, { 0 } };
     fire(msgDiscId, &r);
 }
 API void NimbleBridge_MessagingService_removeChatInvitationReceivedListener(void *l) { delL(L_CHATINV, l); }
 API void NimbleBridge_MessagingService_removeMessageReceivedListener(void *l) { delL(L_MSG, l); }
 
 /* Inbox */
-API char *NimbleBridge_MessagingInboxCursor_getValue(Cursor *c) { char v[16]; snprintf(v, sizeof v, "%d", c->offset); return sd(v); }
+API char *NimbleBridge_MessagingInboxCursor_getValue(Cursor *c) { char v[16]; snprintf(v, sizeof v, "%d", c->offset); return copyString(v); }
 API Cursor *NimbleBridge_MessagingInboxCursor_clone(Cursor *c) { Cursor *n = malloc(sizeof *n); *n = *c; return n; }
 API void NimbleBridge_MessagingInboxCursor_Dispose(Cursor *c) { free(c); }
 API void NimbleBridge_MessagingInboxMessageArray_Dispose(Arr a) { free(a.ptr); }
@@ -493,19 +493,19 @@ API void NimbleBridge_MessagingBroadcastMessageArray_Dispose(Arr a) { free(a.ptr
 /* Facebook, Google and Game Center connections */
 API int NimbleBridge_Facebook_hasOpenSession(void) { return fbOpen; }
 API double NimbleBridge_Facebook_getExpirationDate(void) { return fbOpen ? fbExpiry : 0; }
-API char *NimbleBridge_Facebook_getAccessToken(void) { return sd(fbOpen ? fbToken : ""); }
-API char *NimbleBridge_Facebook_getApplicationId(void) { return sd("standin-app"); }
+API char *NimbleBridge_Facebook_getAccessToken(void) { return copyString(fbOpen ? fbToken : ""); }
+API char *NimbleBridge_Facebook_getApplicationId(void) { return copyString("standin-app"); }
 API void NimbleBridge_Facebook_logout(void)
 {
     if (!fbOpen) return;
     fbOpen = 0; fbToken[0] = 0;
-    R r = { { 0 }, { 1 } };
+    Result r = { { 0 }, { 1 } };
     fireL(L_FB2, &r);
 }
 API void NimbleBridge_Facebook_refreshSession(const char *token, double exp)
 {
     snprintf(fbToken, sizeof fbToken, "%s", token ? token : ""); fbExpiry = exp;
-    if (!fbOpen && *fbToken) { fbOpen = 1; R r = { { 0 }, { 0 } }; fireL(L_FB2, &r); }
+    if (!fbOpen && *fbToken) { fbOpen = 1; Result r = { { 0 }, { 0 } }; fireL(L_FB2, &r); }
 }
 API int NimbleBridge_Facebook2_getState(void) { return fbOpen ? 0 : 1; }
 API char *NimbleBridge_Facebook2_getAccessToken(void) { return NimbleBridge_Facebook_getAccessToken(); }

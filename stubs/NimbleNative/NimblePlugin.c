@@ -11,17 +11,16 @@ typedef struct { char *userId, *invitedBy, *nucleusId; int64_t timestamp; } Grou
 typedef struct { char *messageId, *senderId, *recipientId, *messageContent, *type, *version, *senderDisplayName; unsigned char read; } InboxMsg;
 typedef struct { int length; char **keys; Persona *values; } PersonaMap;
 
-static R *rs(void *id) { return cur(id); }
-#define OUT_ERR(e) if (e) *(e) = E(r)
+#define OUT_ERR(e) if (e) *(e) = errorOf(r)
 
 API void NimbleUnity_setCallbackHandler(void (*fn)(void *)) { dispatch = fn; }
 
-/* Page [start, start + count) of n items into a NULL-terminated block; the page size goes to r->n[1]. */
-static void **page(void **all, int n, int start, int count, R *r)
+/* Page [start, start + count) of n items into a NULL-terminated block; the page size goes to r->numbers[1]. */
+static void **page(void **all, int n, int start, int count, Result *r)
 {
     int k = 0; void **out = calloc((count > 0 ? count : 0) + 1, sizeof(void *));
     for (int i = start; i < n && k < count; i++) out[k++] = all[i];
-    r->n[0] = start; r->n[1] = k; r->n[2] = n; r->p[0] = out;
+    r->numbers[0] = start; r->numbers[1] = k; r->numbers[2] = n; r->pointers[0] = out;
     return out;
 }
 
@@ -35,49 +34,49 @@ API Err *NimbleUnity_NexusService_initialize(const char *key, void *cb)
 API void *NimbleUnity_NexusService_addStatusUpdateListener(void *cb) { addL(L_NEXUS, cb); return cb; }
 API void NimbleUnity_NexusStatusUpdateCallback_getData(void *id, int *status)
 {
-    R *r = rs(id);
+    Result *r = resultFor(id);
     struct { int status; unsigned char conflict, changed; void *error; } *s = (void *)status;
-    s->status = (int)r->n[0]; s->conflict = 0; s->changed = r->n[2] != 0; s->error = NULL;
+    s->status = (int)r->numbers[0]; s->conflict = 0; s->changed = r->numbers[2] != 0; s->error = NULL;
 }
-API void NimbleUnity_NexusPersonaConflictCallback_getData(void *id, void **resolver) { *resolver = rs(id)->p[0]; }
-API void NimbleUnity_NexusService_requestPersona(void *cb) { R r = { { &users[me] } }; fire(cb, &r); }
+API void NimbleUnity_NexusPersonaConflictCallback_getData(void *id, void **resolver) { *resolver = resultFor(id)->pointers[0]; }
+API void NimbleUnity_NexusService_requestPersona(void *cb) { Result r = { { &users[me] } }; fire(cb, &r); }
 API void NimbleUnity_NexusPersonaCallback_getData(void *id, Persona *p, void **e)
 {
-    R *r = rs(id);
-    if (r->p[0]) fillPersona(p, r->p[0], 1); else memset(p, 0, sizeof *p);
+    Result *r = resultFor(id);
+    if (r->pointers[0]) fillPersona(p, r->pointers[0], 1); else memset(p, 0, sizeof *p);
     OUT_ERR(e);
 }
 API void NimbleUnity_NexusService_setDisplayName(const char *name, void *cb)
 {
-    R r = { { 0 } };
+    Result r = { { 0 } };
     size_t len = name ? strlen(name) : 0;
-    if (len < 3 || len > 32) { r.ec = 3; r.er = "a display name has 3 to 32 characters"; }
-    for (int i = 0; !r.ec && i < nusers; i++)
-        if (i != me && !strcasecmp(users[i].name, name)) { r.ec = 4; r.er = "display name already taken"; }
-    if (!r.ec) snprintf(users[me].name, sizeof users[me].name, "%s", name);
-    r.p[0] = users[me].name;
+    if (len < 3 || len > 32) { r.errorCode = 3; r.errorReason = "a display name has 3 to 32 characters"; }
+    for (int i = 0; !r.errorCode && i < nusers; i++)
+        if (i != me && !strcasecmp(users[i].name, name)) { r.errorCode = 4; r.errorReason = "display name already taken"; }
+    if (!r.errorCode) snprintf(users[me].name, sizeof users[me].name, "%s", name);
+    r.pointers[0] = users[me].name;
     fire(cb, &r);
 }
-API void NimbleUnity_NexusDisplayNameCallback_getData(void *id, void **name, void **e) { R *r = rs(id); *name = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_NexusDisplayNameCallback_getData(void *id, void **name, void **e) { Result *r = resultFor(id); *name = r->pointers[0]; OUT_ERR(e); }
 API void NimbleUnity_NexusService_requestServerAuthCode(const char *client, const char *scope, void *cb)
 {
-    R r = { { 0 } };
-    if (!client || !*client) { r.ec = 3; r.er = "a server client id is required"; }
-    else snprintf(r.s, sizeof r.s, "code.%s.%s.%s", users[me].id, client, scope ? scope : "");
-    r.p[0] = r.ec ? NULL : r.s;
+    Result r = { { 0 } };
+    if (!client || !*client) { r.errorCode = 3; r.errorReason = "a server client id is required"; }
+    else snprintf(r.text, sizeof r.text, "code.%s.%s.%s", users[me].id, client, scope ? scope : "");
+    r.pointers[0] = r.errorCode ? NULL : r.text;
     fire(cb, &r);
 }
-API void NimbleUnity_NexusServerAuthCodeCallback_getData(void *id, void **code, void **e) { R *r = rs(id); *code = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_NexusServerAuthCodeCallback_getData(void *id, void **code, void **e) { Result *r = resultFor(id); *code = r->pointers[0]; OUT_ERR(e); }
 static void personaMap(char **ids, void *cb)
 {
-    R r = { { 0 } }; int n = 0, k = ucount((const char **)ids);
+    Result r = { { 0 } }; int n = 0, k = ucount((const char **)ids);
     char **keys = strs(k); Persona *vals = calloc(k + 1, sizeof(Persona));
     for (int i = 0; i < k; i++)
     {
         int x = ufind(ids[i]);
         if (x >= 0) { keys[n] = users[x].id; fillPersona(&vals[n++], &users[x], 0); }
     }
-    r.p[0] = keys; r.p[1] = vals; r.n[0] = n;
+    r.pointers[0] = keys; r.pointers[1] = vals; r.numbers[0] = n;
     fire(cb, &r);
     free(keys);
 }
@@ -85,12 +84,12 @@ API void NimbleUnity_NexusService_requestPersonaForPersonaIds(char **ids, void *
 API void NimbleUnity_NexusService_requestPersonaForFriends(const char *auth, char **ids, void *cb) { (void)auth; personaMap(ids, cb); }
 API void NimbleUnity_NexusPersonasCallback_getData(void *id, PersonaMap *m, void **e)
 {
-    R *r = rs(id);
-    m->length = (int)r->n[0]; m->keys = r->p[0]; m->values = r->p[1]; OUT_ERR(e);
+    Result *r = resultFor(id);
+    m->length = (int)r->numbers[0]; m->keys = r->pointers[0]; m->values = r->pointers[1]; OUT_ERR(e);
 }
 API void NimbleUnity_NexusService_requestPersonaForDisplayName(const char *search, void *cb)
 {
-    R r = { { 0 } }; int n = 0;
+    Result r = { { 0 } }; int n = 0;
     Persona *found = calloc(MU, sizeof(Persona));
     for (int pass = 0; search && *search && pass < 2; pass++)
         for (int i = 0; i < nusers; i++)
@@ -98,25 +97,25 @@ API void NimbleUnity_NexusService_requestPersonaForDisplayName(const char *searc
             int exact = !strcasecmp(users[i].name, search);
             if (pass == 0 ? exact : !exact && strcasestr(users[i].name, search)) fillPersona(&found[n++], &users[i], 0);
         }
-    if (!search || !*search) { r.ec = 3; r.er = "empty search"; }
-    r.p[0] = found; r.n[0] = n;
+    if (!search || !*search) { r.errorCode = 3; r.errorReason = "empty search"; }
+    r.pointers[0] = found; r.numbers[0] = n;
     fire(cb, &r);
 }
-API void NimbleUnity_NexusPersonaListCallback_getData(void *id, Arr *a, void **e) { R *r = rs(id); a->size = (int)r->n[0]; a->ptr = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_NexusPersonaListCallback_getData(void *id, Arr *a, void **e) { Result *r = resultFor(id); a->size = (int)r->numbers[0]; a->ptr = r->pointers[0]; OUT_ERR(e); }
 
 /* Nexus e-mail account: log in as the user with that e-mail, register a new one */
 static void conductorLogin(void)
 {
     if (conductorKind < 0) return;
     Resolver *res = calloc(1, sizeof *res); strcpy(res->a, "nucleus"); strcpy(res->b, "anonymous");
-    R r = { { res } };
+    Result r = { { res } };
     fire(conductor[0], &r);
 }
 static void eaAnswer(void *cb, int x, int ec, const char *er)
 {
-    R r = { { 0 } }; r.ec = ec; r.er = er;
-    if (!ec) snprintf(r.s, sizeof r.s, "{\"personaId\":\"%s\",\"displayName\":\"%s\",\"email\":\"%s\"}", users[x].id, users[x].name, users[x].email);
-    r.p[0] = ec ? NULL : r.s;
+    Result r = { { 0 } }; r.errorCode = ec; r.errorReason = er;
+    if (!ec) snprintf(r.text, sizeof r.text, "{\"personaId\":\"%s\",\"displayName\":\"%s\",\"email\":\"%s\"}", users[x].id, users[x].name, users[x].email);
+    r.pointers[0] = ec ? NULL : r.text;
     fire(cb, &r);
 }
 static int byEmail(const char *email)
@@ -152,36 +151,36 @@ API void NimbleUnity_NexusEAAccount_registerEmail(const char *email, const char 
 API void NimbleUnity_NexusEAAccount_resendRegistrationCode(const char *email, void *cb)
 {
     int x = byEmail(email);
-    R r = { { 0 } };
-    if (x < 0 || !users[x].code[0]) { r.ec = 2; r.er = "no registration for this e-mail"; }
-    else { snprintf(r.s, sizeof r.s, "{\"code\":\"%s\"}", users[x].code); r.p[0] = r.s; }
+    Result r = { { 0 } };
+    if (x < 0 || !users[x].code[0]) { r.errorCode = 2; r.errorReason = "no registration for this e-mail"; }
+    else { snprintf(r.text, sizeof r.text, "{\"code\":\"%s\"}", users[x].code); r.pointers[0] = r.text; }
     fire(cb, &r);
 }
-API void NimbleUnity_NexusEAAccountRequestCallback_getData(void *id, void **data, void **e) { R *r = rs(id); *data = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_NexusEAAccountRequestCallback_getData(void *id, void **data, void **e) { Result *r = resultFor(id); *data = r->pointers[0]; OUT_ERR(e); }
 
 /* Identity */
 API void NimbleUnity_Identity_requestServerAuthCodeForLegacyOriginToken(const char *ocs, const char *server, const char *scope, void *cb)
 {
-    R r = { { 0 } };
-    if (!ocs || !*ocs) { r.ec = 3; r.er = "a legacy token is required"; }
-    else { snprintf(r.s, sizeof r.s, "code.%s.%s.%s", users[me].id, server ? server : "", scope ? scope : ""); r.p[0] = r.s; }
+    Result r = { { 0 } };
+    if (!ocs || !*ocs) { r.errorCode = 3; r.errorReason = "a legacy token is required"; }
+    else { snprintf(r.text, sizeof r.text, "code.%s.%s.%s", users[me].id, server ? server : "", scope ? scope : ""); r.pointers[0] = r.text; }
     fire(cb, &r);
 }
-API void NimbleUnity_IdentityServerAuthCodeCallback_getData(void *id, void **code, void **e) { R *r = rs(id); *code = r->p[0]; OUT_ERR(e); }
-API void NimbleUnity_IdentityAuthenticatorCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+API void NimbleUnity_IdentityServerAuthCodeCallback_getData(void *id, void **code, void **e) { Result *r = resultFor(id); *code = r->pointers[0]; OUT_ERR(e); }
+API void NimbleUnity_IdentityAuthenticatorCallback_getData(void *id, void **e) { Result *r = resultFor(id); OUT_ERR(e); }
 static void setConductor(int kind, void *in, void *out, void *pending) { conductorKind = kind; conductor[0] = in; conductor[1] = out; conductor[2] = pending; }
 API void NimbleUnity_Identity_setAuthenticationConductor_plain(void *in, void *out) { setConductor(0, in, out, NULL); }
 API void NimbleUnity_Identity_setAuthenticationConductor_generic(void *in, void *out) { setConductor(1, in, out, NULL); }
 API void NimbleUnity_Identity_setAuthenticationConductor_migration(void *in, void *out, void *pending) { setConductor(2, in, out, pending); }
-API void NimbleUnity_Identity_AuthenticationLoginCallback_getData(void *id, void **res) { *res = rs(id)->p[0]; }
-API void NimbleUnity_Identity_AuthenticationPendingMigrationCallback_getData(void *id, void **res) { *res = rs(id)->p[0]; }
-API void NimbleUnity_Identity_GenericLoginCallback_getData(void *id, void **res) { *res = rs(id)->p[0]; }
-API void NimbleUnity_Identity_GenericLogoutCallback_getData(void *id, void **res) { *res = rs(id)->p[0]; }
+API void NimbleUnity_Identity_AuthenticationLoginCallback_getData(void *id, void **res) { *res = resultFor(id)->pointers[0]; }
+API void NimbleUnity_Identity_AuthenticationPendingMigrationCallback_getData(void *id, void **res) { *res = resultFor(id)->pointers[0]; }
+API void NimbleUnity_Identity_GenericLoginCallback_getData(void *id, void **res) { *res = resultFor(id)->pointers[0]; }
+API void NimbleUnity_Identity_GenericLogoutCallback_getData(void *id, void **res) { *res = resultFor(id)->pointers[0]; }
 static void resolve(Resolver *res, void *cb)
 {
     extern Auth *NimbleBridge_Identity_getAuthenticatorById(const char *);
-    R r = { { NimbleBridge_Identity_getAuthenticatorById(res ? res->a : NULL) } };
-    if (!r.p[0]) { r.ec = 2; r.er = "unknown authenticator"; }
+    Result r = { { NimbleBridge_Identity_getAuthenticatorById(res ? res->a : NULL) } };
+    if (!r.pointers[0]) { r.errorCode = 2; r.errorReason = "unknown authenticator"; }
     fire(cb, &r);
 }
 API void NimbleUnity_MigrationLoginResolver_migrate(Resolver *res, void *cb) { resolve(res, cb); }
@@ -191,7 +190,7 @@ API void NimbleUnity_PendingMigrationResolver_resume(Resolver *res, void *cb) { 
 /* Friends service */
 static void userList(int which, int start, int count, int names, void *cb)
 {
-    R r = { { 0 } }; void *all[MU]; int n = 0;
+    Result r = { { 0 } }; void *all[MU]; int n = 0;
     for (int i = 0; i < nusers; i++)
     {
         int hit = which == 0 ? rel[me][i] == 1 : which == 1 ? rel[i][me] == 2 : which == 2 ? rel[me][i] == 2 : rel[me][i] == 3;
@@ -213,8 +212,8 @@ API void NimbleUnity_FriendsService_fetchOutboundInvitations(int s, int c, int n
 API void NimbleUnity_FriendsService_fetchBlockedUserList(int s, int c, int names, void *cb) { userList(3, s, c, names, cb); }
 API void NimbleUnity_FriendsUserListCallback_getData(void *id, int *start, int *count, int *total, void **users_, void **e)
 {
-    R *r = rs(id);
-    *start = (int)r->n[0]; *count = (int)r->n[1]; *total = (int)r->n[2]; *users_ = r->p[0]; OUT_ERR(e);
+    Result *r = resultFor(id);
+    *start = (int)r->numbers[0]; *count = (int)r->numbers[1]; *total = (int)r->numbers[2]; *users_ = r->pointers[0]; OUT_ERR(e);
 }
 static void act(int op, const char *uid, void *cb) { const char *er = NULL; int ec = friendAct(op, uid, &er); answer(cb, ec, er); }
 API void NimbleUnity_FriendsService_sendInvitation(const char *u, void *cb) { act(0, u, cb); }
@@ -227,24 +226,24 @@ API void NimbleUnity_FriendsService_unblockUser(const char *u, void *cb) { act(6
 API void NimbleUnity_FriendsService_checkFriendship(const char *u, void *cb)
 {
     int x = ufind(u);
-    R r = { { 0 }, { x >= 0 && rel[me][x] == 1 } };
-    if (x < 0) { r.ec = 2; r.er = "no such user"; }
+    Result r = { { 0 }, { x >= 0 && rel[me][x] == 1 } };
+    if (x < 0) { r.errorCode = 2; r.errorReason = "no such user"; }
     fire(cb, &r);
 }
-API void NimbleUnity_FriendsCheckFriendshipCallback_getData(void *id, int *isFriend, void **e) { R *r = rs(id); *isFriend = (int)r->n[0]; OUT_ERR(e); }
-API void NimbleUnity_FriendsGenericCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+API void NimbleUnity_FriendsCheckFriendshipCallback_getData(void *id, int *isFriend, void **e) { Result *r = resultFor(id); *isFriend = (int)r->numbers[0]; OUT_ERR(e); }
+API void NimbleUnity_FriendsGenericCallback_getData(void *id, void **e) { Result *r = resultFor(id); OUT_ERR(e); }
 
 /* Friends notifications */
 API void NimbleUnity_FriendsNotificationService_connect(void *cb) { connF = 1; answer(cb, 0, NULL); flush(); }
 API void *NimbleUnity_FriendsNotificationService_addFriendsNotificationListener(void *cb) { addL(L_FNOTIF, cb); flush(); return cb; }
 API void *NimbleUnity_FriendsNotificationService_addFriendsDisconnectedListener(void *cb) { addL(L_FDISC, cb); return cb; }
-API void NimbleUnity_FriendsConnectCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
-API void NimbleUnity_FriendsDisconnectedCallback_getData(void *id, int *reason) { *reason = (int)rs(id)->n[0]; }
+API void NimbleUnity_FriendsConnectCallback_getData(void *id, void **e) { Result *r = resultFor(id); OUT_ERR(e); }
+API void NimbleUnity_FriendsDisconnectedCallback_getData(void *id, int *reason) { *reason = (int)resultFor(id)->numbers[0]; }
 API void NimbleUnity_FriendsNotificationCallback_getData(void *id, void **n)
 {
-    R *r = rs(id);
+    Result *r = resultFor(id);
     struct { void *from, *name; int type; } *out = (void *)n;
-    out->from = r->p[0]; out->name = r->p[1]; out->type = (int)r->n[0];
+    out->from = r->pointers[0]; out->name = r->pointers[1]; out->type = (int)r->numbers[0];
 }
 
 /* Old per-provider friends list */
@@ -267,19 +266,19 @@ API void NimbleUnity_FriendsList_refreshFriendsList(void *fl, Scope *s, void *cb
             int x = ufind(s->ids[i]);
             if (x >= 0 && rel[me][x] == 1) res->ids[n++] = users[x].id; else res->ok = 0;
         }
-    R r = { { fl, s, res } };
+    Result r = { { fl, s, res } };
     fire(cb, &r);
 }
 API void NimbleUnity_FriendsRefreshCallback_getData(void *id, void **fl, void **scope, void **result)
 {
-    R *r = rs(id);
-    *fl = r->p[0]; *scope = r->p[1]; *result = r->p[2];
+    Result *r = resultFor(id);
+    *fl = r->pointers[0]; *scope = r->pointers[1]; *result = r->pointers[2];
 }
 
 /* Origin friends (search and invitations by pid) */
 static void userArray(void *cb, int which, const char *q)
 {
-    R r = { { 0 } }; void **a = calloc(MU + 1, sizeof(void *)); int n = 0;
+    Result r = { { 0 } }; void **a = calloc(MU + 1, sizeof(void *)); int n = 0;
     for (int i = 0; i < nusers; i++)
     {
         int hit = which == 0 ? q && !strcasecmp(users[i].email, q)
@@ -287,18 +286,18 @@ static void userArray(void *cb, int which, const char *q)
                 : which == 2 ? rel[me][i] == 2 : rel[i][me] == 2;
         if (hit && i != me) a[n++] = &users[i];
     }
-    r.p[0] = a;
+    r.pointers[0] = a;
     fire(cb, &r);
 }
 API void NimbleUnity_OriginFriendsService_searchUserByEmail(const char *email, void *cb) { userArray(cb, 0, email); }
 API void NimbleUnity_OriginFriendsService_searchUserByDisplayName(const char *prefix, void *cb) { userArray(cb, 1, prefix); }
 API void NimbleUnity_OriginFriendsService_listFriendInvitationsSent(void *cb) { userArray(cb, 2, NULL); }
 API void NimbleUnity_OriginFriendsService_listFriendInvitationsReceived(void *cb) { userArray(cb, 3, NULL); }
-API void NimbleUnity_NimbleUserSearchCallback_getData(void *id, void **users_, void **e) { R *r = rs(id); *users_ = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_NimbleUserSearchCallback_getData(void *id, void **users_, void **e) { Result *r = resultFor(id); *users_ = r->pointers[0]; OUT_ERR(e); }
 static void originAct(int op, const char *pid, void *cb)
 {
     const char *er = NULL; int ec = friendAct(op, pid, &er);
-    R r = { { 0 }, { !ec } }; r.ec = ec; r.er = er;
+    Result r = { { 0 }, { !ec } }; r.errorCode = ec; r.errorReason = er;
     fire(cb, &r);
 }
 API void NimbleUnity_OriginFriendsService_sendFriendInvitation(const char *pid, const char *comment, void *cb) { (void)comment; originAct(0, pid, cb); }
@@ -306,21 +305,21 @@ API void NimbleUnity_OriginFriendsService_acceptFriendInvitation(const char *pid
 API void NimbleUnity_OriginFriendsService_declineFriendInvitation(const char *pid, void *cb) { originAct(2, pid, cb); }
 static void inviteOut(char **targets, void *cb)
 {
-    R r = { { 0 }, { ucount((const char **)targets) > 0 } };
-    if (!r.n[0]) { r.ec = 3; r.er = "no targets"; }
+    Result r = { { 0 }, { ucount((const char **)targets) > 0 } };
+    if (!r.numbers[0]) { r.errorCode = 3; r.errorReason = "no targets"; }
     fire(cb, &r);
 }
 API void NimbleUnity_OriginFriendsService_sendInvitationOverEmail(char **t, const char *title, const char *msg, void *cb) { (void)title; (void)msg; inviteOut(t, cb); }
 API void NimbleUnity_OriginFriendsService_sendInvitationOverSMS(char **t, const char *msg, void *cb) { (void)msg; inviteOut(t, cb); }
-API void NimbleUnity_NimbleFriendInvitationCallback_getData(void *id, int *sent, void **e) { R *r = rs(id); *sent = (int)r->n[0]; OUT_ERR(e); }
+API void NimbleUnity_NimbleFriendInvitationCallback_getData(void *id, int *sent, void **e) { Result *r = resultFor(id); *sent = (int)r->numbers[0]; OUT_ERR(e); }
 
 /* Presence */
 API void NimbleUnity_PresenceService_connect(void *cb) { connP = 1; answer(cb, 0, NULL); }
 API void *NimbleUnity_PresenceService_addPresenceUpdatedListener(void *cb) { addL(L_PRES, cb); return cb; }
 API void *NimbleUnity_PresenceService_addPresenceErrorListener(void *cb) { addL(L_PERR, cb); return cb; }
-API void NimbleUnity_PresenceCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
-API void NimbleUnity_PresenceStatusCallback_getData(void *id, void **pid, void **status) { R *r = rs(id); *pid = r->p[0]; *status = r->p[1]; }
-API void NimbleUnity_PresenceErrorCallback_getData(void *id, void **e, void **data) { R *r = rs(id); OUT_ERR(e); *data = r->p[1]; }
+API void NimbleUnity_PresenceCallback_getData(void *id, void **e) { Result *r = resultFor(id); OUT_ERR(e); }
+API void NimbleUnity_PresenceStatusCallback_getData(void *id, void **pid, void **status) { Result *r = resultFor(id); *pid = r->pointers[0]; *status = r->pointers[1]; }
+API void NimbleUnity_PresenceErrorCallback_getData(void *id, void **e, void **data) { Result *r = resultFor(id); OUT_ERR(e); *data = r->pointers[1]; }
 
 /* Groups */
 static void notice(Group *g, int type, int who)
@@ -336,11 +335,11 @@ static void setRole(Group *g, int x, int role)
     g->role[x] = role; g->by[x] = me; g->ts[x] = tick(); g->lastAccess = g->ts[x];
     if (was != is) notice(g, is ? 2 : role == 5 ? 3 : 4, x);
 }
-static Group *create(const char *name, const char *shortName, const char *type, const char *pw, Map *attrs, R *r)
+static Group *create(const char *name, const char *shortName, const char *type, const char *pw, Map *attrs, Result *r)
 {
-    if (!name || !*name) { r->ec = 3; r->er = "a group needs a name"; return NULL; }
+    if (!name || !*name) { r->errorCode = 3; r->errorReason = "a group needs a name"; return NULL; }
     for (int i = 0; i < MG; i++)
-        if (groups[i].used && !strcasecmp(groups[i].name, name)) { r->ec = 4; r->er = "group name already taken"; return NULL; }
+        if (groups[i].used && !strcasecmp(groups[i].name, name)) { r->errorCode = 4; r->errorReason = "group name already taken"; return NULL; }
     for (int i = 0; i < MG; i++)
         if (!groups[i].used)
         {
@@ -358,20 +357,20 @@ static Group *create(const char *name, const char *shortName, const char *type, 
             setRole(g, me, 2);
             return g;
         }
-    r->ec = 7; r->er = "no room for more groups";
+    r->errorCode = 7; r->errorReason = "no room for more groups";
     return NULL;
 }
 API void NimbleUnity_GroupService_createGroup(const char *name, const char *shortName, const char *type, const char *pw, void *cb)
 {
-    R r = { { 0 } }; r.p[0] = create(name, shortName, type, pw, NULL, &r); fire(cb, &r);
+    Result r = { { 0 } }; r.pointers[0] = create(name, shortName, type, pw, NULL, &r); fire(cb, &r);
 }
 API void NimbleUnity_GroupService_createGroupWithParams(CreateParams p, void *cb)
 {
-    R r = { { 0 } }; r.p[0] = create(p.name, p.shortName, p.groupType, p.password, p.attributes, &r); fire(cb, &r);
+    Result r = { { 0 } }; r.pointers[0] = create(p.name, p.shortName, p.groupType, p.password, p.attributes, &r); fire(cb, &r);
 }
 static void groupList(int role, int start, int count, const SearchReq *q, void *cb)
 {
-    R r = { { 0 } }; void *all[MG]; int n = 0;
+    Result r = { { 0 } }; void *all[MG]; int n = 0;
     for (int i = 0; i < MG; i++)
     {
         Group *g = &groups[i];
@@ -390,54 +389,54 @@ API void NimbleUnity_GroupService_fetchUserJoinRequests(int s, int c, void *cb) 
 API void NimbleUnity_GroupService_searchGroup(SearchReq q, int s, int c, void *cb) { groupList(0, s, c, &q, cb); }
 API void NimbleUnity_GroupsGroupListCallback_getData(void *id, int *start, int *count, void **groups_, void **e)
 {
-    R *r = rs(id); *start = (int)r->n[0]; *count = (int)r->n[1]; *groups_ = r->p[0]; OUT_ERR(e);
+    Result *r = resultFor(id); *start = (int)r->numbers[0]; *count = (int)r->numbers[1]; *groups_ = r->pointers[0]; OUT_ERR(e);
 }
 API void NimbleUnity_GroupsDetailedGroupListCallback_getData(void *id, int *start, int *count, void **groups_, void **e)
 {
     NimbleUnity_GroupsGroupListCallback_getData(id, start, count, groups_, e);
 }
-API void NimbleUnity_GroupsGroupCreationCallback_getData(void *id, void **g, void **e) { R *r = rs(id); *g = r->p[0]; OUT_ERR(e); }
-API void NimbleUnity_GroupsGroupDetailsCallback_getData(void *id, void **g, void **e) { R *r = rs(id); *g = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_GroupsGroupCreationCallback_getData(void *id, void **g, void **e) { Result *r = resultFor(id); *g = r->pointers[0]; OUT_ERR(e); }
+API void NimbleUnity_GroupsGroupDetailsCallback_getData(void *id, void **g, void **e) { Result *r = resultFor(id); *g = r->pointers[0]; OUT_ERR(e); }
 static int member(Group *g, int x) { return g->role[x] == 1 || g->role[x] == 2; }
 /* Checks shared by the group requests: the group exists, I own it (need 1) or am in it (need 2), the user exists. */
-static int check(Group *g, int need, const char *uid, int *x, R *r)
+static int check(Group *g, int need, const char *uid, int *x, Result *r)
 {
-    r->p[0] = g; r->p[1] = (void *)(uid ? uid : users[me].id);
-    if (!g || !g->used) { r->ec = 2; r->er = "no such group"; }
-    else if (need == 1 && g->role[me] != 2) { r->ec = 8; r->er = "only the owner may do this"; }
-    else if (need == 2 && !member(g, me)) { r->ec = 8; r->er = "not a member"; }
-    else if (uid && (*x = ufind(uid)) < 0) { r->ec = 2; r->er = "no such user"; }
-    return !r->ec;
+    r->pointers[0] = g; r->pointers[1] = (void *)(uid ? uid : users[me].id);
+    if (!g || !g->used) { r->errorCode = 2; r->errorReason = "no such group"; }
+    else if (need == 1 && g->role[me] != 2) { r->errorCode = 8; r->errorReason = "only the owner may do this"; }
+    else if (need == 2 && !member(g, me)) { r->errorCode = 8; r->errorReason = "not a member"; }
+    else if (uid && (*x = ufind(uid)) < 0) { r->errorCode = 2; r->errorReason = "no such user"; }
+    return !r->errorCode;
 }
 static void join(Group *g, int x, const char *pw, const char *key, int byOwner, void *cb)
 {
-    R r = { { g, users[x].id }, { 2 } };
-    if (!g || !g->used) { r.ec = 2; r.er = "no such group"; }
-    else if (g->role[x] == 5) { r.ec = 8; r.er = "banned from this group"; }
-    else if (member(g, x)) { r.ec = 4; r.er = "already a member"; }
-    else if (!byOwner && g->opt[3] && strcmp(pw ? pw : "", g->password) && strcmp(key ? key : "", g->key)) { r.ec = 6; r.er = "wrong password"; }
+    Result r = { { g, users[x].id }, { 2 } };
+    if (!g || !g->used) { r.errorCode = 2; r.errorReason = "no such group"; }
+    else if (g->role[x] == 5) { r.errorCode = 8; r.errorReason = "banned from this group"; }
+    else if (member(g, x)) { r.errorCode = 4; r.errorReason = "already a member"; }
+    else if (!byOwner && g->opt[3] && strcmp(pw ? pw : "", g->password) && strcmp(key ? key : "", g->key)) { r.errorCode = 6; r.errorReason = "wrong password"; }
     else if (byOwner || g->opt[1] || g->role[x] == 3 || (key && !strcmp(key, g->key)) || (g->opt[3] && !strcmp(pw ? pw : "", g->password)))
-    { setRole(g, x, 1); r.n[0] = 0; }
-    else if (g->opt[4]) { setRole(g, x, 4); r.n[0] = 1; }
-    else { r.ec = 8; r.er = "this group takes no new members"; }
+    { setRole(g, x, 1); r.numbers[0] = 0; }
+    else if (g->opt[4]) { setRole(g, x, 4); r.numbers[0] = 1; }
+    else { r.errorCode = 8; r.errorReason = "this group takes no new members"; }
     fire(cb, &r);
 }
 API void NimbleUnity_Group_join(Group *g, const char *pw, const char *key, void *cb) { join(g, me, pw, key, 0, cb); }
 /* Called as AddUser(userId, password): the owner adds that user. */
 API void NimbleUnity_Group_addUser(Group *g, const char *userId, const char *pw, void *cb)
 {
-    int x = -1; R r = { { 0 } };
+    int x = -1; Result r = { { 0 } };
     (void)pw;
-    if (!check(g, 1, userId, &x, &r)) { r.n[0] = 2; fire(cb, &r); return; }
+    if (!check(g, 1, userId, &x, &r)) { r.numbers[0] = 2; fire(cb, &r); return; }
     join(g, x, NULL, NULL, 1, cb);
 }
 API void NimbleUnity_GroupsGroupJoinCallback_getData(void *id, void **g, void **uid, int *result, void **e)
 {
-    R *r = rs(id); *g = r->p[0]; *uid = r->p[1]; *result = (int)r->n[0]; OUT_ERR(e);
+    Result *r = resultFor(id); *g = r->pointers[0]; *uid = r->pointers[1]; *result = (int)r->numbers[0]; OUT_ERR(e);
 }
 API void NimbleUnity_Group_leave(Group *g, void *cb)
 {
-    int x; R r = { { 0 } };
+    int x; Result r = { { 0 } };
     if (check(g, 2, NULL, &x, &r))
     {
         if (g->role[me] == 2)
@@ -453,12 +452,12 @@ API void NimbleUnity_Group_leave(Group *g, void *cb)
 /* op on another user: needs role `from` (-1 = any but members), moves them to role `to`. */
 static void userOp(Group *g, const char *uid, int from, int to, void *cb)
 {
-    int x = -1; R r = { { 0 } };
+    int x = -1; Result r = { { 0 } };
     if (check(g, to == 3 ? 2 : 1, uid, &x, &r))
     {
-        if (to == 3 && !g->opt[2] && g->role[me] != 2) { r.ec = 8; r.er = "members may not invite to this group"; }
+        if (to == 3 && !g->opt[2] && g->role[me] != 2) { r.errorCode = 8; r.errorReason = "members may not invite to this group"; }
         else if (from == -1 ? member(g, x) || g->role[x] == to : from == 1 ? g->role[x] != 1 : g->role[x] != from)
-        { r.ec = 3; r.er = "the user is not in the right state for this"; }
+        { r.errorCode = 3; r.errorReason = "the user is not in the right state for this"; }
         else setRole(g, x, to);
     }
     fire(cb, &r);
@@ -471,15 +470,15 @@ API void NimbleUnity_Group_denyJoinRequest(Group *g, const char *u, void *cb) { 
 API void NimbleUnity_Group_unbanUser(Group *g, const char *u, void *cb) { userOp(g, u, 5, 0, cb); }
 API void NimbleUnity_Group_banUser(Group *g, const char *u, void *cb)
 {
-    int x = -1; R r = { { 0 } };
+    int x = -1; Result r = { { 0 } };
     if (check(g, 1, u, &x, &r) && x != me) setRole(g, x, 5);
-    else if (!r.ec) { r.ec = 3; r.er = "cannot ban yourself"; }
+    else if (!r.errorCode) { r.errorCode = 3; r.errorReason = "cannot ban yourself"; }
     fire(cb, &r);
 }
-API void NimbleUnity_GroupsGroupUserCallback_getData(void *id, void **g, void **uid, void **e) { R *r = rs(id); *g = r->p[0]; *uid = r->p[1]; OUT_ERR(e); }
+API void NimbleUnity_GroupsGroupUserCallback_getData(void *id, void **g, void **uid, void **e) { Result *r = resultFor(id); *g = r->pointers[0]; *uid = r->pointers[1]; OUT_ERR(e); }
 static void users_(Group *g, int role, int start, int count, void *cb)
 {
-    R r = { { g } }; int x, n = 0, k = 0;
+    Result r = { { g } }; int x, n = 0, k = 0;
     GroupUser *all = calloc(MU, sizeof(GroupUser));
     if (check(g, 2, NULL, &x, &r))
         for (int i = 0; i < nusers; i++)
@@ -488,7 +487,7 @@ static void users_(Group *g, int role, int start, int count, void *cb)
             if (n++ < start || k >= count) continue;
             all[k++] = (GroupUser){ users[i].id, g->by[i] == i ? "" : users[g->by[i]].id, users[i].id, g->ts[i] };
         }
-    r.p[0] = g; r.p[1] = all; r.n[0] = start; r.n[1] = k;
+    r.pointers[0] = g; r.pointers[1] = all; r.numbers[0] = start; r.numbers[1] = k;
     fire(cb, &r);
 }
 API void NimbleUnity_Group_fetchMembers(Group *g, int s, int c, void *cb) { users_(g, 1, s, c, cb); }
@@ -497,54 +496,54 @@ API void NimbleUnity_Group_fetchJoinRequests(Group *g, int s, int c, void *cb) {
 API void NimbleUnity_Group_fetchBannedUsers(Group *g, int s, int c, void *cb) { users_(g, 5, s, c, cb); }
 API void NimbleUnity_GroupsGroupUserListCallback_getData(void *id, void **g, int *start, int *count, Arr *a, void **e)
 {
-    R *r = rs(id); *g = r->p[0]; *start = (int)r->n[0]; *count = (int)r->n[1]; a->size = (int)r->n[1]; a->ptr = r->p[1]; OUT_ERR(e);
+    Result *r = resultFor(id); *g = r->pointers[0]; *start = (int)r->numbers[0]; *count = (int)r->numbers[1]; a->size = (int)r->numbers[1]; a->ptr = r->pointers[1]; OUT_ERR(e);
 }
 API void NimbleUnity_Group_remove(Group *g, void *cb)
 {
-    int x; R r = { { 0 } };
+    int x; Result r = { { 0 } };
     if (check(g, 1, NULL, &x, &r)) { g->used = 0; if (g->chan) g->chan->used = 0; }
     fire(cb, &r);
 }
 API void NimbleUnity_Group_setAttribute(Group *g, const char *k, const char *v, void *cb)
 {
-    int x, i = 0; R r = { { 0 } };
+    int x, i = 0; Result r = { { 0 } };
     if (check(g, 1, NULL, &x, &r))
     {
         while (i < g->nattr && strcmp(g->attr[i][0], k)) i++;
-        if (i == 8) { r.ec = 7; r.er = "no room for more attributes"; }
+        if (i == 8) { r.errorCode = 7; r.errorReason = "no room for more attributes"; }
         else { snprintf(g->attr[i][0], 48, "%s", k); snprintf(g->attr[i][1], 48, "%s", v ? v : ""); if (i == g->nattr) g->nattr++; }
     }
     fire(cb, &r);
 }
 API void NimbleUnity_Group_updateJoinOptions(Group *g, int freeJoin, int canInvite, int pwd, int canRequest, void *cb)
 {
-    int x; R r = { { 0 } };
+    int x; Result r = { { 0 } };
     if (check(g, 1, NULL, &x, &r)) { g->opt[0] = 1; g->opt[1] = freeJoin; g->opt[2] = canInvite; g->opt[3] = pwd; g->opt[4] = canRequest; }
     fire(cb, &r);
 }
-API void NimbleUnity_GroupsGenericCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
-API void NimbleUnity_Group_fetchDetails(Group *g, void *cb) { int x; R r = { { 0 } }; check(g, 0, NULL, &x, &r); fire(cb, &r); }
+API void NimbleUnity_GroupsGenericCallback_getData(void *id, void **e) { Result *r = resultFor(id); OUT_ERR(e); }
+API void NimbleUnity_Group_fetchDetails(Group *g, void *cb) { int x; Result r = { { 0 } }; check(g, 0, NULL, &x, &r); fire(cb, &r); }
 API void NimbleUnity_Group_fetchJoinOptions(Group *g, void *cb) { NimbleUnity_Group_fetchDetails(g, cb); }
 API void NimbleUnity_GroupsGroupJoinOptionsCallback_getData(void *id, void **g, int *freeJoin, int *canInvite, int *pwd, int *canRequest, void **e)
 {
-    R *r = rs(id); Group *gr = r->p[0];
+    Result *r = resultFor(id); Group *gr = r->pointers[0];
     *g = gr; *freeJoin = gr && gr->opt[1]; *canInvite = gr && gr->opt[2]; *pwd = gr && gr->opt[3]; *canRequest = gr && gr->opt[4]; OUT_ERR(e);
 }
 
 /* Messaging service */
 API void NimbleUnity_MessagingService_connect(void *cb, void *errId, void *discId)
 {
-    R r = { { 0 } }; void **a = calloc(MC, sizeof(void *)); int n = 0;
+    Result r = { { 0 } }; void **a = calloc(MC, sizeof(void *)); int n = 0;
     connM = 1; msgErrId = errId; msgDiscId = discId;
     for (int i = 0; i < MC; i++)
         if (chans[i].used && chans[i].mem[me]) a[n++] = &chans[i];
-    r.p[0] = a; r.n[0] = n;
+    r.pointers[0] = a; r.numbers[0] = n;
     fire(cb, &r);
     flush();
 }
-API void NimbleUnity_MessagingConnectCallback_getData(void *id, Arr *a, void **e) { R *r = rs(id); a->size = (int)r->n[0]; a->ptr = r->p[0]; OUT_ERR(e); }
-API void NimbleUnity_MessagingDisconnectedCallback_getData(void *id, int *reason) { *reason = (int)rs(id)->n[0]; }
-API void NimbleUnity_MessagingGenericCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+API void NimbleUnity_MessagingConnectCallback_getData(void *id, Arr *a, void **e) { Result *r = resultFor(id); a->size = (int)r->numbers[0]; a->ptr = r->pointers[0]; OUT_ERR(e); }
+API void NimbleUnity_MessagingDisconnectedCallback_getData(void *id, int *reason) { *reason = (int)resultFor(id)->numbers[0]; }
+API void NimbleUnity_MessagingGenericCallback_getData(void *id, void **e) { Result *r = resultFor(id); OUT_ERR(e); }
 API void *NimbleUnity_MessagingService_addChatInvitationReceivedListener(void *cb) { addL(L_CHATINV, cb); flush(); return cb; }
 API void *NimbleUnity_MessagingService_addMessageReceivedListener(void *cb) { addL(L_MSG, cb); flush(); return cb; }
 API void NimbleUnity_MessagingService_initiateChat(char **ids, void *cb)
@@ -565,11 +564,11 @@ API void NimbleUnity_MessagingService_initiateChat(char **ids, void *cb)
 }
 API void NimbleUnity_ChatInvitationReceivedCallback_getData(void *id, void **inv)
 {
-    R *r = rs(id); Chan *c = r->p[2];
+    Result *r = resultFor(id); Chan *c = r->pointers[2];
     char **m = strs(MU); int n = 0;
     for (int i = 0; c && i < nusers; i++)
         if (c->mem[i]) m[n++] = users[i].id;
-    inv[0] = c; inv[1] = r->p[0]; inv[2] = m;
+    inv[0] = c; inv[1] = r->pointers[0]; inv[2] = m;
 }
 API void NimbleUnity_MessagingService_sendMessage(Msg *m, void *cb)
 {
@@ -580,38 +579,38 @@ API void NimbleUnity_MessagingService_sendMessage(Msg *m, void *cb)
     answer(cb, 0, NULL);
     event(x, EV_MSG, me, 0, NULL, sent);
 }
-API void NimbleUnity_MessageReceivedCallback_getData(void *id, void **m) { *m = rs(id)->p[3]; }
+API void NimbleUnity_MessageReceivedCallback_getData(void *id, void **m) { *m = resultFor(id)->pointers[3]; }
 
 /* Messaging channels */
-static int inChan(Chan *c, R *r)
+static int inChan(Chan *c, Result *r)
 {
-    r->p[0] = c;
-    if (!c || !c->used) { r->ec = 2; r->er = "no such channel"; }
-    else if (!c->mem[me]) { r->ec = 8; r->er = "not a member of this channel"; }
-    return !r->ec;
+    r->pointers[0] = c;
+    if (!c || !c->used) { r->errorCode = 2; r->errorReason = "no such channel"; }
+    else if (!c->mem[me]) { r->errorCode = 8; r->errorReason = "not a member of this channel"; }
+    return !r->errorCode;
 }
 API void NimbleUnity_MessagingChannel_leave(Chan *c, void *cb)
 {
-    R r = { { 0 } };
+    Result r = { { 0 } };
     if (inChan(c, &r)) { Msg n = { 1, 4 }; post(c, &n, me); c->mem[me] = 0; if (c->lidOwner == me) c->lid = NULL; }
     fire(cb, &r);
 }
 API void NimbleUnity_MessagingChannel_subscribe(Chan *c, void *cb, void *listener)
 {
-    R r = { { 0 } };
+    Result r = { { 0 } };
     if (inChan(c, &r)) { c->lid = listener; c->lidOwner = me; }
     fire(cb, &r);
 }
 API void NimbleUnity_MessagingChannel_unsubscribe(Chan *c, void *cb)
 {
-    R r = { { 0 } };
+    Result r = { { 0 } };
     if (inChan(c, &r)) c->lid = NULL;
     fire(cb, &r);
 }
-API void NimbleUnity_MessagingChannelCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+API void NimbleUnity_MessagingChannelCallback_getData(void *id, void **e) { Result *r = resultFor(id); OUT_ERR(e); }
 static void history(Chan *c, int count, int64_t before, void *cb)
 {
-    R r = { { 0 } };
+    Result r = { { 0 } };
     Msg **out = calloc((count > 0 ? count : 0) + 1, sizeof(Msg *));
     if (inChan(c, &r))
     {
@@ -619,52 +618,52 @@ static void history(Chan *c, int count, int64_t before, void *cb)
         while (end > 0 && before && c->hist[end - 1]->ts >= before) end--;
         for (int i = end - count > 0 ? end - count : 0; i < end; i++) out[n++] = c->hist[i];
     }
-    r.p[1] = out;
+    r.pointers[1] = out;
     fire(cb, &r);
 }
 API void NimbleUnity_MessagingChannel_fetchMessageHistory(Chan *c, int count, void *cb) { history(c, count, 0, cb); }
 API void NimbleUnity_MessagingChannel_fetchMessageHistoryWithTimestamp(Chan *c, int count, int64_t ts, void *cb) { history(c, count, ts, cb); }
-API void NimbleUnity_MessagingFetchMessagesCallback_getData(void *id, void **c, void **msgs, void **e) { R *r = rs(id); *c = r->p[0]; *msgs = r->p[1]; OUT_ERR(e); }
+API void NimbleUnity_MessagingFetchMessagesCallback_getData(void *id, void **c, void **msgs, void **e) { Result *r = resultFor(id); *c = r->pointers[0]; *msgs = r->pointers[1]; OUT_ERR(e); }
 API void NimbleUnity_MessagingChannel_sendMessage(Chan *c, Msg *m, void *cb)
 {
-    R r = { { 0 } };
+    Result r = { { 0 } };
     if (inChan(c, &r))
     {
-        if (!m) { r.ec = 3; r.er = "no message"; }
-        else r.p[1] = post(c, m, me);
+        if (!m) { r.errorCode = 3; r.errorReason = "no message"; }
+        else r.pointers[1] = post(c, m, me);
     }
-    if (!r.p[1]) r.p[1] = m;   /* the bridge reads a message back even when the send fails */
+    if (!r.pointers[1]) r.pointers[1] = m;   /* the bridge reads a message back even when the send fails */
     fire(cb, &r);
 }
-API void NimbleUnity_MessagingSendMessageCallback_getData(void *id, void **c, void **m, void **e) { R *r = rs(id); *c = r->p[0]; *m = r->p[1]; OUT_ERR(e); }
-API void NimbleUnity_MessagingMessageReceivedCallback_getData(void *id, void **c, void **m) { R *r = rs(id); *c = r->p[0]; *m = r->p[1]; }
+API void NimbleUnity_MessagingSendMessageCallback_getData(void *id, void **c, void **m, void **e) { Result *r = resultFor(id); *c = r->pointers[0]; *m = r->pointers[1]; OUT_ERR(e); }
+API void NimbleUnity_MessagingMessageReceivedCallback_getData(void *id, void **c, void **m) { Result *r = resultFor(id); *c = r->pointers[0]; *m = r->pointers[1]; }
 static void mute(Chan *c, const char *uid, int on, void *cb)
 {
-    R r = { { 0 } }; int x = ufind(uid);
-    if (inChan(c, &r) && x < 0) { r.ec = 2; r.er = "no such user"; }
-    if (!r.ec) c->muted[x] = on;
-    r.p[1] = (void *)uid;
+    Result r = { { 0 } }; int x = ufind(uid);
+    if (inChan(c, &r) && x < 0) { r.errorCode = 2; r.errorReason = "no such user"; }
+    if (!r.errorCode) c->muted[x] = on;
+    r.pointers[1] = (void *)uid;
     fire(cb, &r);
 }
 API void NimbleUnity_MessagingChannel_muteUser(Chan *c, const char *u, void *cb) { mute(c, u, 1, cb); }
 API void NimbleUnity_MessagingChannel_unmuteUser(Chan *c, const char *u, void *cb) { mute(c, u, 0, cb); }
-API void NimbleUnity_MessagingMuteUserCallback_getData(void *id, void **c, void **u, void **e) { R *r = rs(id); *c = r->p[0]; *u = r->p[1]; OUT_ERR(e); }
+API void NimbleUnity_MessagingMuteUserCallback_getData(void *id, void **c, void **u, void **e) { Result *r = resultFor(id); *c = r->pointers[0]; *u = r->pointers[1]; OUT_ERR(e); }
 API void NimbleUnity_MessagingChannel_fetchMembers(Chan *c, void *cb)
 {
-    R r = { { 0 } }; char **m = strs(MU); int n = 0;
+    Result r = { { 0 } }; char **m = strs(MU); int n = 0;
     if (inChan(c, &r))
         for (int i = 0; i < nusers; i++)
             if (c->mem[i]) m[n++] = users[i].id;
-    r.p[1] = m;
+    r.pointers[1] = m;
     fire(cb, &r);
     free(m);
 }
-API void NimbleUnity_MessagingChannelFetchMembersCallback_getData(void *id, void **c, void **m, void **e) { R *r = rs(id); *c = r->p[0]; *m = r->p[1]; OUT_ERR(e); }
+API void NimbleUnity_MessagingChannelFetchMembersCallback_getData(void *id, void **c, void **m, void **e) { Result *r = resultFor(id); *c = r->pointers[0]; *m = r->pointers[1]; OUT_ERR(e); }
 
 /* Inbox */
 static void fetchInbox(void *cb, int offset, int max)
 {
-    R r = { { 0 } }; int n = 0, k = 0;
+    Result r = { { 0 } }; int n = 0, k = 0;
     InboxMsg *out = calloc(max > 0 ? max : 1, sizeof(InboxMsg));
     for (int i = 0; i < MI; i++)
     {
@@ -673,16 +672,16 @@ static void fetchInbox(void *cb, int offset, int max)
         if (n++ < offset || k >= max) continue;
         out[k++] = (InboxMsg){ m->id, m->sender, users[m->to].id, m->content, m->type, "1", m->senderName, (unsigned char)m->read };
     }
-    r.p[0] = out; r.n[0] = k; r.n[1] = offset + k < n ? offset + k : -1;
+    r.pointers[0] = out; r.numbers[0] = k; r.numbers[1] = offset + k < n ? offset + k : -1;
     fire(cb, &r);
 }
 API void NimbleUnity_InboxService_fetchInboxMessages(void *cb, int max) { fetchInbox(cb, 0, max); }
 API void NimbleUnity_InboxService_fetchInboxMessagesWithCursor(void *cb, Cursor *c, int max) { fetchInbox(cb, c ? c->offset : 0, max); }
 API void NimbleUnity_MessagingFetchInboxCallback_getData(void *id, Arr *a, void **cursor, void **e)
 {
-    R *r = rs(id); Cursor *c = NULL;
-    if (r->n[1] >= 0 && r->p[0]) { c = malloc(sizeof *c); c->offset = (int)r->n[1]; }
-    a->size = (int)r->n[0]; a->ptr = r->p[0]; *cursor = c; OUT_ERR(e);
+    Result *r = resultFor(id); Cursor *c = NULL;
+    if (r->numbers[1] >= 0 && r->pointers[0]) { c = malloc(sizeof *c); c->offset = (int)r->numbers[1]; }
+    a->size = (int)r->numbers[0]; a->ptr = r->pointers[0]; *cursor = c; OUT_ERR(e);
 }
 static void inboxEach(char **ids, int del, int read, void *cb)
 {
@@ -700,15 +699,15 @@ static void inboxEach(char **ids, int del, int read, void *cb)
 }
 API void NimbleUnity_InboxService_deleteMessages(char **ids, void *cb) { inboxEach(ids, 1, 0, cb); }
 API void NimbleUnity_InboxService_updateReadStatus(char **ids, int read, void *cb) { inboxEach(ids, 0, read, cb); }
-API void NimbleUnity_MessagingInboxCallback_getData(void *id, void **e) { R *r = rs(id); OUT_ERR(e); }
+API void NimbleUnity_MessagingInboxCallback_getData(void *id, void **e) { Result *r = resultFor(id); OUT_ERR(e); }
 static void broadcastAnswer(Bc *b, void *cb, int ec, const char *er)
 {
-    R r = { { 0 } }; r.ec = ec; r.er = er;
+    Result r = { { 0 } }; r.errorCode = ec; r.errorReason = er;
     if (b)
     {
         Broadcast *out = calloc(1, sizeof *out);
         *out = (Broadcast){ b->id, b->sender, b->status, { 1, &b->ev }, b->created, b->created };
-        r.p[0] = out; r.n[0] = 1;
+        r.pointers[0] = out; r.numbers[0] = 1;
     }
     fire(cb, &r);
 }
@@ -732,7 +731,7 @@ API void NimbleUnity_InboxService_fetchBroadcast(const char *bid, void *cb)
         if (bid && !strcmp(bcs[i].id, bid)) { broadcastAnswer(&bcs[i], cb, 0, NULL); return; }
     broadcastAnswer(NULL, cb, 2, "no such broadcast");
 }
-API void NimbleUnity_MessagingBroadcastCallback_getData(void *id, Arr *a, void **e) { R *r = rs(id); a->size = (int)r->n[0]; a->ptr = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_MessagingBroadcastCallback_getData(void *id, Arr *a, void **e) { Result *r = resultFor(id); a->size = (int)r->numbers[0]; a->ptr = r->pointers[0]; OUT_ERR(e); }
 
 /* Facebook, Facebook 2 and Google sign-in */
 static void fbLogin(void)
@@ -744,22 +743,22 @@ static void fbLogin(void)
 }
 static void json(void *cb, int ec, const char *er, const char *fmt, const char *a, const char *b)
 {
-    R r = { { 0 } }; r.ec = ec; r.er = er;
-    if (!ec) { snprintf(r.s, sizeof r.s, fmt, a, b); r.p[0] = r.s; }
+    Result r = { { 0 } }; r.errorCode = ec; r.errorReason = er;
+    if (!ec) { snprintf(r.text, sizeof r.text, fmt, a, b); r.pointers[0] = r.text; }
     fire(cb, &r);
 }
-API void NimbleUnity_Facebook_login(char **perms, void *cb) { (void)perms; fbLogin(); R r = { { 0 }, { 1 } }; fire(cb, &r); }
+API void NimbleUnity_Facebook_login(char **perms, void *cb) { (void)perms; fbLogin(); Result r = { { 0 }, { 1 } }; fire(cb, &r); }
 API void NimbleUnity_Facebook_sendAppRequest(const char *target, const char *msg, void *cb)
 {
     (void)msg;
-    R r = { { 0 }, { fbOpen && target && *target } };
-    if (!r.n[0]) { r.ec = fbOpen ? 3 : 5; r.er = fbOpen ? "no target" : "no open Facebook session"; }
+    Result r = { { 0 }, { fbOpen && target && *target } };
+    if (!r.numbers[0]) { r.errorCode = fbOpen ? 3 : 5; r.errorReason = fbOpen ? "no target" : "no open Facebook session"; }
     fire(cb, &r);
 }
-API void NimbleUnity_FacebookCallback_getData(void *id, int *ok, void **e) { R *r = rs(id); *ok = (int)r->n[0]; OUT_ERR(e); }
-API void NimbleUnity_FacebookFriendsRequestCallback_getData(void *id, void **friends, void **e) { R *r = rs(id); *friends = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_FacebookCallback_getData(void *id, int *ok, void **e) { Result *r = resultFor(id); *ok = (int)r->numbers[0]; OUT_ERR(e); }
+API void NimbleUnity_FacebookFriendsRequestCallback_getData(void *id, void **friends, void **e) { Result *r = resultFor(id); *friends = r->pointers[0]; OUT_ERR(e); }
 API void *NimbleUnity_Facebook2_addStateChangedListener(void *cb) { addL(L_FB2, cb); return cb; }
-API void NimbleUnity_Facebook2StateChangedCallback_getData(void *id, int *state) { *state = (int)rs(id)->n[0]; }
+API void NimbleUnity_Facebook2StateChangedCallback_getData(void *id, int *state) { *state = (int)resultFor(id)->numbers[0]; }
 API void NimbleUnity_Facebook2_login(char **perms, void *cb) { (void)perms; fbLogin(); json(cb, 0, NULL, "{\"accessToken\":\"%s\",\"id\":\"%s\"}", fbToken, users[me].id); }
 API void NimbleUnity_Facebook2_requestUserInfo(char **params, void *cb)
 {
@@ -779,7 +778,7 @@ API void NimbleUnity_Facebook2_sendAppRequest(char **params, const char *msg, vo
     (void)params;
     json(cb, fbOpen ? 0 : 5, "no open Facebook session", "{\"request\":\"%s\",\"message\":\"%s\"}", users[me].id, msg ? msg : "");
 }
-API void NimbleUnity_Facebook2RequestCallback_getData(void *id, void **data, void **e) { R *r = rs(id); *data = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_Facebook2RequestCallback_getData(void *id, void **data, void **e) { Result *r = resultFor(id); *data = r->pointers[0]; OUT_ERR(e); }
 API void NimbleUnity_GoogleService_login(int *apis, int size, char **scopes, void *cb)
 {
     (void)apis; (void)scopes;
@@ -789,5 +788,5 @@ API void NimbleUnity_GoogleService_login(int *apis, int size, char **scopes, voi
 }
 API void NimbleUnity_GoogleService_fetchAccessToken(void *cb) { json(cb, googleLogged ? 0 : 5, "not signed in to Google", "gp.%s%s", users[me].id, ""); }
 API void NimbleUnity_GoogleService_getUserInfo(void *cb) { json(cb, googleLogged ? 0 : 5, "not signed in to Google", "{\"id\":\"%s\",\"displayName\":\"%s\"}", users[me].id, users[me].name); }
-API void NimbleUnity_GoogleServiceAccessTokenCallback_getData(void *id, void **data, void **e) { R *r = rs(id); *data = r->p[0]; OUT_ERR(e); }
-API void NimbleUnity_GoogleServiceRequestCallback_getData(void *id, void **data, void **e) { R *r = rs(id); *data = r->p[0]; OUT_ERR(e); }
+API void NimbleUnity_GoogleServiceAccessTokenCallback_getData(void *id, void **data, void **e) { Result *r = resultFor(id); *data = r->pointers[0]; OUT_ERR(e); }
+API void NimbleUnity_GoogleServiceRequestCallback_getData(void *id, void **data, void **e) { Result *r = resultFor(id); *data = r->pointers[0]; OUT_ERR(e); }

@@ -38,8 +38,9 @@ typedef struct { int kind, start, size; char **ids; } Scope;
 typedef struct { int ok, start, size, total, end; char **ids; } Refresh;
 typedef struct { char *personaId, *pidId, *name, *displayName, *namespaceName; int isVisible; char *status, *statusReasonCode, *privacyLevel, *dateCreated, *lastAuthenticated; } Persona;
 
-/* Result of an asynchronous call, read by the *_getData functions while the callback runs. */
-typedef struct { void *p[6]; int64_t n[6]; int ec; const char *er; char s[256]; } R;
+/* Result of an asynchronous call, read by the *_getData functions while the callback runs: the pointers and
+   numbers they hand back, the error (code 0: none) and room for a text answer. */
+typedef struct { void *pointers[6]; int64_t numbers[6]; int errorCode; const char *errorReason; char text[256]; } Result;
 
 enum { L_NEXUS, L_FNOTIF, L_FDISC, L_PRES, L_PERR, L_CHATINV, L_MSG, L_FB2, LK };
 enum { EV_FRIEND, EV_CHATINV, EV_MSG };
@@ -54,18 +55,18 @@ extern void *msgErrId, *msgDiscId, *conductor[3]; extern int conductorKind;
 extern void *lst[LK][8];
 extern void (*dispatch)(void *id);
 
-char *sd(const char *s);
+char *copyString(const char *s);
 int64_t tick(void);
 int ufind(const char *id);
 int ucount(const char **ids);
 Err *mkerr(int code, const char *reason);
-void *E(R *r);
-void fire(void *id, R *r);
-R *cur(void *id);
+void *errorOf(Result *r);
+void fire(void *id, Result *r);
+Result *resultFor(void *id);
 void answer(void *id, int ec, const char *er);
 void addL(int kind, void *id);
 void delL(int kind, void *id);
-void fireL(int kind, R *r);
+void fireL(int kind, Result *r);
 void event(int to, int kind, int from, int type, Chan *ch, Msg *m);
 void flush(void);
 void fillPersona(Persona *p, User *u, int dup);

@@ -1,3 +1,6 @@
+// Part of the stand-in PvP server (see PvpServer.cs): the initial state for initGame, the start program's set-up
+// with the seed, its node's game initialised for the two players' selections (the plant player in the node's
+// player seat), as base64 protobuf.
 using System;
 using BravoNor.Core.Services;
 using BravoNor.Core.Utilities;
@@ -8,8 +11,6 @@ using BravoNor.Start;
 
 namespace PvpServerStandIn
 {
-    // The initial state for initGame: the start program's set-up with the seed, its node's game initialised for
-    // the two players' selections (the plant player in the node's player seat), as base64 protobuf.
     public static class InitialState
     {
         private static readonly ModelSerializationPlatform Serializer = new ModelSerializationPlatform(new BitSmasher());

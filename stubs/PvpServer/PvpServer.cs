@@ -1,8 +1,8 @@
 // Stand-in for the game's PvP server (no game server is rebuilt): an HTTP server on 127.0.0.1 that pairs two
-// players asking for a match (one of each faction, same queue) and answers MatchReady with each one's opponent
-// selection; answers initGame with the initial state the start program's own set-up builds from both
-// selections and a seed; relays each player's posted plays to the other's long-poll. Players are told apart
-// by the persona header the client sends.
+// players asking for a match (one of each faction, same queue), answers each with JoinMatch and the game id, and
+// their joinMatch with MatchReady and the opponent's selection once both have posted it; answers initGame with the
+// initial state the start program's own set-up builds from both selections and a seed; relays each player's
+// posted plays to the other's long-poll. Players are told apart by the persona header the client sends.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -44,6 +44,15 @@ namespace PvpServerStandIn
         public void Dispose()
         {
             listener.Close();
+        }
+
+        // Whether a player's request for a match is held now, not yet paired.
+        public bool IsWaiting(string persona)
+        {
+            lock (gate)
+            {
+                return seats.TryGetValue(persona, out Seat seat) && seat.Held > 0 && !seat.Matched.Task.IsCompleted;
+            }
         }
 
         // The bodies of the plays a player has posted to a game.
@@ -110,6 +119,8 @@ namespace PvpServerStandIn
                 case "/matchmaking/v1/makeMatch":
                 case "/matchmaking/v1/matchPoll":
                     return FindMatch(persona, body, path.EndsWith("makeMatch"));
+                case "/matchmaking/v1/joinMatch":
+                    return Join(FindGame(body), persona);
                 case "/pvp/v1/initGame":
                     var game = FindGame(body);
                     return Task.FromResult(Reply("InitialGameState", "entityModel", game.EntityModel, "rngSeedData", game.RngSeedData));
@@ -151,12 +162,34 @@ namespace PvpServerStandIn
                     seats.Remove(persona);
                 }
             }
-            Game game = seat.Matched.Task.Result;
+            return Reply("JoinMatch", "gi", seat.Matched.Task.Result.Id);
+        }
+
+        // "I'm here": MatchReady once both players have posted it. If the other has not within the hold (cancelled
+        // or quit while waiting), the game is dropped and whoever posted goes back to the queue.
+        private async Task<object> Join(Game game, string persona)
+        {
+            lock (gate)
+            {
+                if (game.Joined.Add(persona) && game.Joined.Count == 2)
+                {
+                    game.Ready.TrySetResult(true);
+                }
+            }
+            if (await Task.WhenAny(game.Ready.Task, Task.Delay(HoldMilliseconds)) != game.Ready.Task)
+            {
+                game.Ready.TrySetResult(false);
+            }
+            if (!game.Ready.Task.Result)
+            {
+                return Reply("WaitingForMatch", "eta", HoldMilliseconds / 1000);
+            }
             int other = game.Personas[0] == persona ? 1 : 0;
             return Reply("MatchReady", "gi", game.Id, "sd", game.Selections[other]);
         }
 
-        // Pairs with a player of the other faction whose request is held now (one that cancelled is not).
+        // Pairs with a player of the other faction whose request is held now; one who has gone since is found out
+        // at joinMatch.
         private void Pair(Seat seat)
         {
             Seat other = seats.Values.FirstOrDefault(s => s != seat && s.Queue == seat.Queue && s.Faction != seat.Faction && s.Held > 0 && !s.Matched.Task.IsCompleted);
@@ -262,6 +295,8 @@ namespace PvpServerStandIn
             public string EntityModel;
             public string RngSeedData;
             public readonly List<Message> Messages = new List<Message>();
+            public readonly HashSet<string> Joined = new HashSet<string>();
+            public readonly TaskCompletionSource<bool> Ready = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
             public TaskCompletionSource<bool> Changed = NewSignal();
         }
     }

@@ -2,7 +2,6 @@
 // The 003 part ships only SimpleJSON.JSONBinaryTag; this supplies the parser and node types.
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text.Json;
 
 namespace SimpleJSON
@@ -10,9 +9,6 @@ namespace SimpleJSON
     public class JSONNode
     {
         public virtual string Value { get; set; }
-        public virtual int Count { get { return 0; } }
-        public virtual JSONNode this[string key] { get { return null; } }
-        public virtual JSONNode this[int index] { get { return null; } }
         public virtual IEnumerable<JSONNode> Children { get { yield break; } }
 
         public override string ToString()
@@ -33,8 +29,6 @@ namespace SimpleJSON
     {
         private readonly List<JSONNode> list = new List<JSONNode>();
 
-        public override int Count { get { return list.Count; } }
-        public override JSONNode this[int index] { get { return index >= 0 && index < list.Count ? list[index] : null; } }
         public override IEnumerable<JSONNode> Children { get { return list; } }
 
         public void Add(JSONNode item)
@@ -50,9 +44,6 @@ namespace SimpleJSON
     {
         private readonly Dictionary<string, JSONNode> dict = new Dictionary<string, JSONNode>();
 
-        public override int Count { get { return dict.Count; } }
-        public override JSONNode this[string key] { get { JSONNode n; return dict.TryGetValue(key, out n) ? n : null; } }
-        public override JSONNode this[int index] { get { return index >= 0 && index < dict.Count ? dict.Values.ElementAt(index) : null; } }
         public override IEnumerable<JSONNode> Children { get { return dict.Values; } }
 
         public void Add(string key, JSONNode item)

@@ -19,15 +19,11 @@ namespace strange.extensions.injector.api
 
         IInjectionBinding GetBinding<T>();
 
-        IInjectionBinding GetBinding<T>(object name);
-
         IInjectionBinding GetBinding(Type type, object name);
 
         T GetInstance<T>();
 
         T GetInstance<T>(object name);
-
-        object GetInstance(Type type);
 
         object GetInstance(Type type, object name);
     }

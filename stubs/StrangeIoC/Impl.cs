@@ -108,11 +108,6 @@ namespace strange.extensions.injector.impl
             return GetBinding(typeof(T), null);
         }
 
-        public IInjectionBinding GetBinding<T>(object name)
-        {
-            return GetBinding(typeof(T), name);
-        }
-
         public IInjectionBinding GetBinding(Type type, object name)
         {
             if (Bindings.TryGetValue((type, name), out InjectionBinding binding))
@@ -130,11 +125,6 @@ namespace strange.extensions.injector.impl
         public T GetInstance<T>(object name)
         {
             return (T)GetInstance(typeof(T), name);
-        }
-
-        public object GetInstance(Type type)
-        {
-            return GetInstance(type, null);
         }
 
         public object GetInstance(Type type, object name)

@@ -294,7 +294,6 @@ namespace UnityEngine
         public byte[] bytes { get; private set; }
         public string error { get; private set; }
         public Dictionary<string, string> responseHeaders { get; private set; }
-        public bool isDone { get { return true; } }
 
         public string text
         {

@@ -5,7 +5,6 @@ using BravoNor.Engine.Components;
 using BravoNor.Engine.Effects;
 using BravoNor.Engine.Queries;
 
-
 namespace BravoNor.Core.Systems
 {
     public class FrenzySystem : EffectSystem

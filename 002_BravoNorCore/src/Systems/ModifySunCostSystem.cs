@@ -6,7 +6,6 @@ using BravoNor.Engine.Effects;
 using BravoNor.Engine.Records;
 using BravoNor.Core.Systems.Utilities;
 
-
 namespace BravoNor.Core.Systems
 {
     public class ModifySunCostSystem : EffectSystem

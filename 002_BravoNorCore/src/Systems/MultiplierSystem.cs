@@ -2,7 +2,6 @@ using BravoNor.Core.Systems.Utilities;
 using BravoNor.Engine;
 using BravoNor.Engine.Effects;
 
-
 namespace BravoNor.Core.Systems
 {
     public class MultiplierSystem : EffectSystem

@@ -4,7 +4,6 @@ using BravoNor.Engine.Effects;
 using BravoNor.Engine.Records;
 using BravoNor.Engine.Components;
 
-
 namespace BravoNor.Core.Systems
 {
     public class RedirectAbilityStartSystem : EffectSystem

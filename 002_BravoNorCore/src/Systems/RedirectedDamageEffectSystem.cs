@@ -3,7 +3,6 @@ using BravoNor.Engine;
 using BravoNor.Engine.Effects;
 using BravoNor.Engine.Records;
 
-
 namespace BravoNor.Core.Systems
 {
     public class RedirectedDamageEffectSystem : EffectSystem

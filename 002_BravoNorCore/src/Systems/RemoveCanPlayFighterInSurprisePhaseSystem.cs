@@ -4,7 +4,6 @@ using BravoNor.Engine.Effects;
 using BravoNor.Engine.Components;
 using BravoNor.Engine.Queries;
 
-
 namespace BravoNor.Core.Systems
 {
     public class RemoveCanPlayFighterInSurprisePhaseSystem : EffectSystem

@@ -3,7 +3,6 @@ using BravoNor.Engine;
 using BravoNor.Engine.Components;
 using BravoNor.Engine.Effects;
 
-
 namespace BravoNor.Core.Systems
 {
     public class RemoveMinHealthSourceSystem : EffectSystem

@@ -6,7 +6,6 @@ using BravoNor.Engine;
 using BravoNor.Engine.Effects;
 using BravoNor.Engine.Components;
 
-
 namespace BravoNor.Core.Systems
 {
 

@@ -5,7 +5,6 @@ using BravoNor.Engine.Effects;
 using BravoNor.Engine.Components;
 using BravoNor.Engine.Records;
 
-
 namespace BravoNor.Core.Systems
 {
     public class TransformIntoCardFromSubsetSystem : EffectSystem
