@@ -49,7 +49,6 @@ namespace BravoNor.Engine
             SortingIndex = source.SortingIndex;
             RequiresTargetValidation = source.RequiresTargetValidation;
             Context.CopyFrom(source.Context);
-            Data.Clear();
             Data.CopyFrom(source.Data);
         }
 

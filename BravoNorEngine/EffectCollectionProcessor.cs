@@ -14,13 +14,13 @@ namespace BravoNor.Engine
             while (!effects.IsEmpty())
             {
                 Effect effect = effects.Peek();
-                bool holdsQueue = effect is BlockingEffect || effect is LoseEffect || effect is ConcedeEffect;
                 if (!effect.Routed)
                 {
                     effect.Routed = true;
                     Router.Route(effect);
                 }
-                if (holdsQueue && !effect.IsCancelled && (!effect.IsResolved || !(effect is BlockingEffect)))
+                bool holdsQueue = effect is BlockingEffect ? !effect.IsResolved : effect is LoseEffect || effect is ConcedeEffect;
+                if (holdsQueue && !effect.IsCancelled)
                 {
                     return;
                 }

@@ -11,7 +11,6 @@ namespace BravoNor.Engine
         {
             TargetId = other.TargetId;
             SourceId = other.SourceId;
-            Data.Clear();
             Data.CopyFrom(other.Data);
         }
 

@@ -17,8 +17,10 @@ namespace BravoNor.Engine
             this[key] = value;
         }
 
+        // Replaces the values with the other's.
         public void CopyFrom(EffectData other)
         {
+            Clear();
             foreach (KeyValuePair<int, int> pair in other)
             {
                 this[pair.Key] = pair.Value;

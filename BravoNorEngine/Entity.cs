@@ -76,14 +76,7 @@ namespace BravoNor.Engine
 
         public bool HasAnyComponents<T>() where T : Component
         {
-            foreach (Component component in ComponentMap.Values)
-            {
-                if (component is T)
-                {
-                    return true;
-                }
-            }
-            return false;
+            return GetAssignableComponent<T>() != null;
         }
 
         // Adds a new component of the type, replacing one already there.

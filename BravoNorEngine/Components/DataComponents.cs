@@ -356,7 +356,6 @@ namespace BravoNor.Engine.Components
 
         public void FromOriginalEffect(DamageEffect original)
         {
-            Data.Clear();
             Data.CopyFrom(original.Data);
             SourceId = original.SourceId;
             LaneId = original.LaneId;

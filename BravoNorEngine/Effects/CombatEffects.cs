@@ -18,7 +18,6 @@ namespace BravoNor.Engine.Effects
         {
             base.DeepCopyFrom(source, instances);
             var other = (DamageEffect)source;
-            DamageAmount = other.DamageAmount;
             LaneId = other.LaneId;
             ShowParticleEffect = other.ShowParticleEffect;
             WillKillHero = other.WillKillHero;
@@ -27,7 +26,6 @@ namespace BravoNor.Engine.Effects
         public override void HandleReturnToPool(InstanceManager instances)
         {
             base.HandleReturnToPool(instances);
-            DamageAmount = 0;
             LaneId = -1;
             ShowParticleEffect = false;
             WillKillHero = false;

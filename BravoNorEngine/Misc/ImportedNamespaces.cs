@@ -47,3 +47,52 @@ namespace BravoNor.Engine.Actions.TargetingPriorities
     {
     }
 }
+
+namespace BravoNor.Engine.Effects.Targeting
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace BravoNor.Engine.Author.Effects
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace BravoNor.Engine.Components.Actions
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace BravoNor.Engine.Components.Cards
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace BravoNor.Engine.Components.Interfaces
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace BravoNor.Engine.Components.Interfaces.Actions
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace BravoNor.Engine.Components.Stats
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}

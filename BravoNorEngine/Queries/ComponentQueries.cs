@@ -107,7 +107,7 @@ namespace BravoNor.Engine.Queries
         public override bool Matches(Entity entity, EntityQueryContext context)
         {
             var health = entity.GetComponent<Health>();
-            return health != null && QueryHelper.CalculateHealth(health) <= 0;
+            return health != null && health.CalculateHealth() <= 0;
         }
     }
 
@@ -131,7 +131,7 @@ namespace BravoNor.Engine.Queries
     {
         public override bool Matches(Entity entity, EntityQueryContext context)
         {
-            return QueryHelper.IsActive(entity) && !entity.HasComponent<Dead>();
+            return QueryHelper.WillTriggerEffects(entity);
         }
     }
 

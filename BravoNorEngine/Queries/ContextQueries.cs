@@ -62,7 +62,7 @@ namespace BravoNor.Engine.Queries
         public override bool Matches(Entity entity, EntityQueryContext context)
         {
             Entity owner = QueryHelper.GetEffectEntityOwner(entity, context);
-            return owner != null && QueryHelper.IsActive(owner) && !owner.HasComponent<Dead>();
+            return owner != null && QueryHelper.WillTriggerEffects(owner);
         }
     }
 

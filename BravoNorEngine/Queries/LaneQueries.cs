@@ -100,9 +100,9 @@ namespace BravoNor.Engine.Queries
             }
             foreach (Entity laneEntity in QueryHelper.GetLanesOf(entity, context))
             {
-                foreach (KeyValuePair<int, List<int>> pair in laneEntity.GetComponent<Lane>().PlayerToFighterMap)
+                foreach (int playerId in laneEntity.GetComponent<Lane>().GetActivePlayers())
                 {
-                    if (pair.Key != owner.OwnerId && pair.Value.Count > 0)
+                    if (playerId != owner.OwnerId)
                     {
                         return false;
                     }
@@ -130,7 +130,7 @@ namespace BravoNor.Engine.Queries
         public override bool Matches(Entity entity, EntityQueryContext context)
         {
             var lane = entity.GetComponent<Lane>();
-            return lane != null && QueryHelper.GetFighters(lane, PlayerId).Count == 0;
+            return lane != null && lane.GetNumFightersForPlayer(PlayerId) == 0;
         }
     }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BravoNor.Engine.Components;
-using BravoNor.Engine.Utilities;
 
 namespace BravoNor.Engine.Queries
 {
@@ -9,20 +8,20 @@ namespace BravoNor.Engine.Queries
     {
         private static readonly List<int> NoIds = new List<int>();
 
-        public static int CalculateHealth(Health health)
-        {
-            return ModifiableIntCalculator.CalculateValue(health.MaxHealth) - health.CurrentDamage;
-        }
-
         public static bool IsAlive(Entity entity)
         {
             var health = entity.GetComponent<Health>();
-            return !entity.HasComponent<Dead>() && (health == null || CalculateHealth(health) > 0);
+            return !entity.HasComponent<Dead>() && (health == null || health.CalculateHealth() > 0);
         }
 
         public static bool IsActive(Entity entity)
         {
             return !entity.HasComponent<FaceDown>();
+        }
+
+        public static bool WillTriggerEffects(Entity entity)
+        {
+            return IsActive(entity) && !entity.HasComponent<Dead>();
         }
 
         public static Entity GetEffectEntityOwner(Entity entity, EntityQueryContext context)
@@ -88,8 +87,7 @@ namespace BravoNor.Engine.Queries
 
         public static List<int> GetFighters(Lane lane, int playerId)
         {
-            List<int> fighters;
-            return lane.PlayerToFighterMap.TryGetValue(playerId, out fighters) ? fighters : NoIds;
+            return lane.GetFightersForPlayer(playerId) ?? NoIds;
         }
 
         // Negative when the entity stands in front of the context's self in the same lane and side, positive when behind, 0 otherwise.

@@ -11,8 +11,7 @@ namespace BravoNor.Engine.Queries
         public override bool Matches(Entity entity, EntityQueryContext context)
         {
             var attack = entity.GetComponent<Attack>();
-            return attack != null && StatComparisonEvaluator.CompareValue(
-                ModifiableIntCalculator.CalculateValue(attack.AttackValue), AttackValue, ComparisonOperator);
+            return attack != null && StatComparisonEvaluator.CompareValue(attack.CalculateAttack(), AttackValue, ComparisonOperator);
         }
     }
 
@@ -24,8 +23,7 @@ namespace BravoNor.Engine.Queries
         public override bool Matches(Entity entity, EntityQueryContext context)
         {
             var health = entity.GetComponent<Health>();
-            return health != null && StatComparisonEvaluator.CompareValue(
-                QueryHelper.CalculateHealth(health), HealthValue, ComparisonOperator);
+            return health != null && StatComparisonEvaluator.CompareValue(health.CalculateHealth(), HealthValue, ComparisonOperator);
         }
     }
 
