@@ -54,12 +54,13 @@ namespace BravoNor.Start
             SerializationBinder.BindSerializers(injector);
             binder.Bind<CardGuidFinder>().ToSingleton();
             var data = new DataStore(dataDir);
-            GameBinder.AddTurnStructure(injector, data.GetNode(nodeId).DisableSurprisePhase);
+            NodeConfig node = data.GetNode(nodeId);
+            GameBinder.AddTurnStructure(injector, node.DisableSurprisePhase);
             binder.Bind<NodeDataService>().ToValue(data);
             binder.Bind<DeckDataService>().ToValue(data);
             binder.Bind<HeroDataService>().ToValue(data);
             binder.Bind<PlayerDataService>().ToValue(data);
-            if (data.GetNode(nodeId).DisableDynamicDifficulty)
+            if (node.DisableDynamicDifficulty)
             {
                 binder.Bind<DynamicDifficultyService>().To<NullDynamicDifficultyService>().ToSingleton();
             }
@@ -69,14 +70,8 @@ namespace BravoNor.Start
             }
             binder.Bind<GameModel>().ToSingleton();
             binder.Bind<GameInitializerService>().To<LocalGameInitializerService>().ToSingleton();
-            binder.Bind<PlayerBehaviorRunner>().To<AiPlayerBehaviorRunner>().ToSingleton();
-            BindLocal<PlayCardService>(binder);
-            BindLocal<EndTurnService>(binder);
-            BindLocal<PlaySuperblockCardService>(binder);
-            BindLocal<EndSuperblockService>(binder);
-            BindLocal<SelectTargetService>(binder);
-            BindLocal<MulliganService>(binder);
-            BindLocal<EndMulliganService>(binder);
+            // The AI's executors inject the services without a name: local ones, with no visual elements.
+            AiBinder.AddHeadlessBindings(injector);
             return new GameSetup { Injector = injector, GameModel = binder.GetInstance<GameModel>() };
         }
 
@@ -92,12 +87,6 @@ namespace BravoNor.Start
             };
             initializer.InitializeGame(new PlayerSelectionData { PlayerId = "local" }, new PlayerSelectionData { PlayerId = "opponent" }, nodeId);
             return setup;
-        }
-
-        // The AI's executors inject the services without a name: the same local ones the ServiceFactory uses.
-        private static void BindLocal<T>(IInjectionBinder binder)
-        {
-            binder.Bind<T>().ToValue(binder.GetInstance<T>(PvpContextKey.LocalService));
         }
 
         public T Get<T>()

@@ -9,7 +9,6 @@ namespace SimpleJSON
     public class JSONNode
     {
         public virtual string Value { get; set; }
-        public virtual IEnumerable<JSONNode> Children { get { yield break; } }
 
         public override string ToString()
         {
@@ -25,26 +24,21 @@ namespace SimpleJSON
         }
     }
 
-    public class JSONArray : JSONNode, IEnumerable<JSONNode>
+    public class JSONArray : JSONNode
     {
         private readonly List<JSONNode> list = new List<JSONNode>();
 
-        public override IEnumerable<JSONNode> Children { get { return list; } }
+        public IEnumerable<JSONNode> Children { get { return list; } }
 
         public void Add(JSONNode item)
         {
             list.Add(item);
         }
-
-        public IEnumerator<JSONNode> GetEnumerator() { return list.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
     }
 
     public class JSONClass : JSONNode, IEnumerable<KeyValuePair<string, JSONNode>>
     {
         private readonly Dictionary<string, JSONNode> dict = new Dictionary<string, JSONNode>();
-
-        public override IEnumerable<JSONNode> Children { get { return dict.Values; } }
 
         public void Add(string key, JSONNode item)
         {
