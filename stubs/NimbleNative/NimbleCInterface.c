@@ -97,13 +97,16 @@ void fillPersona(Persona *p, User *u, int dup)
 char **newStringArray(int n) { return calloc(n + 1, sizeof(char *)); }
 Map *newMap(int cap) { Map *m = calloc(1, sizeof *m); m->keys = newStringArray(cap); m->values = newStringArray(cap); return m; }
 void mapPut(Map *m, char *k, char *v) { m->keys[m->length] = k; m->values[m->length++] = v; }
+/* Whether authenticator i is listed: all are, or (loggedOnly) those logged in; anonymous always is. */
+static int authenticatorListed(int i, int loggedOnly) { return !loggedOnly || !authenticators[i].loggedIn || *authenticators[i].loggedIn; }
 char **authenticatorIds(int loggedOnly)
 {
     char **a = newStringArray(4); int n = 0;
     for (int i = 0; i < 4; i++)
-        if (!loggedOnly || !authenticators[i].loggedIn || *authenticators[i].loggedIn) a[n++] = authenticators[i].id;
+        if (authenticatorListed(i, loggedOnly)) a[n++] = authenticators[i].id;
     return a;
 }
+int isMember(Group *g, int x) { return g->roleOf[x] == 1 || g->roleOf[x] == 2; }
 Message *newMessage(int kind, const char *text)
 {
     Message *m = calloc(1, sizeof(Message));
@@ -222,7 +225,7 @@ static void **authArray(int loggedOnly)
 {
     void **a = calloc(5, sizeof(void *)); int n = 0;
     for (int i = 0; i < 4; i++)
-        if (!loggedOnly || !authenticators[i].loggedIn || *authenticators[i].loggedIn) a[n++] = &authenticators[i];
+        if (authenticatorListed(i, loggedOnly)) a[n++] = &authenticators[i];
     return a;
 }
 API void *NimbleBridge_Identity_getAuthenticators(void) { return authArray(0); }
@@ -272,8 +275,6 @@ API int NimbleBridge_AgeCompliance_isBirthdateCOPPACompliant(int b)
 }
 
 /* Nexus (account, persona, display name) */
-/* Bools as U1: 003's VariantBool fields can't be marshalled on .NET for Linux (see the README note). */
-typedef struct { int status; unsigned char conflict, changed; void *error; } StatusInfo;
 API StatusInfo NimbleBridge_NexusService_getStatusInfo(void) { return (StatusInfo){ 3, 0, 0, NULL }; }
 API char **NimbleBridge_NexusService_getLoggedInAuthenticators(void) { return authenticatorIds(1); }
 API char *NimbleBridge_NexusService_getAccessToken(void)
@@ -425,7 +426,7 @@ API Details NimbleBridge_DetailedGroup_getDetails(Group *g)
 {
     Details d = { 0 }; char hash[24]; unsigned long h = 5381; int size = 0;
     for (const char *c = g->password; *c; c++) h = h * 33 + (unsigned char)*c;
-    for (int i = 0; i < userCount; i++) size += g->roleOf[i] == 1 || g->roleOf[i] == 2;
+    for (int i = 0; i < userCount; i++) size += isMember(g, i);
     snprintf(hash, sizeof hash, "%lx", *g->password ? h : 0);
     d.creator = atoll(users[g->creator].id); d.dateCreated = g->created; d.size = size; d.lastAccessDate = g->lastAccess;
     d.groupTypeId = copyString(g->type); d.attributes = newMap(g->attributeCount);

@@ -35,7 +35,7 @@ API void *NimbleUnity_NexusService_addStatusUpdateListener(void *cb) { addListen
 API void NimbleUnity_NexusStatusUpdateCallback_getData(void *id, int *status)
 {
     Result *r = resultFor(id);
-    struct { int status; unsigned char conflict, changed; void *error; } *s = (void *)status;
+    StatusInfo *s = (void *)status;
     s->status = (int)r->numbers[0]; s->conflict = 0; s->changed = r->numbers[2] != 0; s->error = NULL;
 }
 API void NimbleUnity_NexusPersonaConflictCallback_getData(void *id, void **resolver) { *resolver = resultFor(id)->pointers[0]; }
@@ -331,8 +331,9 @@ static void notice(Group *g, int type, int who)
 }
 static void setRole(Group *g, int x, int role)
 {
-    int was = g->roleOf[x] == 1 || g->roleOf[x] == 2, is = role == 1 || role == 2;
+    int was = isMember(g, x);
     g->roleOf[x] = role; g->roleSetBy[x] = localUser; g->roleSetAt[x] = tick(); g->lastAccess = g->roleSetAt[x];
+    int is = isMember(g, x);
     if (was != is) notice(g, is ? 2 : role == 5 ? 3 : 4, x);
 }
 static Group *create(const char *name, const char *shortName, const char *type, const char *pw, Map *attrs, Result *r)
@@ -377,7 +378,7 @@ static void groupList(int role, int start, int count, const GroupSearchRequest *
         if (!g->used) continue;
         int hit = q ? (!q->typeId || !*q->typeId || !strcmp(q->typeId, g->type)) && (!q->partialName || strcasestr(g->name, q->partialName))
                       && (q->mode != 1 || g->joinOptions[1]) && (q->mode != 2 || g->roleOf[localUser] != 5)
-                    : role == 1 ? g->roleOf[localUser] == 1 || g->roleOf[localUser] == 2 : g->roleOf[localUser] == role;
+                    : role == 1 ? isMember(g, localUser) : g->roleOf[localUser] == role;
         if (hit) all[n++] = g;
     }
     page(all, n, start, count, &r);
@@ -397,7 +398,6 @@ API void NimbleUnity_GroupsDetailedGroupListCallback_getData(void *id, int *star
 }
 API void NimbleUnity_GroupsGroupCreationCallback_getData(void *id, void **g, void **e) { Result *r = resultFor(id); *g = r->pointers[0]; OUTPUT_ERROR(e); }
 API void NimbleUnity_GroupsGroupDetailsCallback_getData(void *id, void **g, void **e) { Result *r = resultFor(id); *g = r->pointers[0]; OUTPUT_ERROR(e); }
-static int isMember(Group *g, int x) { return g->roleOf[x] == 1 || g->roleOf[x] == 2; }
 /* Checks shared by the group requests: the group exists, I own it (need 1) or am in it (need 2), the user exists. */
 static int check(Group *g, int need, const char *uid, int *x, Result *r)
 {

@@ -37,6 +37,8 @@ typedef struct { char id[16]; int *loggedIn; } Authenticator;
 typedef struct { int kind, start, size; char **ids; } Scope;
 typedef struct { int success, start, size, total, reachedEnd; char **ids; } RefreshResult;
 typedef struct { char *personaId, *pidId, *name, *displayName, *namespaceName; int isVisible; char *status, *statusReasonCode, *privacyLevel, *dateCreated, *lastAuthenticated; } Persona;
+/* Bools as U1: 003's VariantBool fields can't be marshalled on .NET for Linux (see the README note). */
+typedef struct { int status; unsigned char conflict, changed; void *error; } StatusInfo;
 
 /* Result of an asynchronous call, read by the *_getData functions while the callback runs: the pointers and
    numbers they hand back, the error (code 0: none) and room for a text answer. */
@@ -74,6 +76,7 @@ char **newStringArray(int n);
 Map *newMap(int cap);
 void mapPut(Map *m, char *k, char *v);
 char **authenticatorIds(int loggedOnly);
+int isMember(Group *g, int x);
 Message *newMessage(int kind, const char *text);
 Message *post(Channel *c, Message *src, int author);
 Channel *newChannel(int type, const char *name);

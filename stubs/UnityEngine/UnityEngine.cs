@@ -229,11 +229,7 @@ namespace UnityEngine
     {
     }
 
-    public class Behaviour : Component
-    {
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         public void StartCoroutine(IEnumerator routine)
         {
