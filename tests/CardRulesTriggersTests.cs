@@ -1,14 +1,8 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using BravoNor.Core.Systems.Utilities;
-using BravoNor.Core.Utilities;
-using BravoNor.Engine;
 using BravoNor.Engine.Components;
-using BravoNor.Engine.Dtos;
 using BravoNor.Engine.Effects;
 using BravoNor.Engine.Records;
-using BravoNor.Start;
 using Xunit;
 
 namespace BravoNor.Tests
@@ -17,109 +11,67 @@ namespace BravoNor.Tests
     // (Seed Counter once a turn).
     public class CardRulesTriggersTests
     {
-        private readonly GameSetup Setup = GameSetup.Create(1);
-        private readonly ConsoleGame Console;
-        private int Plants => Setup.GameModel.LocalPlayerId;
-        private int Zombies => Setup.GameModel.OpponentPlayerId;
-        private EntityModel Model => Setup.Get<EntityModel>();
-        private IEnumerable<GainSunRecord> Gains => Setup.Get<History>().Records.OfType<GainSunRecord>();
+        private readonly TestGame game = TestGame.AfterMulligans();
 
-        public CardRulesTriggersTests()
-        {
-            Console = new ConsoleGame(Setup, new StringWriter());
-            Setup.Start();
-            Assert.Null(Console.Submit(PlayType.EndMulligan, Zombies, -1, new int[0], 0));
-            Assert.Null(Console.Submit(PlayType.EndMulligan, Plants, -1, new int[0], 0));
-        }
-
-        private int Lane(int index) => Setup.Get<PlayableLocationEntityFinder>().FindLaneEntitiesInCombatOrder()[index].Id;
-        private int Sun(int player) => Setup.Get<SunCountCalculator>().GetAvailableSun(Model.GetEntityById(player).GetComponent<SunCounter>());
-        private bool InPile(int card, int player) => Model.GetEntityById(Model.GetEntityById(player).GetComponent<DiscardPileAssociation>().DiscardPileId).GetComponent<DiscardPile>().CardIds.Contains(card);
-
-        private int Add(int guid, int lane)
-        {
-            Entity card = Setup.Get<CardEntityFactory>().CreateCardEntityWithDefaultOwner(guid);
-            Setup.Get<LaneModifier>().PlayCardInLane(card.Id, Lane(lane), card.GetComponent<Owner>().OwnerId);
-            return card.Id;
-        }
-
-        // A shipped card played free (as a superblock card is) from its side's hand onto a target.
-        private int Play(int guid, int target)
-        {
-            Entity card = Setup.Get<CardEntityFactory>().CreateCardEntityWithDefaultOwner(guid);
-            int player = card.GetComponent<Owner>().OwnerId;
-            card.AddComponent<FreeSunCost>();
-            Setup.Get<HandModifier>().AddCard(PlayerUtils.GetHandEntityFromPlayer(Model.GetEntityById(player), Model), card);
-            Assert.Null(Console.Submit(PlayType.PlayCard, player, card.Id, new[] { target }, 0));
-            return card.Id;
-        }
-
-        private void EndPhasesUntilMainPhaseOf(int player)
-        {
-            do
-            {
-                Assert.Null(Console.Submit(PlayType.EndTurn, Console.Pending(), -1, new int[0], 0));
-            }
-            while (!(Setup.Get<EffectCollection>().Peek() is MainPhaseBlockingEffect) || Console.Pending() != player);
-        }
+        private IEnumerable<GainSunRecord> Gains => game.Records<GainSunRecord>();
 
         [Fact]
         public void TricksFireTheHealBuffExtraAttackMoveSlowAndDestroyTriggersOfTheirTargets()
         {
-            int moss = Add(7001, 0), sap = Add(7002, 1), reed = Add(7005, 2), lily = Add(7010, 4);
-            int frost = Add(7003, 0), ghoul = Add(7004, 1);
-            EndPhasesUntilMainPhaseOf(Plants);
-            int plantSun = Sun(Plants), zombieSun = Sun(Zombies);
-            Play(3009, moss);
-            Play(3007, sap);
-            Play(3010, reed);
-            Play(4006, lily);
-            Play(3008, frost);
-            Play(4008, ghoul);
+            int moss = game.Add(7001, 0), sap = game.Add(7002, 1), reed = game.Add(7005, 2), lily = game.Add(7010, 4);
+            int frost = game.Add(7003, 0), ghoul = game.Add(7004, 1);
+            game.EndPhasesUntil<MainPhaseBlockingEffect>(game.Local);
+            int plantSun = game.Sun(game.Local), zombieSun = game.Sun(game.Opponent);
+            game.PlayFree(3009, moss);
+            game.PlayFree(3007, sap);
+            game.PlayFree(3010, reed);
+            game.PlayFree(4006, lily);
+            game.PlayFree(3008, frost);
+            game.PlayFree(4008, ghoul);
             Assert.Equal(new[] { moss, sap, reed, lily, frost, ghoul }, Gains.Select(r => r.SourceId));
-            Assert.Equal(plantSun + 4, Sun(Plants));
-            Assert.Equal(zombieSun + 2, Sun(Zombies));
-            Assert.Contains(lily, Model.GetEntityById(Lane(3)).GetComponent<Lane>().GetFightersForPlayer(Plants));
-            Assert.True(InPile(ghoul, Zombies));
+            Assert.Equal(plantSun + 4, game.Sun(game.Local));
+            Assert.Equal(zombieSun + 2, game.Sun(game.Opponent));
+            Assert.Contains(lily, game.Fighters(3, game.Local));
+            Assert.Contains(ghoul, game.DiscardPile(game.Opponent));
         }
 
         [Fact]
         public void CreatedAndTransformedFightersFireTheirPlayTriggers()
         {
-            int spitter = Add(101, 1);
-            EndPhasesUntilMainPhaseOf(Plants);
-            int sun = Sun(Plants);
-            Play(7014, Lane(2));
-            Play(7015, spitter);
-            int created = Model.GetEntityById(Lane(2)).GetComponent<Lane>().GetFightersForPlayer(Plants).Single();
-            Assert.Equal(new[] { 7013, 7013 }, new[] { created, spitter }.Select(id => Model.GetEntityById(id).GetComponent<Card>().Guid));
+            int spitter = game.Add(101, 1);
+            game.EndPhasesUntil<MainPhaseBlockingEffect>(game.Local);
+            int sun = game.Sun(game.Local);
+            game.PlayFree(7014, game.Lane(2));
+            game.PlayFree(7015, spitter);
+            int created = game.Fighters(2, game.Local).Single();
+            Assert.Equal(new[] { 7013, 7013 }, new[] { created, spitter }.Select(game.Guid));
             Assert.Equal(new[] { created, spitter }, Gains.Select(r => r.SourceId));
-            Assert.Equal(sun + 2, Sun(Plants));
+            Assert.Equal(sun + 2, game.Sun(game.Local));
         }
 
         [Fact]
         public void TheTurnFiresTheRevealCombatStartLaneCombatDiscardAndDrawTriggers()
         {
-            int drummer = Add(7007, 0), sentry = Add(7009, 2), counter = Add(7006, 0), bell = Add(7008, 1), flower = Add(7011, 3);
-            int grave = Play(7012, Lane(3));
-            Assert.True(Model.GetEntityById(grave).HasComponent<FaceDown>());
-            EndPhasesUntilMainPhaseOf(Zombies);
+            int drummer = game.Add(7007, 0), sentry = game.Add(7009, 2), counter = game.Add(7006, 0), bell = game.Add(7008, 1), flower = game.Add(7011, 3);
+            int grave = game.PlayFree(7012, game.Lane(3));
+            Assert.True(game.E(grave).HasComponent<FaceDown>());
+            game.EndPhasesUntil<MainPhaseBlockingEffect>(game.Opponent);
             Assert.Equal(new[] { grave, sentry, drummer, bell, flower, counter }, Gains.Select(r => r.SourceId));
             Assert.Equal(new[] { 2, 3, 4, 2, 3, 3 }, Gains.Select(r => r.AvailableSun)); // turn 1's gains end with the turn
-            Assert.True(InPile(grave, Zombies));
-            Assert.Equal(3, Sun(Plants));
+            Assert.Contains(grave, game.DiscardPile(game.Opponent));
+            Assert.Equal(3, game.Sun(game.Local));
         }
 
         [Fact]
         public void TheOncePerTurnDrawTriggerFiresForOneDrawATurn()
         {
-            int counter = Add(7006, 0);
-            EndPhasesUntilMainPhaseOf(Plants);
-            int zone = Setup.Get<PlayableLocationEntityFinder>().FindOneTimeEffectZoneEntity().Id;
-            Play(4001, zone);
-            Play(4001, zone);
+            int counter = game.Add(7006, 0);
+            game.EndPhasesUntil<MainPhaseBlockingEffect>(game.Local);
+            int zone = game.OneTimeEffectZone;
+            game.PlayFree(4001, zone);
+            game.PlayFree(4001, zone);
             Assert.Single(Gains, r => r.SourceId == counter);
-            EndPhasesUntilMainPhaseOf(Plants);
+            game.EndPhasesUntil<MainPhaseBlockingEffect>(game.Local);
             Assert.Equal(2, Gains.Count(r => r.SourceId == counter));
         }
     }

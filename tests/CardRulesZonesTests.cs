@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using BravoNor.Core.Systems.Utilities;
 using BravoNor.Core.Utilities;
 using BravoNor.Engine;
 using BravoNor.Engine.Components;
-using BravoNor.Start;
 using Xunit;
 
 namespace BravoNor.Tests
@@ -14,55 +12,20 @@ namespace BravoNor.Tests
     // cards 4001-4010, played by the local plants player in its first main phase.
     public class CardRulesZonesTests
     {
-        private readonly GameSetup Setup = GameSetup.Create(1);
-        private readonly StringWriter Out = new StringWriter();
-        private readonly ConsoleGame Game;
+        private readonly TestGame game = TestGame.AtLocalMove();
 
         public CardRulesZonesTests()
         {
-            Game = new ConsoleGame(Setup, Out);
-            Setup.Start();
-            Game.RunAi();
-            Do("EndMulligan");
+            game.Do("EndMulligan");
         }
 
-        private EntityModel Model => Setup.Get<EntityModel>();
-        private Entity Player(bool local = true) => Model.GetEntityById(local ? Setup.GameModel.LocalPlayerId : Setup.GameModel.OpponentPlayerId);
-        private List<int> Hand(bool local = true) => PlayerUtils.GetHandFromPlayer(Player(local), Model).CardIds;
-        private Entity Deck => PlayerUtils.GetDeckEntityFromPlayer(Player(), Model);
+        private Entity Deck => PlayerUtils.GetDeckEntityFromPlayer(game.E(game.Local), game.Model);
         private List<int> Pool => Deck.GetComponent<OrderedCardPool>().CardIds;
-        private int Guid(int id) => Model.GetEntityById(id).GetComponent<Card>().Guid;
-        private int Lane(int index) => Setup.Get<PlayableLocationEntityFinder>().FindLaneEntitiesInCombatOrder()[index].Id;
-        private int LaneOf(int id) => Model.GetEntityById(id).GetComponent<LaneElement>().LaneIds[0];
-
-        private bool Do(string command)
-        {
-            Out.GetStringBuilder().Clear();
-            bool done = Game.Execute(command);
-            Game.RunAi();
-            return done;
-        }
-
-        // A shipped card made by the game's factory, put in its owner's hand or in a lane.
-        private int Add(int guid, int lane = -1)
-        {
-            Entity card = Setup.Get<CardEntityFactory>().CreateCardEntityWithDefaultOwner(guid);
-            int owner = card.GetComponent<Owner>().OwnerId;
-            if (lane < 0)
-            {
-                Setup.Get<HandModifier>().AddCard(PlayerUtils.GetHandEntityFromPlayer(Model.GetEntityById(owner), Model), card);
-            }
-            else
-            {
-                Setup.Get<LaneModifier>().PlayCardInLane(card.Id, Lane(lane), owner);
-            }
-            return card.Id;
-        }
 
         private void Play(int guid, int target = -1)
         {
-            int card = Add(guid);
-            Assert.True(Do($"PlayCard {card} {(target < 0 ? Setup.Get<PlayableLocationEntityFinder>().FindOneTimeEffectZoneEntity().Id : target)}"), Out.ToString());
+            int card = game.Add(guid);
+            Assert.True(game.Do($"PlayCard {card} {(target < 0 ? game.OneTimeEffectZone : target)}"), game.Out.ToString());
         }
 
         [Fact]
@@ -71,16 +34,16 @@ namespace BravoNor.Tests
             int top = Pool[0];
             int size = Pool.Count;
             Play(4001);
-            Assert.Contains(top, Hand());
+            Assert.Contains(top, game.Hand(game.Local));
             Assert.Equal(size - 1, Pool.Count);
-            Assert.Contains("DrawCard CardId=" + Game.Describe(top), Out.ToString());
+            Assert.Contains("DrawCard CardId=" + game.Console.Describe(top), game.Out.ToString());
             foreach (int card in Pool.ToList())
             {
-                Setup.Get<DeckModifier>().RemoveCard(card, Deck.Id);
+                game.Get<DeckModifier>().RemoveCard(card, Deck.Id);
             }
-            Assert.True(Do("EndTurn"));
-            Assert.True(Game.IsOver);
-            Assert.Contains("Lose TargetId=you#", Out.ToString());
+            Assert.True(game.Do("EndTurn"));
+            Assert.True(game.Console.IsOver);
+            Assert.Contains("Lose TargetId=you#", game.Out.ToString());
         }
 
         [Fact]
@@ -88,18 +51,18 @@ namespace BravoNor.Tests
         {
             int size = Pool.Count;
             Play(4002);
-            Assert.Equal(4010, Guid(Hand().Last()));
+            Assert.Equal(4010, game.Guid(game.Hand(game.Local).Last()));
             Assert.Equal(size, Pool.Count);
-            Assert.Contains("DrawCard CardId=Sprout#" + Hand().Last(), Out.ToString());
+            Assert.Contains("DrawCard CardId=Sprout#" + game.Hand(game.Local).Last(), game.Out.ToString());
         }
 
         [Fact]
         public void CreateCardFromSubsetPlaysACardOfTheSubsetInTheChosenLane()
         {
-            Play(4003, Lane(1));
-            int created = Model.GetEntityById(Lane(1)).GetComponent<Lane>().GetFightersForPlayer(Player().Id).Single();
-            Assert.Equal(4010, Guid(created));
-            Assert.Contains("CreateCardInLane CardId=Sprout#" + created, Out.ToString());
+            Play(4003, game.Lane(1));
+            int created = game.Fighters(1, game.Local).Single();
+            Assert.Equal(4010, game.Guid(created));
+            Assert.Contains("CreateCardInLane CardId=Sprout#" + created, game.Out.ToString());
         }
 
         [Fact]
@@ -108,47 +71,46 @@ namespace BravoNor.Tests
             int size = Pool.Count;
             Play(4004);
             Assert.Equal(size + 2, Pool.Count);
-            Assert.Equal(2, Pool.Count(c => Guid(c) == 4010));
+            Assert.Equal(2, Pool.Count(c => game.Guid(c) == 4010));
         }
 
         [Fact]
         public void TransformKeepsTheFighterInPlaceAsTheNewCard()
         {
-            int spitter = Add(101, 1);
+            int spitter = game.Add(101, 1);
             Play(4005, spitter);
-            Assert.Equal(4010, Guid(spitter));
-            Assert.Equal(Lane(1), LaneOf(spitter));
-            Assert.Contains($"TransformIntoCardFromSubset LaneId=lane#{Lane(1)} CardId=Sprout#{spitter}", Out.ToString());
+            Assert.Equal(4010, game.Guid(spitter));
+            Assert.Equal(game.Lane(1), game.LaneOf(spitter));
+            Assert.Contains($"TransformIntoCardFromSubset LaneId=lane#{game.Lane(1)} CardId=Sprout#{spitter}", game.Out.ToString());
         }
 
         [Fact]
         public void MoveTakesTheFighterToAnotherLane()
         {
-            int spitter = Add(101, 1);
+            int spitter = game.Add(101, 1);
             Play(4006, spitter);
-            Assert.NotEqual(Lane(1), LaneOf(spitter));
-            Assert.Contains($"CardMove LaneId=lane#{LaneOf(spitter)} OldLaneId=lane#{Lane(1)}", Out.ToString());
+            Assert.NotEqual(game.Lane(1), game.LaneOf(spitter));
+            Assert.Contains($"CardMove LaneId=lane#{game.LaneOf(spitter)} OldLaneId=lane#{game.Lane(1)}", game.Out.ToString());
         }
 
         [Fact]
         public void ReturnToHandPutsTheFighterInItsOwnersHand()
         {
-            int zombie = Add(201, 1);
+            int zombie = game.Add(201, 1);
             Play(4007, zombie);
-            Assert.Contains(zombie, Hand(false));
-            Assert.False(Model.GetEntityById(zombie).HasComponent<LaneElement>());
-            Assert.Contains("ReturnToHandFromPlay", Out.ToString());
+            Assert.Contains(zombie, game.Hand(game.Opponent));
+            Assert.False(game.E(zombie).HasComponent<LaneElement>());
+            Assert.Contains("ReturnToHandFromPlay", game.Out.ToString());
         }
 
         [Fact]
         public void DestroyDiscardsTheFighterToItsOwnersDiscardPile()
         {
-            int zombie = Add(201, 1);
+            int zombie = game.Add(201, 1);
             Play(4008, zombie);
-            int pile = Player(false).GetComponent<DiscardPileAssociation>().DiscardPileId;
-            Assert.Contains(zombie, Model.GetEntityById(pile).GetComponent<DiscardPile>().CardIds);
-            Assert.Matches("DestroyCard .*TargetId=Shambler#" + zombie, Out.ToString());
-            Assert.Contains("DiscardFromPlay TargetId=Shambler#" + zombie, Out.ToString());
+            Assert.Contains(zombie, game.DiscardPile(game.Opponent));
+            Assert.Matches("DestroyCard .*TargetId=Shambler#" + zombie, game.Out.ToString());
+            Assert.Contains("DiscardFromPlay TargetId=Shambler#" + zombie, game.Out.ToString());
         }
     }
 }

@@ -1,12 +1,8 @@
-using System;
-using System.IO;
 using System.Linq;
 using BravoNor.Core.Systems.Utilities;
-using BravoNor.Core.Utilities;
 using BravoNor.Engine;
 using BravoNor.Engine.Components;
 using BravoNor.Engine.Effects;
-using BravoNor.Start;
 using Xunit;
 
 namespace BravoNor.Tests
@@ -14,91 +10,52 @@ namespace BravoNor.Tests
     // The start program's jobs through its own set-up and shipped data (Start/Data).
     public class GameTests
     {
-        private class Run
-        {
-            public GameSetup Setup;
-            public ConsoleGame Game;
-            public StringWriter Out = new StringWriter();
-            public int Local => Setup.GameModel.LocalPlayerId;
-            public Effect Front => Setup.Get<EffectCollection>().Peek();
-            public Entity Player => Setup.Get<EntityModel>().GetEntityById(Local);
-            public System.Collections.Generic.List<int> Hand => PlayerUtils.GetHandFromPlayer(Player, Setup.Get<EntityModel>()).CardIds;
-
-            public bool Do(string command)
-            {
-                Out.GetStringBuilder().Clear();
-                bool done = Game.Execute(command);
-                Game.RunAi();
-                return done;
-            }
-        }
-
-        private static Run Started(ulong seed = 1)
-        {
-            var run = new Run { Setup = GameSetup.Create(seed) };
-            run.Game = new ConsoleGame(run.Setup, run.Out);
-            run.Setup.Start();
-            run.Game.RunAi();
-            return run;
-        }
-
         // The AI plays both sides until the local player faces the wanted decision, in the first seed that gets there.
-        private static Run Reach<T>() where T : Effect
+        private static TestGame Reach<T>() where T : Effect
         {
-            for (ulong seed = 1; seed < 40; seed++)
-            {
-                Run run = Started(seed);
-                run.Game.AiPlaysBoth = true;
-                while (!(run.Front is T && run.Game.Pending() == run.Local) && run.Game.AiStep())
-                {
-                }
-                run.Game.AiPlaysBoth = false;
-                if (!run.Game.IsOver)
-                {
-                    return run;
-                }
-            }
-            Assert.Fail("no seed below 40 reaches " + typeof(T).Name);
-            return null;
+            TestGame run = TestGame.Reaching(r => r.Front is T && r.Console.Pending() == r.Local).FirstOrDefault();
+            Assert.True(run != null, "no seed below 40 reaches " + typeof(T).Name);
+            run.Console.AiPlaysBoth = false;
+            return run;
         }
 
         [Fact]
         public void StartDealsHandsAndWaitsForMulligans()
         {
-            Run run = Started();
-            Assert.Equal(4, run.Hand.Count);
+            TestGame run = TestGame.AtLocalMove();
+            Assert.Equal(4, run.Hand(run.Local).Count);
             Assert.IsType<MulliganPhaseBlockingEffect>(run.Front);
-            Assert.Equal(run.Local, run.Game.Pending());
+            Assert.Equal(run.Local, run.Console.Pending());
             Assert.Contains("Your move (MulliganPhase)", run.Out.ToString());
         }
 
         [Fact]
         public void MulliganSwapsACardAndEndMulliganStartsTheZombiesTurn()
         {
-            Run run = Started();
-            int card = run.Hand[0];
+            TestGame run = TestGame.AtLocalMove();
+            int card = run.Hand(run.Local)[0];
             Assert.True(run.Do("Mulligan " + card));
-            Assert.Contains("MulliganCard TargetId=" + run.Game.Describe(card) + " PlayerId=you#", run.Out.ToString());
-            Assert.DoesNotContain(card, run.Hand);
-            Assert.Equal(4, run.Hand.Count);
+            Assert.Contains("MulliganCard TargetId=" + run.Console.Describe(card) + " PlayerId=you#", run.Out.ToString());
+            Assert.DoesNotContain(card, run.Hand(run.Local));
+            Assert.Equal(4, run.Hand(run.Local).Count);
             Assert.False(run.Do("Mulligan " + card));
             Assert.Contains("Refused: InvalidMulliganCard", run.Out.ToString());
             Assert.True(run.Do("EndMulligan"));
             Assert.IsType<MainPhaseBlockingEffect>(run.Front);
             Assert.Equal(run.Local, run.Front.TargetId);
-            Assert.Contains(run.Hand, c => run.Setup.Get<EntityModel>().GetEntityById(c).HasComponent<Superpower>());
+            Assert.Contains(run.Hand(run.Local), c => run.E(c).HasComponent<Superpower>());
         }
 
         [Fact]
         public void ACommandLackingItsIdsGetsItsFormAndAnUnknownIdIsRefused()
         {
-            Run run = Started();
-            foreach (string command in new[] { "Mulligan", "SelectTarget", "PlaySuperblockCard " + run.Hand[0], "PlayCard " + run.Hand[0] })
+            TestGame run = TestGame.AtLocalMove();
+            foreach (string command in new[] { "Mulligan", "SelectTarget", "PlaySuperblockCard " + run.Hand(run.Local)[0], "PlayCard " + run.Hand(run.Local)[0] })
             {
                 Assert.False(run.Do(command));
                 Assert.StartsWith("Form: " + command.Split(' ')[0] + " <", run.Out.ToString());
             }
-            foreach (string command in new[] { "Mulligan 99999", "SelectTarget 99999", $"PlayCard {run.Hand[0]} 99999 0" })
+            foreach (string command in new[] { "Mulligan 99999", "SelectTarget 99999", $"PlayCard {run.Hand(run.Local)[0]} 99999 0" })
             {
                 Assert.False(run.Do(command));
                 Assert.StartsWith("Refused: no entity 99999", run.Out.ToString());
@@ -108,18 +65,16 @@ namespace BravoNor.Tests
         [Fact]
         public void PlayCardPaysSunAndARefusedPlayGivesItsReason()
         {
-            Run run = Started();
+            TestGame run = TestGame.AtLocalMove();
             run.Do("EndMulligan");
-            var sun = run.Setup.Get<SunCountCalculator>();
-            int dear = run.Hand.First(c => run.Setup.Get<SunCostCalculator>().CalculateSunCost(run.Setup.Get<EntityModel>().GetEntityById(c).GetComponent<SunCost>()) > 1);
-            var lanes = run.Setup.Get<PlayableLocationEntityFinder>().FindLaneEntitiesInCombatOrder();
-            Assert.False(run.Do($"PlayCard {dear} {lanes[0].Id} 0"));
+            int dear = run.Hand(run.Local).First(c => run.Cost(c) > 1);
+            Assert.False(run.Do($"PlayCard {dear} {run.Lane(0)} 0"));
             Assert.Contains("Refused: NotEnoughSun", run.Out.ToString());
-            var play = run.Setup.Get<GameStateUtils>().GetValidPlays(run.Local).First(p => !run.Setup.Get<EntityModel>().GetEntityById(p.CardId).HasComponent<EffectEntities>());
+            var play = run.State.GetValidPlays(run.Local).First(p => !run.E(p.CardId).HasComponent<EffectEntities>());
             Assert.True(run.Do($"PlayCard {play.CardId} {play.Targets[0]} 0"));
-            Assert.DoesNotContain(play.CardId, run.Hand);
-            Assert.Equal(0, sun.GetAvailableSun(run.Player.GetComponent<SunCounter>()));
-            Assert.False(run.Do($"PlayCard {dear} {lanes[1].Id} 0"));
+            Assert.DoesNotContain(play.CardId, run.Hand(run.Local));
+            Assert.Equal(0, run.Sun(run.Local));
+            Assert.False(run.Do($"PlayCard {dear} {run.Lane(1)} 0"));
             Assert.Contains("Refused: NotEnoughSun", run.Out.ToString());
         }
 
@@ -129,19 +84,19 @@ namespace BravoNor.Tests
             // In the first seed whose second combat draws no superblock card (that would wait for the player).
             for (ulong seed = 1; seed < 40; seed++)
             {
-                Run run = Started(seed);
+                TestGame run = TestGame.AtLocalMove(seed);
                 Assert.True(run.Do("ForceEndTurn"));
                 Assert.IsType<MainPhaseBlockingEffect>(run.Front);
                 Assert.True(run.Do("EndTurn"));
                 Assert.Contains("CombatPhaseEnd", run.Out.ToString());
-                Assert.Equal(2, run.Setup.Get<SunCountCalculator>().GetAvailableSun(run.Player.GetComponent<SunCounter>()));
+                Assert.Equal(2, run.Sun(run.Local));
                 Assert.True(run.Do("ForceEndTurn"));
                 if (run.Front is SuperblockPhaseBlockingEffect)
                 {
                     continue;
                 }
                 Assert.Contains("SunCountIncremented AmountIncremented=1 TotalSun=3", run.Out.ToString());
-                Assert.Equal(run.Local, run.Game.Pending());
+                Assert.Equal(run.Local, run.Console.Pending());
                 return;
             }
             Assert.Fail("no seed below 40 draws no superblock card");
@@ -150,35 +105,35 @@ namespace BravoNor.Tests
         [Fact]
         public void SelectTargetResolvesThePendingEffect()
         {
-            Run run = Reach<ChooseTargetBlockingEffect>();
-            var targets = run.Setup.Get<TargetEntityFinder>().FindValidTargetsFromCurrentEffect();
+            TestGame run = Reach<ChooseTargetBlockingEffect>();
+            var targets = run.Get<TargetEntityFinder>().FindValidTargetsFromCurrentEffect();
             Assert.False(run.Do("SelectTarget " + run.Local));
             Assert.Contains("Refused: InvalidTarget", run.Out.ToString());
             Assert.True(run.Do("SelectTarget " + targets[0]));
-            Assert.Contains("TargetId=" + run.Game.Describe(targets[0]), run.Out.ToString());
+            Assert.Contains("TargetId=" + run.Console.Describe(targets[0]), run.Out.ToString());
         }
 
         [Fact]
         public void SuperblockCardIsKeptOrPlayed()
         {
-            Run run = Reach<SuperblockPhaseBlockingEffect>();
+            TestGame run = Reach<SuperblockPhaseBlockingEffect>();
             int card = ((SuperblockPhaseBlockingEffect)run.Front).DrawnCardId;
             Assert.True(run.Do("EndSuperblock"));
-            Assert.Contains("KeepSuperblock CardId=" + run.Game.Describe(card), run.Out.ToString());
-            Assert.Contains(card, run.Hand);
+            Assert.Contains("KeepSuperblock CardId=" + run.Console.Describe(card), run.Out.ToString());
+            Assert.Contains(card, run.Hand(run.Local));
             run = Reach<SuperblockPhaseBlockingEffect>();
-            var play = run.Setup.Get<GameStateUtils>().GetValidPlaysForSuperblock(run.Local).First();
+            var play = run.State.GetValidPlaysForSuperblock(run.Local).First();
             Assert.True(run.Do($"PlaySuperblockCard {play.CardId} {play.Targets[0]}"));
-            Assert.Contains("PlaySuperblock CardId=" + run.Game.Describe(play.CardId), run.Out.ToString());
-            Assert.DoesNotContain(play.CardId, run.Hand);
+            Assert.Contains("PlaySuperblock CardId=" + run.Console.Describe(play.CardId), run.Out.ToString());
+            Assert.DoesNotContain(play.CardId, run.Hand(run.Local));
         }
 
         [Fact]
         public void ConcedeEndsTheGame()
         {
-            Run run = Started();
+            TestGame run = TestGame.AtLocalMove();
             Assert.True(run.Do("Concede"));
-            Assert.True(run.Game.IsOver);
+            Assert.True(run.Console.IsOver);
             Assert.Contains("Game over: opponent#", run.Out.ToString());
             Assert.False(run.Do("Concede"));
             Assert.Contains("Refused: RoundAlreadyOver", run.Out.ToString());
@@ -187,10 +142,10 @@ namespace BravoNor.Tests
         [Fact]
         public void AiPlaysBothSidesToTheEnd()
         {
-            Run run = Started(3);
-            run.Game.AiPlaysBoth = true;
-            run.Game.RunAi();
-            Assert.True(run.Game.IsOver);
+            TestGame run = TestGame.AtLocalMove(3);
+            run.Console.AiPlaysBoth = true;
+            run.Console.RunAi();
+            Assert.True(run.Console.IsOver);
             Assert.Matches("Lose TargetId=\\S+\\s+Game over: \\S+ wins", run.Out.ToString());
         }
     }

@@ -5,8 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using AdServerStandIn;
 using Lanronix.Copernicus;
 using LanroNix;
@@ -36,11 +34,7 @@ public class LanroNixTests : IDisposable
         Directory.CreateDirectory(Path.Combine(tuningFolder, "served"));
         File.WriteAllText(Path.Combine(tuningFolder, "served", "tuning.json"),
             "{\"Throttles\":{\"Battle\":{\"value\":0.25}},\"Properties\":{\"Greeting\":\"hello\",\"MaxFriends\":42,\"GATS.RefreshInterval\":60}}");
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        server = new AdServer(port, Path.Combine(tuningFolder, "served"));
+        server = new AdServer(Loopback.FreePort(), Path.Combine(tuningFolder, "served"));
         server.Start();
     }
 

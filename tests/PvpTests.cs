@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
-using BravoNor.Core;
 using BravoNor.Engine;
 using BravoNor.Engine.Dtos;
 using BravoNor.Multiplayer.Networking;
@@ -24,11 +20,7 @@ public class PvpTests : IDisposable
 
     public PvpTests()
     {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        server = new PvpServer(port, 5) { HoldMilliseconds = 1000 };
+        server = new PvpServer(Loopback.FreePort(), 5) { HoldMilliseconds = 1000 };
         server.Start();
         plant = new PvpGame(server.BaseUrl, new PlayerSelectionData { PlayerId = "alice", Faction = FactionType.Plant }, main, TextWriter.Null);
         zombie = new PvpGame(server.BaseUrl, new PlayerSelectionData { PlayerId = "bob", Faction = FactionType.Zombie }, main, TextWriter.Null);

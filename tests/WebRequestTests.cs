@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using BravoNor.Engine;
@@ -38,7 +37,7 @@ public class WebRequestTests : IDisposable, CancelableDelayHandler, ServerReques
 
     public WebRequestTests()
     {
-        string url = "http://127.0.0.1:" + FreePort();
+        string url = "http://127.0.0.1:" + Loopback.FreePort();
         listener.Prefixes.Add(url + "/");
         listener.Start();
         Task.Run(Serve);
@@ -51,15 +50,6 @@ public class WebRequestTests : IDisposable, CancelableDelayHandler, ServerReques
     public void Dispose()
     {
         listener.Close();
-    }
-
-    private static int FreePort()
-    {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        return port;
     }
 
     private void Serve()
@@ -165,7 +155,7 @@ public class WebRequestTests : IDisposable, CancelableDelayHandler, ServerReques
         var serverSide = new ModelSerializationPlatform(new BitSmasher());
         PvpEnvelopeMessage received = null;
         string ticket = null;
-        int port = FreePort();
+        int port = Loopback.FreePort();
         var server = new WebSocketServer("ws://127.0.0.1:" + port);
         server.AddWebSocketService<JoinService>("/pvp", () => new JoinService
         {
