@@ -16,6 +16,8 @@ namespace BravoNor.Core.AI.AiActions
 
         private AiActionExecutor SubAction;
         private Play CreatedPlay;
+        private AiEndTurnActionDescriptor CreatedEndAction;
+        private AiPlayCardActionDescriptor CreatedPlayAction;
 
         protected override void OnUpdate()
         {
@@ -25,6 +27,7 @@ namespace BravoNor.Core.AI.AiActions
                 {
                     var endAction = InstanceManager.Acquire<AiEndTurnActionDescriptor>();
                     endAction.PlayerId = AiActionDescriptor.Play.PlayerId;
+                    CreatedEndAction = endAction;
                     SubAction = AiActionExecutorFactory.CreateExecutorForDescriptor(endAction);
                     PerfTracker.StartEvent(typeof(BravoNor.Core.Application.PerfCategories.AI), endAction.GetType(), endAction.ToDebugString());
                 }
@@ -34,6 +37,7 @@ namespace BravoNor.Core.AI.AiActions
                     CreatedPlay = InstanceManager.Acquire<Play>();
                     CreatedPlay.DeepCopyFrom(AiActionDescriptor.Play, InstanceManager);
                     playAction.Play = CreatedPlay;
+                    CreatedPlayAction = playAction;
                     SubAction = AiActionExecutorFactory.CreateExecutorForDescriptor(playAction);
                     PerfTracker.StartEvent(typeof(BravoNor.Core.Application.PerfCategories.AI), playAction.GetType(), playAction.ToDebugString());
                 }
@@ -90,6 +94,16 @@ namespace BravoNor.Core.AI.AiActions
         {
             instanceManager.Return(SubAction);
             SubAction = null;
+            if (CreatedEndAction != null)
+            {
+                instanceManager.Return(CreatedEndAction);
+                CreatedEndAction = null;
+            }
+            if (CreatedPlayAction != null)
+            {
+                instanceManager.Return(CreatedPlayAction);
+                CreatedPlayAction = null;
+            }
         }
     }
 }
