@@ -103,6 +103,15 @@ namespace BravoNor.Core.AI.AiActions
                     else
                     {
                         TurnsFinished++;
+
+                        // Let the AI move past the end of the turn so the next turn is simulated.
+                        if (nextEffect is EndOfTurnBlockingEffect && TurnsFinished < AiActionDescriptor.NumTurnsToFinish)
+                        {
+                            simulationInjector.binder
+                            .GetInstance<PlayerBehaviorRunner>()
+                            .StartPlay(AiActionDescriptor.PlayerId);
+                            SimulationAiRunning = true;
+                        }
                     }
                     break;
 
