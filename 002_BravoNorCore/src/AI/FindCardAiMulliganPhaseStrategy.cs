@@ -86,10 +86,12 @@ namespace BravoNor.Core.AI {
 
     private ScoredMulliganAction GetBestMulliganAction(IList<ScoredMulliganAction> scoredMulliganActions) {
       ScoredMulliganAction bestMulliganAction = scoredMulliganActions[0];
+      Boolean foundMulliganAction = false;
       foreach (ScoredMulliganAction mulliganAction in scoredMulliganActions) {
         Entity card = EntityModel.GetEntityById(mulliganAction.CardId);
-        if (card.HasComponent<InitialDraw>() && mulliganAction.Score > bestMulliganAction.Score) {
+        if (card.HasComponent<InitialDraw>() && (!foundMulliganAction || mulliganAction.Score > bestMulliganAction.Score)) {
           bestMulliganAction = mulliganAction;
+          foundMulliganAction = true;
         }
       }
       return bestMulliganAction;
