@@ -33,6 +33,7 @@ namespace BravoNor.Core.AI {
         EndActionType endTurnAction = InstanceManager.Acquire<EndActionType>();
         endTurnAction.PlayerId = playerId;
         queue.EnqueueAction(endTurnAction);
+        InstanceManager.Return(validPlays);
         return;
       }
 
@@ -48,6 +49,7 @@ namespace BravoNor.Core.AI {
       foreach (Play validPlay in validPlays) {
         InstanceManager.Return(validPlay);
       }
+      InstanceManager.Return(validPlays);
     }
     #endregion
   }
