@@ -121,6 +121,7 @@ namespace BravoNor.Core.AI
 			{
 				if (unwantedIndicies.Contains(i))
 				{
+					InstanceManager.Return(plays[i]);
 					plays.RemoveAt(i);
 				}
 			}
