@@ -153,6 +153,7 @@ namespace BravoNor.Core.Systems
 
             if( triggerData.Count == 0 )
             {
+                Instances.Return( triggerData );
                 return null;
             }
 
