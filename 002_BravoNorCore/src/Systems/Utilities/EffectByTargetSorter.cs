@@ -16,12 +16,12 @@ namespace BravoNor.Core.Systems.Utilities
             }
 
             Entity target1 = Model.GetEntityById(effect1.TargetId);
+            Entity target2 = Model.GetEntityById(effect2.TargetId);
             if (target1 == null)
             {
-                return -1;
+                return target2 == null ? 0 : -1;
             }
 
-            Entity target2 = Model.GetEntityById(effect2.TargetId);
             if (target2 == null)
             {
                 return 1;
