@@ -75,6 +75,7 @@ namespace BravoNor.Core.Systems.Utilities
 			{
 				InstanceManager.Return(play);
 			}
+			InstanceManager.Return(validPlaysForCard);
 
 			return plays;
 		}
