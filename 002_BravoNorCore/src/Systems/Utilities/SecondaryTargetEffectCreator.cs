@@ -78,6 +78,7 @@ namespace BravoNor.Core.Systems.Utilities
                 {
                     AddChooseSecondaryTargetEffects(effectEntity, allEffects, context);
                     shouldResetEffectEntity = false;
+                    Instances.Return(secondaryTargetIds);
                 }
                 else
                 {
