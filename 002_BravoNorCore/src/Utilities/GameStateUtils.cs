@@ -85,7 +85,9 @@ namespace BravoNor.Core.Utilities
         public virtual bool HasPlayableCards(int playerId)
         {
             PoolableList<int> playableCards = GetPlayableCards(playerId);
-            return playableCards.Count > 0;
+            bool hasPlayableCards = playableCards.Count > 0;
+            Instances.Return(playableCards);
+            return hasPlayableCards;
         }
 
         public virtual PoolableList<Play> GetValidPlays(int playerId)
@@ -97,6 +99,7 @@ namespace BravoNor.Core.Utilities
             {
                 PoolableList<Play> validPlaysForCard = GetValidPlaysForCard(playerId, cardId, validator);
                 validPlays.AddRange(validPlaysForCard);
+                Instances.Return(validPlaysForCard);
             }
             Instances.Return(validator);
             return validPlays;
@@ -114,6 +117,7 @@ namespace BravoNor.Core.Utilities
                 }
                 Instances.Return(validPlay);
             }
+            Instances.Return(validPlays);
             return playableCards;
         }
 
@@ -135,6 +139,10 @@ namespace BravoNor.Core.Utilities
                     if (validator.Validate(possiblePlay, errors))
                     {
                         validPlaysForCard.Add(possiblePlay);
+                    }
+                    else
+                    {
+                        Instances.Return(possiblePlay);
                     }
                     Instances.Return(errors);
                 }
