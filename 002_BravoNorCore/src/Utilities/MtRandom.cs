@@ -154,6 +154,7 @@ namespace BravoNor.Core.Utilities
                 v = otherArray[b++];
             }
 
+            v = State[0];
             arrayToUpdate[a] = nextState[nextIndex] ^ 
                 (MixBits(u, v) >> 1) ^ (LowBit(v) > 0UL ? K : 0U);
         }
