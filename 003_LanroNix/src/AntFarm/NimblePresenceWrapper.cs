@@ -84,6 +84,8 @@ namespace AntFarm
             {
                 NimbleBridge_PresenceService.GetComponent().RemovePresenceUpdatedListener(presenceListener);
                 NimbleBridge_PresenceService.GetComponent().Disconnect();
+                presenceListener = null;
+                isConnected = false;
             }
         }
 
