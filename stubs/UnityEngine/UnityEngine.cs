@@ -289,6 +289,12 @@ namespace UnityEngine
 
         public byte[] bytes { get; private set; }
         public string error { get; private set; }
+
+        // The fetch ends in the constructor.
+        public bool isDone
+        {
+            get { return true; }
+        }
         public Dictionary<string, string> responseHeaders { get; private set; }
 
         public string text

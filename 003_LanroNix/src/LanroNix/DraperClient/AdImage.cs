@@ -21,17 +21,17 @@ namespace LanroNix.DraperClient
 
         public Texture2D GetTexture()
         {
-            if (null == texture)
+            if (null == texture && www.isDone)
             {
                 texture = www.texture;
             }
 
-            return texture;
+            return texture != null ? texture : www.texture;
         }
 
         public bool IsLoaded()
         {
-            return (www != null && String.IsNullOrEmpty(www.error));
+            return (www != null && www.isDone && String.IsNullOrEmpty(www.error));
         }
     }
 }
