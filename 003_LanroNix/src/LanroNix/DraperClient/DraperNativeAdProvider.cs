@@ -72,11 +72,16 @@ namespace LanroNix.DraperClient
 
         public void CreateAd(Hashtable Payload, Action<IAd> CreateAdCallback)
         {
+            if(CurrentAd.IsLoaded)
+            {
+                CurrentAd.Release();
+            }
+
             CurrentAd = new DraperUnityInterstitial(providerHandleActionDelegate, BackgroundColor, CloseButtonTexture, new AppStoreView());
             
             StartCoroutine(CurrentAd.LoadCoroutine( Payload, CreateAdCallback ));
 
-			if(Payload.ContainsKey("app_store_view_item_id"))
+			if(Payload != null && Payload.ContainsKey("app_store_view_item_id"))
 			{
 				CurrentAd.AppStoreView.LoadProduct(Payload["app_store_view_item_id"] as string);
 			}
