@@ -28,7 +28,7 @@ namespace LanroNix.DraperClient
         {
             this.TrackClick();
             this.TrackInstall();
-            return !appStoreView.ShowProduct();
+            return appStoreView == null || !appStoreView.ShowProduct();
         }
 
         public string GetPayload()
@@ -55,7 +55,7 @@ namespace LanroNix.DraperClient
         {
             Debug.Log("Payload:" + payload);
             
-            if(payload.Contains("app_store_view_item_id"))
+            if(appStoreView != null && payload.Contains("app_store_view_item_id"))
             {
                 appStoreView.LoadProduct(GetHashtablePayload()["app_store_view_item_id"] as string);
             }
