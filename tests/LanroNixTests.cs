@@ -127,10 +127,13 @@ public class LanroNixTests : IDisposable
         GATSClient client = new GATSClient("tuning.json", httpObject.GetComponent<UnityHttp>(), log, server.BaseUrl + "/gats");
         Assert.False(client.IsInitialized());
         Assert.Equal(1, client.GetSamplingValueFor("Battle"));
+        double seenByHandler = 1;
+        client.RefreshEvent = (sender, args) => seenByHandler = client.GetSamplingValueFor("Battle");
 
         client.Update();
 
         Assert.True(client.IsInitialized());
+        Assert.Equal(0.25, seenByHandler);
         Assert.Equal(0.25, client.GetSamplingValueFor("Battle"));
         Assert.Equal(0, client.GetSamplingValueFor("Unknown"));
         Assert.Equal(42, client.GetIntegerProperty("MaxFriends", 0));

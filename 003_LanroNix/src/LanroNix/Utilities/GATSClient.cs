@@ -207,6 +207,16 @@ namespace LanroNix.Utilities
                 mLog.Warning("GATS cannot parse value for '" + key + "': " + e.Message);
                 return defaultValue;
             }
+            catch (InvalidCastException e)
+            {
+                mLog.Warning("GATS cannot parse value for '" + key + "': " + e.Message);
+                return defaultValue;
+            }
+            catch (OverflowException e)
+            {
+                mLog.Warning("GATS cannot parse value for '" + key + "': " + e.Message);
+                return defaultValue;
+            }
         }
 
         protected string GetGATSUrl()
@@ -235,16 +245,15 @@ namespace LanroNix.Utilities
                 mLog.Error("GATS returned error code " + code + ": " + body);
             }
 
-            // Handlers run before mIsInitialized is set, so on the first reply a handler calling
-            // GetSamplingValueFor still gets 1.
+            // Set even after an error code, so sampling lookups switch from 1 to the loaded values
+            // or 0.
+            mIsInitialized = true;
+
+            // Handlers run after mIsInitialized is set, so they see the loaded sampling values.
             if (RefreshEventInternal != null)
             {
                 RefreshEventInternal(this, null);
             }
-
-            // Set even after an error code, so sampling lookups switch from 1 to the loaded values
-            // or 0.
-            mIsInitialized = true;
         }
 
         private void ProcessJsonResponse(string body)
