@@ -110,6 +110,9 @@ public class NimbleBridge_GoogleService {
 		}
 		finally {
 			MarshalUtility.DisposeStringArrayPtr(scopesPtr);
+			if (apiPtr != IntPtr.Zero) {
+				Marshal.FreeHGlobal(apiPtr);
+			}
 		}
 	}
 
