@@ -99,7 +99,7 @@ public class NimbleBridge_LoginParamsFacebookConnect : NimbleBridge_LoginParams
 
             for (int i = 0; i < permissions.Length; ++i)
             {
-                arrayOfPtrs[i] = Marshal.StringToHGlobalAuto(permissions[i]);
+                arrayOfPtrs[i] = Marshal.StringToHGlobalAnsi(permissions[i]);
             }
 
             arrayOfPtrs[permissions.Length] = IntPtr.Zero;
