@@ -11,8 +11,18 @@ namespace BravoNor.Multiplayer.Networking
 
         public virtual void TransitionTo(string state)
         {
+            var previousState = CurrentState;
             CurrentState = state;
-            var stateAndAction = GetCurrentStateAndAction();
+            StateAndTransitionAction<T> stateAndAction;
+            try
+            {
+                stateAndAction = GetCurrentStateAndAction();
+            }
+            catch (MissingStateException)
+            {
+                CurrentState = previousState;
+                throw;
+            }
             stateAndAction.TransitionAction();
         }
 
