@@ -12,7 +12,7 @@ namespace BravoNor.Matchmaking
 
         public ModelSerializationPlatform(TypeModel model = null)
         {
-            Model = model;
+            Model = model ?? RuntimeTypeModel.Default;
         }
 
         public byte[] Serialize(object unserialized)
