@@ -89,7 +89,7 @@ namespace BravoNor.Multiplayer.Networking
         {
             if (OnMessageAction != null)
             {
-                Routem.RouteActionToMainThread(delegate { OnMessageAction(e.RawData); });
+                Routem.RouteActionToMainThread(delegate { if (OnMessageAction != null) OnMessageAction(e.RawData); });
             }
         }
 
@@ -121,7 +121,7 @@ namespace BravoNor.Multiplayer.Networking
             Log(string.Format("Websocket OnError {0}", e.Message));
             if (OnErrorAction != null)
             {
-                Routem.RouteActionToMainThread(delegate { OnErrorAction(e.Exception, e.Message); });
+                Routem.RouteActionToMainThread(delegate { if (OnErrorAction != null) OnErrorAction(e.Exception, e.Message); });
             }
         }
 
