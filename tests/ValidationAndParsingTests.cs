@@ -86,6 +86,11 @@ namespace BravoNor.Tests
             Assert.Equal(int.MaxValue, cards.GetMaxForCard("999"));
             Assert.True(cards.IsPveAwardable("101"));
             Assert.False(cards.IsPveAwardable("201"));
+
+            string otherList = "[]";
+            EditorCardDataProvider reloaded = new EditorCardDataProvider(ref otherList);
+            Assert.Equal(int.MaxValue, reloaded.GetMaxForCard("102"));
+            Assert.False(reloaded.IsPveAwardable("101"));
         }
     }
 }

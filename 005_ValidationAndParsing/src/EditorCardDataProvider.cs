@@ -16,7 +16,7 @@ namespace ValidationAndParsing {
     }
 
     public class EditorCardDataProvider : ICardDataProvider {
-        private static readonly Dictionary<string, CardData> CardDataDictionary = new Dictionary<string, CardData>();
+        private readonly Dictionary<string, CardData> CardDataDictionary = new Dictionary<string, CardData>();
         private const int PowerCardType = 6;
         public const int MaxPower = 1;
         public const int MaxNonpower = 4;
