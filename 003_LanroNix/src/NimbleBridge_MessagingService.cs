@@ -286,6 +286,7 @@ public class NimbleBridge_MessagingService {
     IntPtr cb = NimbleBridge_CallbackHelper.Get().AddCallback(converter);
     IntPtr users = MarshalUtility.ConvertArrayToPtr(userIds);
     NimbleUnity_MessagingService_initiateChat(users, cb);
+    MarshalUtility.DisposeStringArrayPtr(users);
   }
 
   public void SendMessage(NimbleBridge_MessagingMessage message, GenericCallback callback) {
