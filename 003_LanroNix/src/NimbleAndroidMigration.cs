@@ -108,7 +108,7 @@ public class NimbleBridge_OriginFriendsService
 
             for (int i = 0; i < targets.Length; i++)
             {
-                array[i] = Marshal.StringToHGlobalAuto(targets[i]);
+                array[i] = Marshal.StringToHGlobalAnsi(targets[i]);
             }
 
             array[targets.Length] = IntPtr.Zero;
@@ -156,7 +156,7 @@ public class NimbleBridge_OriginFriendsService
 
             for (int i = 0; i < targets.Length; i++)
             {
-                array[i] = Marshal.StringToHGlobalAuto(targets[i]);
+                array[i] = Marshal.StringToHGlobalAnsi(targets[i]);
             }
 
             array[targets.Length] = IntPtr.Zero;

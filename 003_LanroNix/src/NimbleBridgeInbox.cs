@@ -168,7 +168,7 @@ public void DeleteMessages(string[] messageIds, InboxCallback callback)
 
         for (int i = 0; i < messageIds.Length; ++i) {
             // Convert the strings to unmanaged memory
-            stringPtrs[i] = Marshal.StringToHGlobalAuto(messageIds[i]);
+            stringPtrs[i] = Marshal.StringToHGlobalAnsi(messageIds[i]);
         }
 
         // Now setup the NULL terminator
@@ -222,7 +222,7 @@ public void UpdateReadStatus(string[] messageIds, bool readStatus, InboxCallback
 
         for (int i = 0; i < messageIds.Length; ++i) {
             // Convert the strings to unmanaged memory
-            stringPtrs[i] = Marshal.StringToHGlobalAuto(messageIds[i]);
+            stringPtrs[i] = Marshal.StringToHGlobalAnsi(messageIds[i]);
         }
 
         // Now setup the NULL terminator

@@ -147,7 +147,7 @@ public class NimbleBridge_Facebook
             permissionsPointer = Marshal.AllocHGlobal(IntPtr.Size * stringArrayPointer.Length);
             for (int i = 0; i < permissions.Length; ++i)
             {
-                stringArrayPointer[i] = Marshal.StringToHGlobalAuto(permissions[i]);
+                stringArrayPointer[i] = Marshal.StringToHGlobalAnsi(permissions[i]);
             }
 
             // Set null on end of array.

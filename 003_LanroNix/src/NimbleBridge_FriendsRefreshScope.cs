@@ -113,7 +113,7 @@ public class NimbleBridge_FriendsRefreshIdentityInfo : NimbleBridge_FriendsRefre
             arrayPtr = Marshal.AllocHGlobal (pointers.Length * Marshal.SizeOf (typeof(IntPtr)));
             int index;
             for (index = 0; index < userIds.Length; index++) {
-              pointers [index] = Marshal.StringToHGlobalAuto (userIds[index]);
+              pointers [index] = Marshal.StringToHGlobalAnsi (userIds[index]);
             }
             pointers [index] = IntPtr.Zero;
             Marshal.Copy (pointers, 0, arrayPtr, pointers.Length);
@@ -181,7 +181,7 @@ public class NimbleBridge_FriendsRefreshImageUrl : NimbleBridge_FriendsRefreshSc
             arrayPtr = Marshal.AllocHGlobal (pointers.Length * Marshal.SizeOf (typeof(IntPtr)));
             int index;
             for (index = 0; index < userIds.Length; index++) {
-              pointers [index] = Marshal.StringToHGlobalAuto (userIds[index]);
+              pointers [index] = Marshal.StringToHGlobalAnsi (userIds[index]);
             }
             pointers [index] = IntPtr.Zero;
             Marshal.Copy (pointers, 0, arrayPtr, pointers.Length);
