@@ -16,8 +16,8 @@ using Xunit;
 
 namespace BravoNor.Tests
 {
-    // Job 11 (the AI's simulate-and-score) and job 12 (the game's state: valid plays, lane queries,
-    // combat preview) at points of seeded AI-vs-AI games of the start program.
+    // The AI's simulate-and-score and the game's state (valid plays, lane queries, combat preview)
+    // at points of seeded AI-vs-AI games of the start program.
     public class GameStateTests
     {
         private static string Key(Play p) => p.CardId + ":" + string.Join(",", p.Targets) + ":" + p.OrderInTargetLocation;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace BravoNor.Tests
 {
-    // The start program's jobs through its own set-up and shipped data (Start/Data).
+    // The start program's games through its own set-up and shipped data (Start/Data).
     public class GameTests
     {
         // The AI plays both sides until the local player faces the wanted decision, in the first seed that gets there.

@@ -1,4 +1,4 @@
-// Tests of 003's platform-service jobs (Draper ads, GATS tuning, Copernicus serializer) against the
+// Tests of 003's platform services (Draper ads, GATS tuning, Copernicus serializer) against the
 // stand-in ad server on a free loopback port, with the UnityEngine stand-in doing Unity's part.
 using System;
 using System.Collections;

@@ -16,7 +16,7 @@ namespace BravoNor.Tests
 
         private static string ReadData(string name, [CallerFilePath] string source = "")
         {
-            return File.ReadAllText(Path.Combine(Path.GetDirectoryName(source), "Data", "005", name));
+            return File.ReadAllText(Path.Combine(Path.GetDirectoryName(source), "Data", "ValidationAndParsing", name));
         }
 
         private static EditorCardDataProvider Cards()

@@ -19,7 +19,7 @@ using Validity = BravoNor.Core.DeckEditor.DeckEditorDeckValidator.DeckValidity;
 
 namespace BravoNor.Tests
 {
-    public class CoreJobsTests
+    public class CoreServicesTests
     {
         private class Heroes : HeroDataService
         {
@@ -30,7 +30,7 @@ namespace BravoNor.Tests
         private static IInjector Game([CallerFilePath] string source = "")
         {
             var cards = new CardDataMapper();
-            var json = File.ReadAllText(Path.Combine(Path.GetDirectoryName(source), "Data", "CoreJobs", "cards.json"));
+            var json = File.ReadAllText(Path.Combine(Path.GetDirectoryName(source), "Data", "CoreServices", "cards.json"));
             new CardDataLoaderAndMapper(new JsonWrapper(), cards).LoadAndMapAllCards(json);
             IInjector injector = new CrossContextInjectionBinder().injector;
             GameBinder.AddConfiguredBindings(injector, new ExternalBindings { CardDataProvider = cards }, new SystemBindingConfig { RngSeed = 7 });
