@@ -73,12 +73,12 @@ namespace BravoNor.Core.AI {
             HasComponentQuery healthQ = InstanceManager.Acquire<HasComponentQuery>(true);
             healthQ.ComponentType = typeof(Health);
             Component factionComponent = playerEntity.GetComponents<Faction>()[0];
-            HasComponentQuery faction = InstanceManager.Acquire<HasComponentQuery>(true);
-            faction.ComponentType = factionComponent.GetType();
+            HasComponentQuery factionQuery = InstanceManager.Acquire<HasComponentQuery>(true);
+            factionQuery.ComponentType = factionComponent.GetType();
 
             fightersBelongingQuery.AddQuery(inLaneQuery);
             fightersBelongingQuery.AddQuery(healthQ);
-            fightersBelongingQuery.AddQuery(faction);
+            fightersBelongingQuery.AddQuery(factionQuery);
             return fightersBelongingQuery;
         }
     }

@@ -43,8 +43,8 @@ namespace BravoNor.Core.AI {
       return (mulitplier * laneValue * statValue) + adder;
     }
 
-    private static Boolean IsFighterWithoutValue(Single fighterValueCalc) {
-      return Single.IsNaN(fighterValueCalc);
+    private static Boolean IsFighterWithoutValue(Single statValue) {
+      return Single.IsNaN(statValue);
     }
 
     private Single CalculateStatValue(Entity cardEntity, Entity laneEntity) {

@@ -25,11 +25,11 @@ namespace BravoNor.Core.Application {
         /// </summary>
         public static void BindSerializers(IInjector injector) {
             DefaultSerializer defaultSerializer = new DefaultSerializer();
-            MapDeserializerDependencies(injector,defaultSerializer);
-            MapDeserializers(injector, defaultSerializer);
+            MapSerializerDependencies(injector,defaultSerializer);
+            MapSerializers(injector, defaultSerializer);
         }
 
-        private static void MapDeserializerDependencies(IInjector injector, DefaultSerializer defaultSerializer) {
+        private static void MapSerializerDependencies(IInjector injector, DefaultSerializer defaultSerializer) {
             // ToValue binds this existing instance. Anything that asks the injector for a
             // Serializer gets the same DefaultSerializer that the per-type serializers are mapped
             // onto, not a fresh one.
@@ -39,7 +39,7 @@ namespace BravoNor.Core.Application {
             injector.binder.Bind<ReferenceTypeSerializer>().ToSingleton();
         }
 
-        private static void MapDeserializers(IInjector injector,DefaultSerializer defaultSerializer) {
+        private static void MapSerializers(IInjector injector,DefaultSerializer defaultSerializer) {
             MapSerializer<Entity, EntitySerializer>(defaultSerializer, injector);
             MapSerializer<ModifiableInt, ModifiableIntSerializer>(defaultSerializer, injector);
             MapSerializer<ModifiableCounterGroup, ModifiableCounterGroupSerializer>(defaultSerializer, injector);
@@ -49,10 +49,10 @@ namespace BravoNor.Core.Application {
             MapSerializer<EffectValueDescriptor, EffectValueDescriptorSerializer>(defaultSerializer, injector);
             MapSerializer<ShowTriggeredIcon, ShowTriggeredIconSerializer>(defaultSerializer, injector);
 
-            MapEntityQueryDeserializers(injector, defaultSerializer);
+            MapEntityQuerySerializers(injector, defaultSerializer);
         }
 
-        private static void MapEntityQueryDeserializers(IInjector injector, DefaultSerializer defaultSerializer) {
+        private static void MapEntityQuerySerializers(IInjector injector, DefaultSerializer defaultSerializer) {
             // This serializer is built and injected by hand instead of through MapSerializer, so
             // one object handles EntityQuery, CompositeAnyQuery and CompositeAllQuery alike.
             EntityQuerySerializer entityQuerySerializer = new EntityQuerySerializer();

@@ -19,10 +19,10 @@ namespace BravoNor.Core.Systems
 		[Inject] public History						History					{ private get; set; } = null!;
 
 		public void RegisterEffectHandlers(EffectRouter router) {
-			router.RegisterForEffect<TurnStartEffect>(ProcessRecord);
+			router.RegisterForEffect<TurnStartEffect>(ProcessEffect);
 		}
 
-		private void ProcessRecord(TurnStartEffect effect) {
+		private void ProcessEffect(TurnStartEffect effect) {
 			var query = HasComponentQuery.GetInstance<CreateLane>(Instances);
 			var lanesToCreate = Finder.FindEntities(query);
 			CreateLanesForEntities(lanesToCreate);

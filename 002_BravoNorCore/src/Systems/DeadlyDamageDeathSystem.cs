@@ -16,10 +16,10 @@ namespace BravoNor.Core.Systems
             var hasDeadlyDamage = new HasComponentQuery(typeof(DeadlyDamage));
             var inLane = new InLaneQuery();
 
-            var nonActiveQuery = new CompositeAllQuery();
-            nonActiveQuery.AddQuery(hasDeadlyDamage);
-            nonActiveQuery.AddQuery(inLane);
-            return nonActiveQuery;
+            var cardQuery = new CompositeAllQuery();
+            cardQuery.AddQuery(hasDeadlyDamage);
+            cardQuery.AddQuery(inLane);
+            return cardQuery;
         }
 
         public void RegisterEffectHandlers(EffectRouter router)

@@ -42,12 +42,12 @@ namespace BravoNor.Core.Systems
 
         private void DrawCard(DrawCardFromSubsetEffect effect, Entity handEntity)
         {
-            int drawnCardId = CardFromSubsetFinder.FindCard(effect.Subset);
-            if(drawnCardId == -1)
+            int drawnCardGuid = CardFromSubsetFinder.FindCard(effect.Subset);
+            if(drawnCardGuid == -1)
             {
                 return;
             }
-            Entity cardEntity = CardFactory.CreateCardEntityWithDefaultOwner( drawnCardId );
+            Entity cardEntity = CardFactory.CreateCardEntityWithDefaultOwner( drawnCardGuid );
             if(cardEntity != null)
             {
                 AddCardToHand(effect, handEntity, cardEntity);

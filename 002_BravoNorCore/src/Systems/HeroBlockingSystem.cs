@@ -45,7 +45,7 @@ namespace BravoNor.Core.Systems
         /// <summary>
         /// A query for finding entities that have the ForcedSuperblock component
         /// </summary>
-        private readonly HasComponentQuery HasComponentQuery = new HasComponentQuery
+        private readonly HasComponentQuery ForcedSuperblockQuery = new HasComponentQuery
         {
             ComponentType = typeof(ForcedSuperblock)
         };
@@ -278,7 +278,7 @@ namespace BravoNor.Core.Systems
         /// </summary>
         private Entity FindForcedBlockEntity(Entity target)
         {
-            List<Entity> entities = EntityFinder.FindEntities(HasComponentQuery);
+            List<Entity> entities = EntityFinder.FindEntities(ForcedSuperblockQuery);
             foreach (Entity entity in entities)
             {
                 ForcedSuperblock forcedSuperblock = entity.GetComponent<ForcedSuperblock>();

@@ -41,10 +41,10 @@ namespace BravoNor.Core.Systems
         private void ReturnCardToHand(Entity card, Effect effect)
         {
             Entity handEntity = PlayerUtils.GetHandEntityFromPlayer(GetPlayerForCard(card), Model);
-            int lane = card.GetComponent<LaneElement>().LaneIds[0];
+            int laneId = card.GetComponent<LaneElement>().LaneIds[0];
             HandModifier.AddCard(handEntity, card);
             LaneModifier.RemoveCardFromLane(card.Id);
-            AddRecord(handEntity.Id, lane, effect);
+            AddRecord(handEntity.Id, laneId, effect);
             CardResetter.Reset(card);
         }
 

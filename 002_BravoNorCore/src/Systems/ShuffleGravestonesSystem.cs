@@ -109,7 +109,7 @@ namespace BravoNor.Core.Systems
             }
         }
 
-        private void RecordNewPosition(Entity gravestone, int positionBeforeSwap, Effect effect)
+        private void RecordNewPosition(Entity gravestone, int laneIdBeforeSwap, Effect effect)
         {
             int laneId = gravestone.GetComponent<LaneElement>().LaneIds[0];
             int orderInLane = EntityModel.GetEntityById(laneId).GetComponent<Lane>().
@@ -118,7 +118,7 @@ namespace BravoNor.Core.Systems
             record.TargetId = gravestone.Id;
             record.SourceId = effect.SourceId;
             record.EffectEntityId = effect.EffectEntityId;
-            record.OldLaneId = positionBeforeSwap;
+            record.OldLaneId = laneIdBeforeSwap;
             record.LaneId = laneId;
             record.OrderInLane = orderInLane;
         }

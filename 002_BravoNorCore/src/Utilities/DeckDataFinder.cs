@@ -33,10 +33,10 @@ namespace BravoNor.Core.Utilities
             AddCardGuidsToList(superpowerPoolEntity, deckData.SuperpowerOverrideCardIds);
         }
 
-        private void AddCardGuidsToList(Entity superpowerPoolEntity, System.Collections.Generic.ICollection<int> cardIdPool)
+        private void AddCardGuidsToList(Entity poolEntity, System.Collections.Generic.ICollection<int> cardGuidList)
         {
-            var cardPool = superpowerPoolEntity.GetComponent<OrderedCardPool>();
-            AddCardGuidsToList(cardPool, cardIdPool);
+            var cardPool = poolEntity.GetComponent<OrderedCardPool>();
+            AddCardGuidsToList(cardPool, cardGuidList);
         }
 
         private void AddCardGuidsToList(OrderedCardPool cardPool, System.Collections.Generic.ICollection<int> cardGuidList)

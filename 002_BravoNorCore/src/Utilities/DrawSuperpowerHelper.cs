@@ -77,9 +77,9 @@ namespace BravoNor.Core.Utilities
             return false;
         }
 
-		private void MoveCardFromPoolToHand(Entity card, Entity deck, Entity hand)
+		private void MoveCardFromPoolToHand(Entity card, Entity poolEntity, Entity hand)
         {
-			SuperpowerPoolModifier.RemoveCard(card.Id, deck.Id);
+			SuperpowerPoolModifier.RemoveCard(card.Id, poolEntity.Id);
 			HandModifier.AddCard(hand, card);
 		}
 

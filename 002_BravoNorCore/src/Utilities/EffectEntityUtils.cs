@@ -89,14 +89,14 @@ namespace BravoNor.Core.Utilities
 		public virtual PoolableList<int> GetValidTargetsForEffectEntity(int effectEntityId)
 		{
             Entity effectEntity = EntityModel.GetEntityById(effectEntityId);
-            EntityQueryContext query = Instances.Acquire <EntityQueryContext>(true);
-            query.SourceId = effectEntity.GetComponent <EffectEntity>().SourceId;
-			PoolableList <int> validTargetIds = Finder.FindValidPrimaryTargets(effectEntity, query);
+            EntityQueryContext context = Instances.Acquire <EntityQueryContext>(true);
+            context.SourceId = effectEntity.GetComponent <EffectEntity>().SourceId;
+			PoolableList <int> validTargetIds = Finder.FindValidPrimaryTargets(effectEntity, context);
 
             PrimaryTargetFilter primaryTargetFilter = effectEntity.GetComponent <PrimaryTargetFilter>();
             TargetScoper.FilterTargets (primaryTargetFilter, validTargetIds);
 
-            Instances.Return(query);
+            Instances.Return(context);
 
 			return validTargetIds;
 		}

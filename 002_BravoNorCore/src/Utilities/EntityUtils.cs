@@ -65,8 +65,8 @@ namespace BravoNor.Core.Utilities
 
 		public int GetPositionInLane(int fighterId)
 		{
-			int laneIndex = GetLaneIdForFighter(fighterId);
-			var laneEntity = Model.GetEntityById(laneIndex);
+			int laneId = GetLaneIdForFighter(fighterId);
+			var laneEntity = Model.GetEntityById(laneId);
 			if (laneEntity == null)
 			{
 				return -1;

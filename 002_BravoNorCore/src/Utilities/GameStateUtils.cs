@@ -127,8 +127,8 @@ namespace BravoNor.Core.Utilities
             PoolableList<int> playTargetIds = GetPossiblePlayTargetsForCard(cardId);
             foreach (int targetId in playTargetIds)
             {
-                int orderInTargetLocation = GetPossiblePlayOrdersInTargetForCard(cardId, playerId, targetId);
-                for (int j = 0; j < orderInTargetLocation; j++)
+                int possibleOrderCount = GetPossiblePlayOrdersInTargetForCard(cardId, playerId, targetId);
+                for (int j = 0; j < possibleOrderCount; j++)
                 {
                     Play possiblePlay = Instances.Acquire<Play>();
                     possiblePlay.CardId = cardId;
@@ -234,13 +234,13 @@ namespace BravoNor.Core.Utilities
 
         private int GetPrimaryTargetFromEffect(Effect effect)
         {
-            Entity durationEntity = EntityModel.GetEntityById(effect.EffectEntityId);
-            if (durationEntity == null)
+            Entity effectEntity = EntityModel.GetEntityById(effect.EffectEntityId);
+            if (effectEntity == null)
             {
                 return -1;
             }
 
-            PrimaryTargets primaryTargets = durationEntity.GetComponent<PrimaryTargets>();
+            PrimaryTargets primaryTargets = effectEntity.GetComponent<PrimaryTargets>();
             if (primaryTargets == null)
             {
                 return -1;

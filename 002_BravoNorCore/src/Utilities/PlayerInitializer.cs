@@ -25,10 +25,10 @@ namespace BravoNor.Core.Utilities
         public virtual PlayerIdData InitializePlayer(PlayerInitializationData playerData)
         {
             var entity = CreatePlayer(playerData);
-            var playerId = new PlayerIdData { PlayerId = playerData.PlayerId, EntityId = entity.Id };
-            entity.AddComponent(typeof(PlayerIdData), playerId);
+            var playerIdData = new PlayerIdData { PlayerId = playerData.PlayerId, EntityId = entity.Id };
+            entity.AddComponent(typeof(PlayerIdData), playerIdData);
 
-            return playerId;
+            return playerIdData;
         }
 
         public Entity CreatePlayer(PlayerInitializationData playerData)

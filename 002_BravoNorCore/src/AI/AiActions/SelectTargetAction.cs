@@ -46,12 +46,12 @@ namespace BravoNor.Core.AI.AiActions
 
         private void SelectTarget()
         {
-            var service = Instances.Acquire<Play>(true);
-            service.Type = PlayType.SELECT_TARGET;
-            service.PlayerId = AiActionDescriptor.PlayerId;
-            service.Targets.Add(AiActionDescriptor.TargetId);
-            SelectTargetService.Process(service);
-            Instances.Return(service);
+            var selectTargetPlay = Instances.Acquire<Play>(true);
+            selectTargetPlay.Type = PlayType.SELECT_TARGET;
+            selectTargetPlay.PlayerId = AiActionDescriptor.PlayerId;
+            selectTargetPlay.Targets.Add(AiActionDescriptor.TargetId);
+            SelectTargetService.Process(selectTargetPlay);
+            Instances.Return(selectTargetPlay);
         }
 
         private void Subscribe()

@@ -22,7 +22,7 @@ namespace BravoNor.Core.Serialization.Queries
 
         private IEnumerable<object> GetSerializedQueries(IDictionary<string, object> properties)
         {
-            return SerializedListGetter.GetSerializedList(properties, "queries");
+            return SerializedListGetter.GetSerializedList(properties, EntityQuerySerializer.QUERIES_KEY);
         }
     }
 }

@@ -44,18 +44,18 @@ namespace BravoNor.Core.Systems.Utilities
         {
             CardDataCriteria criteria = GetCriteria(subset, laneId);
             PoolableList<CardData> cards = FindCardsInSubset(criteria);
-            int id = PickRandomGuid(cards);
+            int guid = PickRandomGuid(cards);
             Instances.Return(cards);
-            return id;
+            return guid;
         }
 
         public int FindCard(string subset)
         {
             CardDataCriteria criteria = GetCriteria(subset);
             PoolableList<CardData> cards = FindCardsInSubset(criteria);
-            int id = PickRandomGuid(cards);
+            int guid = PickRandomGuid(cards);
             Instances.Return(cards);
-            return id;
+            return guid;
         }
 
         private PoolableList<CardData> FindCardsInSubset(CardDataCriteria criteria)

@@ -50,10 +50,10 @@ namespace BravoNor.Core.Systems.Utilities
 
         private static void AddPotentialMurderer(Entity victim, int murdererId)
         {
-            var victimHealth = victim.GetComponent<LethalDamageList>();
-            if (victimHealth != null)
+            var lethalDamageList = victim.GetComponent<LethalDamageList>();
+            if (lethalDamageList != null)
             {
-                victimHealth.PotentialKillers.Add(murdererId);
+                lethalDamageList.PotentialKillers.Add(murdererId);
             }
         }
     }

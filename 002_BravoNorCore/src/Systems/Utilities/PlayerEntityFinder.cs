@@ -101,8 +101,8 @@ namespace BravoNor.Core.Systems.Utilities
 
 	public class NoPlayerWithFactionException : Exception
 	{
-		public NoPlayerWithFactionException(string youGotNoFactionOrPlayers) :
-			base(youGotNoFactionOrPlayers)
+		public NoPlayerWithFactionException(string message) :
+			base(message)
 		{
 		}
 	}
