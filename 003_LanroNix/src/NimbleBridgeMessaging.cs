@@ -394,13 +394,13 @@ public class NimbleBridge_MessagingChannel {
         {
             if (m_callback != null) {
                 System.IntPtr channel;
-                System.IntPtr messagesPtr;
+                System.IntPtr messagePtr;
                 System.IntPtr error;
 
                 // Parse the channel, message and error
-                NimbleUnity_MessagingSendMessageCallback_getData(id, out channel, out messagesPtr, out error);
+                NimbleUnity_MessagingSendMessageCallback_getData(id, out channel, out messagePtr, out error);
 
-                m_callback(new NimbleBridge_MessagingChannel(channel), NimbleBridge_MessagingService.PtrToMessage(messagesPtr), new NimbleBridge_Error(error));
+                m_callback(new NimbleBridge_MessagingChannel(channel), NimbleBridge_MessagingService.PtrToMessage(messagePtr), new NimbleBridge_Error(error));
             }
         }
     }

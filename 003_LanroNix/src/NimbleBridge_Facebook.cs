@@ -287,9 +287,9 @@ public class NimbleBridge_Facebook
                 SimpleJSON.JSONNode node = SimpleJSON.JSON.Parse(jsonStr);
                 // The parsed root is cast to a JSON array, and MarshalUtility converts its
                 // elements into a List<object> for the delegate.
-                List<object> l = MarshalUtility.ConvertJsonToList((SimpleJSON.JSONArray)node);
+                List<object> friends = MarshalUtility.ConvertJsonToList((SimpleJSON.JSONArray)node);
 
-                m_callback(l, new NimbleBridge_Error(error));
+                m_callback(friends, new NimbleBridge_Error(error));
             }
         }
 

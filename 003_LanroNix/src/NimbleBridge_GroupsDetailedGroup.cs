@@ -74,7 +74,6 @@ public class NimbleBridge_GroupsDetailedGroup : NimbleBridge_GroupsGroup {
 	
 	public NimbleBridge_GroupsGroupDetails GetDetails()
 	{
-		NimbleBridge_GroupsGroupDetailsImpl struct_retval = NimbleBridge_DetailedGroup_getDetails(this);
-		return struct_retval.ToGroupDetails();
+		return NimbleBridge_DetailedGroup_getDetails(this).ToGroupDetails();
 	}
 }

@@ -21,8 +21,7 @@ public class NimbleBridge_Identity
     /// </summary>
     public static NimbleBridge_Identity GetComponent()
     {
-        NimbleBridge_Identity instance = new NimbleBridge_Identity();
-        return instance;
+        return new NimbleBridge_Identity();
     }
 
     public NimbleBridge_Authenticator[] GetAuthenticators()
@@ -36,15 +35,15 @@ public class NimbleBridge_Identity
         {
             IntPtr pItem = Marshal.ReadIntPtr(pArray);
 
-            // size is the index of the next slot to read; for a list of two, the reads hit offsets
+            // index is the next slot to read; for a list of two, the reads hit offsets
             // 0, 8 and 16 on a 64-bit runtime, and the zero at offset 16 ends the loop with two
             // items.
-            int size = 1;
+            int index = 1;
             while (pItem != IntPtr.Zero)
             {
                 list.Add(new NimbleBridge_Authenticator(pItem));
-                pItem = Marshal.ReadIntPtr(pArray, (Int32)size * Marshal.SizeOf(typeof(IntPtr)));
-                size++;
+                pItem = Marshal.ReadIntPtr(pArray, index * Marshal.SizeOf(typeof(IntPtr)));
+                index++;
             }
             // The pointer block is released only after every entry has been wrapped, and only when
             // a block was returned.
@@ -65,12 +64,12 @@ public class NimbleBridge_Identity
         {
             IntPtr pItem = Marshal.ReadIntPtr(pArray);
 
-            int size = 1;
+            int index = 1;
             while (pItem != IntPtr.Zero)
             {
                 list.Add(new NimbleBridge_Authenticator(pItem));
-                pItem = Marshal.ReadIntPtr(pArray, (Int32)size * Marshal.SizeOf(typeof(IntPtr)));
-                size++;
+                pItem = Marshal.ReadIntPtr(pArray, index * Marshal.SizeOf(typeof(IntPtr)));
+                index++;
             }
             NimbleBridge_Authenticator.NimbleBridge_IdentityAuthenticator_deleteAuthenticatorArray(pArray);
         }

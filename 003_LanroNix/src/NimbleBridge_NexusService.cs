@@ -94,9 +94,9 @@ public class NimbleBridge_NexusService {
      * @return A set of authenticator names
      */
     public HashSet<string> GetLoggedInAuthenticators(){
-        string[] s = MarshalUtility.ConvertPtrToArray(
+        string[] authenticatorIds = MarshalUtility.ConvertPtrToArray(
                 NimbleBridge_NexusService_getLoggedInAuthenticators());
-        return new HashSet<string>(s);
+        return new HashSet<string>(authenticatorIds);
     }
 
     /**

@@ -93,15 +93,15 @@ namespace LanroNix.DraperClient
 	
 		public void Load(string Placement, Dictionary<string, string> Parameters, Action<bool> HasLoadedCallback, int TimeoutSeconds)
 		{
-			Hashtable hashtable = new Hashtable();
-			Hashtable hashtable2 = new Hashtable();
+			Hashtable requestBody = new Hashtable();
+			Hashtable gameVariables = new Hashtable();
 			// Each parameter is copied into a nested "game_variables" object, giving a body of the
 			// form {"game_variables":{key:value,...}}.
-			foreach (KeyValuePair<string, string> current in Parameters)
+			foreach (KeyValuePair<string, string> parameter in Parameters)
 			{
-				hashtable2.Add(current.Key, current.Value);
+				gameVariables.Add(parameter.Key, parameter.Value);
 			}
-			hashtable.Add("game_variables", hashtable2);
+			requestBody.Add("game_variables", gameVariables);
 
 			if(this.AdEvents != null)
 			{
@@ -113,7 +113,7 @@ namespace LanroNix.DraperClient
 			this.timer.Start(TimeoutSeconds);
 			// The status code is not inspected: any body without an "ads" array decodes to an
 			// empty queue, which leads to a false callback and an EmptyAdDataReceived event.
-			this.http.Post(this.CreateUrlForPlacement(Placement), JSON.JsonEncode(hashtable), delegate(int status, string body)
+			this.http.Post(this.CreateUrlForPlacement(Placement), JSON.JsonEncode(requestBody), delegate(int status, string body)
 			{
 				HandleAdResponse(HasLoadedCallback, body, Placement);
 			});
@@ -164,13 +164,13 @@ namespace LanroNix.DraperClient
 
 		public void GetAds(string Placement, Dictionary<string, string> Parameters, Action<Queue<DraperNativeUnityAd>> HasLoadedCallback)
 		{
-			Hashtable hashtable = new Hashtable();
-			Hashtable hashtable2 = new Hashtable();
-			foreach (KeyValuePair<string, string> current in Parameters)
+			Hashtable requestBody = new Hashtable();
+			Hashtable gameVariables = new Hashtable();
+			foreach (KeyValuePair<string, string> parameter in Parameters)
 			{
-				hashtable2.Add(current.Key, current.Value);
+				gameVariables.Add(parameter.Key, parameter.Value);
 			}
-			hashtable.Add("game_variables", hashtable2);
+			requestBody.Add("game_variables", gameVariables);
 
 			if(this.AdEvents != null)
 			{
@@ -179,7 +179,7 @@ namespace LanroNix.DraperClient
 			
 			// Unlike Load, this path starts no timer, so native ads are delivered whenever the
 			// response arrives.
-			this.http.Post(this.CreateUrlForPlacement(Placement), JSON.JsonEncode(hashtable), delegate(int status, string body)
+			this.http.Post(this.CreateUrlForPlacement(Placement), JSON.JsonEncode(requestBody), delegate(int status, string body)
 			{
 				LoadPersistentAds(HasLoadedCallback, CreateAdQueue(body), Placement);
 			});
@@ -218,15 +218,15 @@ namespace LanroNix.DraperClient
 		{
 			Queue<Hashtable> queue = new Queue<Hashtable>();
 			// A body that is not a JSON object, or that has no "ads" array, yields an empty queue.
-			Hashtable hashtable = JSON.JsonDecode(body) as Hashtable;
-			if (hashtable != null)
+			Hashtable reply = JSON.JsonDecode(body) as Hashtable;
+			if (reply != null)
 			{
-				ArrayList arrayList = hashtable["ads"] as ArrayList;
-				if (arrayList != null)
+				ArrayList adList = reply["ads"] as ArrayList;
+				if (adList != null)
 				{
-					for (int i = 0; i < arrayList.Count; i++)
+					for (int i = 0; i < adList.Count; i++)
 					{
-						queue.Enqueue((Hashtable)arrayList[i]);
+						queue.Enqueue((Hashtable)adList[i]);
 					}
 				}
 			}
