@@ -56,8 +56,7 @@ namespace BravoNor.Multiplayer.Networking
 
         public virtual void Set(string stateName, T state, Action transitionAction)
         {
-            var s = new StateAndTransitionAction<T> { State = state, TransitionAction = transitionAction, };
-            States[stateName] = s;
+            States[stateName] = new StateAndTransitionAction<T> { State = state, TransitionAction = transitionAction, };
         }
     }
 }

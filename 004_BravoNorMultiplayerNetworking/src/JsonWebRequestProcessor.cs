@@ -64,9 +64,7 @@ namespace BravoNor.Multiplayer.Networking
 
             OutstandingWebRequests[request] = outstandingWebRequestState;
 
-            var postOrGetCancellable = DoPostOrGetRequest(request);
-
-            wrappedCancelable.Cancelable = postOrGetCancellable;
+            wrappedCancelable.Cancelable = DoPostOrGetRequest(request);
 
             return wrappedCancelable;
         }
@@ -206,8 +204,7 @@ namespace BravoNor.Multiplayer.Networking
                                                                 url,
                                                                 string.Join(", ", new List<string>(headers.Keys).ToArray())));
 
-            var raw = GenerateHttpResponseDelegate(url, onSuccess, onFailure);
-            return http.Get(url, raw, headers);
+            return http.Get(url, GenerateHttpResponseDelegate(url, onSuccess, onFailure), headers);
         }
 
         protected virtual Cancelable DoPost(IHttp http, string url, string body, Dictionary<string, string> headers, Action<string> onSuccess, Action<ServerErrorResponseDto> onFailure)
@@ -217,8 +214,7 @@ namespace BravoNor.Multiplayer.Networking
                                                                 body,
                                                                 string.Join(", ", new List<string>(headers.Keys).ToArray())));
 
-            var raw = GenerateHttpResponseDelegate(url, onSuccess, onFailure);
-            return http.Post(url, body, raw, headers);
+            return http.Post(url, body, GenerateHttpResponseDelegate(url, onSuccess, onFailure), headers);
         }
 
         private HttpResponseDelegate GenerateHttpResponseDelegate(string url, Action<string> onSuccess, Action<ServerErrorResponseDto> onFailure)

@@ -34,8 +34,7 @@ namespace BravoNor.Multiplayer.Networking
             dataToPost[PvPDataKey.PlayId] = IdProvider.NextPlayId().ToString();
             dataToPost[PvPDataKey.Play] = Convert.ToBase64String(bytes);
 
-            String body = JsonWrapper.Serialize(dataToPost);
-            return body;
+            return JsonWrapper.Serialize(dataToPost);
         }
 	}
 }

@@ -8,11 +8,10 @@ namespace BravoNor.Multiplayer.Networking
 
         public virtual Dictionary<string, string> CreateGameMessage()
         {
-            var dataToPost = new Dictionary<string, string>
+            return new Dictionary<string, string>
             {
                 {PvPDataKey.GameId, PvpModel.MatchmakingTicket}
             };
-            return dataToPost;
         }
     }
 }

@@ -58,8 +58,7 @@ namespace BravoNor.Multiplayer.Networking
                 return;
             }
 
-            var lastMessageIdKey = PvPDataKey.LastMessageId;
-            var lastMessageId = Convert.ToInt64(this.Data[lastMessageIdKey]);
+            var lastMessageId = Convert.ToInt64(this.Data[PvPDataKey.LastMessageId]);
             this.MessageIdProvider.SetLastMessageId(lastMessageId);
         }
 

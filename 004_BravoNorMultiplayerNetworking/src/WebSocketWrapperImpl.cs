@@ -12,7 +12,7 @@ namespace BravoNor.Multiplayer.Networking
     {
         private const string PVP_CHANNEL = "PVP";
 
-        private readonly IActionRouter Routem;
+        private readonly IActionRouter ActionRouter;
         private readonly ChannelLogger Logger;
         private WebSocket WebSocket;
 
@@ -22,9 +22,9 @@ namespace BravoNor.Multiplayer.Networking
         private Action OnCloseAction;
 
         [Construct]
-        public WebSocketWrapperImpl(IActionRouter routem, ChannelLogger logger)
+        public WebSocketWrapperImpl(IActionRouter actionRouter, ChannelLogger logger)
         {
-            Routem = routem;
+            ActionRouter = actionRouter;
             Logger = logger;
         }
 
@@ -62,7 +62,7 @@ namespace BravoNor.Multiplayer.Networking
 
         public void Destroy()
         {
-            Routem.RouteActionToMainThread(ScheduledDestroy);
+            ActionRouter.RouteActionToMainThread(ScheduledDestroy);
         }
 
         public void RegisterOnMessage(MessageHandler onMessage)
@@ -89,7 +89,7 @@ namespace BravoNor.Multiplayer.Networking
         {
             if (OnMessageAction != null)
             {
-                Routem.RouteActionToMainThread(delegate { if (OnMessageAction != null) OnMessageAction(e.RawData); });
+                ActionRouter.RouteActionToMainThread(delegate { if (OnMessageAction != null) OnMessageAction(e.RawData); });
             }
         }
 
@@ -100,7 +100,7 @@ namespace BravoNor.Multiplayer.Networking
 
         private void Log(string message)
         {
-            Routem.RouteActionToMainThread(
+            ActionRouter.RouteActionToMainThread(
                 delegate {
                     Logger.LogDebug(PVP_CHANNEL, message);
                 }
@@ -112,7 +112,7 @@ namespace BravoNor.Multiplayer.Networking
             Log(string.Format("Websocket OnClose"));
             if (OnCloseAction != null)
             {
-                Routem.RouteActionToMainThread(OnCloseAction);
+                ActionRouter.RouteActionToMainThread(OnCloseAction);
             }
         }
 
@@ -121,7 +121,7 @@ namespace BravoNor.Multiplayer.Networking
             Log(string.Format("Websocket OnError {0}", e.Message));
             if (OnErrorAction != null)
             {
-                Routem.RouteActionToMainThread(delegate { if (OnErrorAction != null) OnErrorAction(e.Exception, e.Message); });
+                ActionRouter.RouteActionToMainThread(delegate { if (OnErrorAction != null) OnErrorAction(e.Exception, e.Message); });
             }
         }
 
@@ -130,7 +130,7 @@ namespace BravoNor.Multiplayer.Networking
             Log(string.Format("Websocket Connected"));
             if (OnOpenAction != null)
             {
-                Routem.RouteActionToMainThread(OnOpenAction);
+                ActionRouter.RouteActionToMainThread(OnOpenAction);
             }
         }
 
