@@ -28,11 +28,11 @@ namespace ValidationAndParsing {
         }
 
         void Parse(ref string jsonContents) {
-            foreach (Dictionary<string, object> pair in Json.Deserialize(jsonContents) as List<object>) {
-                string guid = pair["Guid"].ToString();
-                int type = (int) pair["Type"];
+            foreach (Dictionary<string, object> card in Json.Deserialize(jsonContents) as List<object>) {
+                string guid = card["Guid"].ToString();
+                int type = (int) card["Type"];
 
-                if ((string)pair["Set"] == SilverSet) {
+                if ((string)card["Set"] == SilverSet) {
                     int maxCount = type == PowerCardType ? MaxPower : MaxNonpower;
                     CardDataDictionary[guid] = new CardData { IsInSilverSet=true, MaxCountInInventory=maxCount };
                 }
