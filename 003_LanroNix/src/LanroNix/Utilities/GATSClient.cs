@@ -202,17 +202,7 @@ namespace LanroNix.Utilities
                 // FormatException, which is logged and answered with the default.
                 return mPropertiesValues.Contains(key) ? (T)Convert.ChangeType(mPropertiesValues[key], typeof(T)) : defaultValue;
             }
-            catch (FormatException e)
-            {
-                mLog.Warning("GATS cannot parse value for '" + key + "': " + e.Message);
-                return defaultValue;
-            }
-            catch (InvalidCastException e)
-            {
-                mLog.Warning("GATS cannot parse value for '" + key + "': " + e.Message);
-                return defaultValue;
-            }
-            catch (OverflowException e)
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
             {
                 mLog.Warning("GATS cannot parse value for '" + key + "': " + e.Message);
                 return defaultValue;
