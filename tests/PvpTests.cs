@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using BravoNor.Engine;
 using BravoNor.Engine.Dtos;
@@ -17,13 +19,14 @@ public class PvpTests : IDisposable
     private readonly MainThreadQueue main = new MainThreadQueue();
     private readonly PvpGame plant;
     private readonly PvpGame zombie;
+    private readonly StringWriter zombieOut = new StringWriter();
 
     public PvpTests()
     {
         server = new PvpServer(Loopback.FreePort(), 5) { HoldMilliseconds = 1000 };
         server.Start();
         plant = new PvpGame(server.BaseUrl, new PlayerSelectionData { PlayerId = "alice", Faction = FactionType.Plant }, main, TextWriter.Null);
-        zombie = new PvpGame(server.BaseUrl, new PlayerSelectionData { PlayerId = "bob", Faction = FactionType.Zombie }, main, TextWriter.Null);
+        zombie = new PvpGame(server.BaseUrl, new PlayerSelectionData { PlayerId = "bob", Faction = FactionType.Zombie }, main, zombieOut);
     }
 
     public void Dispose()
@@ -106,6 +109,13 @@ public class PvpTests : IDisposable
         Run(() => records.Count > before);
         Assert.Equal(Board(plant), Board(zombie));
         Assert.Equal(plant.Setup.Get<History>().Records.Count, records.Count);
+
+        // Delivered again after a message with no play id, the play is still a duplicate and does not run twice.
+        var again = zombie.Setup.Get<PvpMessagesExecutable>();
+        string play = server.PlaysFrom(plant.Model.MatchmakingTicket, "alice").Single();
+        again.Data = new Dictionary<string, object> { { PvPDataKey.Messages, new List<object> { "{}", play } }, { PvPDataKey.LastMessageId, 1L } };
+        again.Execute();
+        Assert.Contains("A play received twice was dropped.", zombieOut.ToString());
     }
 
     [Fact]

@@ -91,7 +91,10 @@ namespace BravoNor.Multiplayer.Networking
                 this.GameStateUpdateHandler.HandleDuplicatePlayReceived();
                 return;
             }
-            this.TrackPlay(playId);
+            if (playId != PlayIdTracker.INVALID_ID)
+            {
+                this.TrackPlay(playId);
+            }
             this.ExecuteOnMessage(deserializedMessage);
         }
 
