@@ -25,6 +25,14 @@ public class NimbleTests
         public void OnDisconnect(NimbleBridge_MessagingService.DisconnectionReason reason) { Reason = reason; }
     }
 
+    private class Migration : NimbleBridge_AuthenticationDrivenMigrationConductor
+    {
+        public string LoggingIn;
+        public void HandleLogin(NimbleBridge_MigrationLoginResolver resolver) { LoggingIn = resolver.GetLoggingInAuthenticatorId(); }
+        public void HandleLogout() { }
+        public void HandlePendingMigration(NimbleBridge_PendingMigrationResolver resolver) { }
+    }
+
     private static void LogIn(string email)
     {
         NimbleBridge_Error error = null;
@@ -59,7 +67,10 @@ public class NimbleTests
         NimbleBridge_Error wrong = null;
         account.LoginWithPassword("nobody@local.invalid", "secret", (data, e) => wrong = e);
         Assert.False(wrong.IsNull());
+        Migration conductor = new Migration();
+        NimbleBridge_Identity.GetComponent().SetAuthenticationConductor(conductor);
         LogIn("alice@local.invalid");
+        Assert.Equal("nucleus", conductor.LoggingIn);
         Assert.Equal(NimbleBridge_NexusEAAccountService.State.LOGGED_IN, account.GetState());
         Assert.Equal(Alice, nexus.GetPersona().personaId);
         Assert.Contains("nucleus", NimbleBridge_NexusService.GetComponent().GetLoggedInAuthenticators());
@@ -136,6 +147,7 @@ public class NimbleTests
         antFarm.PersistDisplayNameKey = "name";
         antFarm.PersistNameHasError = "nameRefused";
         antFarm.PersistAddFriendRequestSuccess = "requestSent";
+        antFarm.PersistAddFriendNameHasError = "nameNotFound";
         PersistentData data = SpawningSingletonMonoBehaviour<PersistentData>.Instance;
         string original = new NimbleNexusWrapper().GetPersona().displayName;
         Assert.False(antFarm.HasPersonaNameBeenSetByUser());
@@ -155,6 +167,12 @@ public class NimbleTests
         addFriend.textEntryField.GetComponent<Text>().text = "Bob";
         addFriend.ButtonSubmit.GetComponent<CarrotButton>().Click();
         Assert.Equal("TRUE", data.Get("requestSent"));
+        int answered = 0;
+        antFarm.SendFriendRequest("Nobody", e => answered++);
+        Assert.Equal(1, answered);
+        antFarm.PersistNextSocialMenuKey = "next";
+        antFarm.ShowInboundFriendInvite("Bob");
+        Assert.Equal("MENU_ANTVIEW_SHOW_INBOUND_FRIEND", data.Get("next"));
 
         // Bob takes the invitation from his debug menu, then removes the new friend the same way.
         LogIn("bob@local.invalid");

@@ -88,6 +88,11 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
         if (nimbleNexus.GetStatusInfo().status != NimbleBridge_NexusService.StatusInfo.Status.READY)
         {
             OnAddFriendInvalid();
+            if (sendFriendRequestDelegate.callback != null)
+            {
+                sendFriendRequestDelegate.callback(null);
+                sendFriendRequestDelegate.callback = null;
+            }
         }
         else
         {
@@ -100,6 +105,11 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
         if (nimbleNexus.GetStatusInfo().status != NimbleBridge_NexusService.StatusInfo.Status.READY)
         {
             OnAddFriendInvalid();
+            if (sendFriendRequestDelegate.callback != null)
+            {
+                sendFriendRequestDelegate.callback(null);
+                sendFriendRequestDelegate.callback = null;
+            }
         }
         else
         {
@@ -157,7 +167,7 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
     }
     public void ShowInboundFriendInvite(string displayName)
     {
-        if (nimbleNexus.GetStatusInfo().status != NimbleBridge_NexusService.StatusInfo.Status.READY)
+        if (nimbleNexus.GetStatusInfo().status == NimbleBridge_NexusService.StatusInfo.Status.READY)
         {
             SpawningSingletonMonoBehaviour<PersistentData>.Instance.Set(this.PersistNextSocialMenuKey, "MENU_ANTVIEW_SHOW_INBOUND_FRIEND");
             CarrotAction.SendSimpleAction(this.gameObject, "MENU_ANTVIEW_SHOW_INBOUND_FRIEND");
@@ -195,6 +205,11 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
         {
             AntFarmLog.LogError("=> Persona Get By Display Name Error: " + error.GetReason());
             OnGetPersonaByNameInvalid();
+            if (sendFriendRequestDelegate.callback != null)
+            {
+                sendFriendRequestDelegate.callback(error);
+                sendFriendRequestDelegate.callback = null;
+            }
         }
         else
         {

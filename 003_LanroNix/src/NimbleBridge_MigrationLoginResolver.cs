@@ -54,7 +54,7 @@ public class NimbleBridge_MigrationLoginResolver : SafeHandle
 
     public string GetLoggingInAuthenticatorId()
     {
-        return NimbleBridge_MigrationLoginResolver_getLoggingInAuthenticatorId(this);
+        return Marshal.PtrToStringUTF8(NimbleBridge_MigrationLoginResolver_getLoggingInAuthenticatorId(this));
     }
 
     public void Migrate(NimbleBridge_Authenticator.Callback callback)
@@ -82,7 +82,7 @@ public class NimbleBridge_MigrationLoginResolver : SafeHandle
     static extern IntPtr NimbleBridge_MigrationLoginResolver_getLoggedInAuthenticatorIds(NimbleBridge_MigrationLoginResolver wrapper);   // const char** (list of Authenticator IDs in const string array)
 
     [DllImport("NimbleCInterface", EntryPoint = "NimbleBridge_MigrationLoginResolver_getLoggingInAuthenticatorId")]
-    static extern string NimbleBridge_MigrationLoginResolver_getLoggingInAuthenticatorId(NimbleBridge_MigrationLoginResolver wrapper); // Authenticator ID in const string (type char*)
+    static extern IntPtr NimbleBridge_MigrationLoginResolver_getLoggingInAuthenticatorId(NimbleBridge_MigrationLoginResolver wrapper); // Authenticator ID in const string (type char*)
 
     [DllImport("NimblePlugin", EntryPoint = "NimbleUnity_MigrationLoginResolver_migrate")]
     static extern void NimbleUnity_MigrationLoginResolver_migrate(NimbleBridge_MigrationLoginResolver wrapper, IntPtr callback);       // void

@@ -50,7 +50,7 @@ public class NimbleBridge_MigrationLogoutResolver : SafeHandle
 
     public string GetLoggingOutAuthenticatorId()
     {
-        return NimbleBridge_MigrationLogoutResolver_getLoggingOutAuthenticatorId(this);
+        return Marshal.PtrToStringUTF8(NimbleBridge_MigrationLogoutResolver_getLoggingOutAuthenticatorId(this));
     }
 
     public void Resolve(string mainAuthenticatorId)
@@ -63,7 +63,7 @@ public class NimbleBridge_MigrationLogoutResolver : SafeHandle
     static extern IntPtr NimbleBridge_MigrationLogoutResolver_getStillLoggedInAuthenticatorIds(NimbleBridge_MigrationLogoutResolver wrapper);  // const char** (list of Authenticator IDs in const string array)
 
     [DllImport("NimbleCInterface", EntryPoint = "NimbleBridge_MigrationLogoutResolver_getLoggingOutAuthenticatorId")]
-    static extern string NimbleBridge_MigrationLogoutResolver_getLoggingOutAuthenticatorId(NimbleBridge_MigrationLogoutResolver wrapper);    // Authenticator ID in const string (type char*)
+    static extern IntPtr NimbleBridge_MigrationLogoutResolver_getLoggingOutAuthenticatorId(NimbleBridge_MigrationLogoutResolver wrapper);    // Authenticator ID in const string (type char*)
 
     [DllImport("NimbleCInterface", EntryPoint = "NimbleBridge_MigrationLogoutResolver_resolve")]
     static extern void NimbleBridge_MigrationLogoutResolver_resolve(NimbleBridge_MigrationLogoutResolver wrapper, string mainAuthenticatorId);    // void

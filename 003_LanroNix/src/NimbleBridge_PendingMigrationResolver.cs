@@ -44,12 +44,12 @@ public class NimbleBridge_PendingMigrationResolver : SafeHandle
     /// </summary>
     private string NimbleBridge_PendingMigrationResolver_getMigrationSourceAuthenticatorId()
     {
-        return NimbleBridge_PendingMigrationResolver_getMigrationSourceAuthenticatorId(this);
+        return Marshal.PtrToStringUTF8(NimbleBridge_PendingMigrationResolver_getMigrationSourceAuthenticatorId(this));
     }
 
     private string NimbleBridge_PendingMigrationResolver_getMigrationTargetAuthenticatorId()
     {
-        return NimbleBridge_PendingMigrationResolver_getMigrationTargetAuthenticatorId(this);
+        return Marshal.PtrToStringUTF8(NimbleBridge_PendingMigrationResolver_getMigrationTargetAuthenticatorId(this));
     }
 
     private void NimbleBridge_PendingMigrationResolver_resume(NimbleBridge_Authenticator.Callback callback)
@@ -61,10 +61,10 @@ public class NimbleBridge_PendingMigrationResolver : SafeHandle
     }
 
     [DllImport("NimbleCInterface", EntryPoint = "NimbleBridge_PendingMigrationResolver_getMigrationSourceAuthenticatorId")]
-    static extern string NimbleBridge_PendingMigrationResolver_getMigrationSourceAuthenticatorId(NimbleBridge_PendingMigrationResolver wrapper); // Authenticator ID in const string (type char*)
+    static extern IntPtr NimbleBridge_PendingMigrationResolver_getMigrationSourceAuthenticatorId(NimbleBridge_PendingMigrationResolver wrapper); // Authenticator ID in const string (type char*)
 
     [DllImport("NimbleCInterface", EntryPoint = "NimbleBridge_PendingMigrationResolver_getMigrationTargetAuthenticatorId")]
-    static extern string NimbleBridge_PendingMigrationResolver_getMigrationTargetAuthenticatorId(NimbleBridge_PendingMigrationResolver wrapper); // Authenticator ID in const string (type char*)
+    static extern IntPtr NimbleBridge_PendingMigrationResolver_getMigrationTargetAuthenticatorId(NimbleBridge_PendingMigrationResolver wrapper); // Authenticator ID in const string (type char*)
 
     [DllImport("NimblePlugin", EntryPoint = "NimbleUnity_PendingMigrationResolver_resume")]
     static extern void NimbleUnity_PendingMigrationResolver_resume(NimbleBridge_PendingMigrationResolver wrapper, IntPtr callback); // void

@@ -254,15 +254,15 @@ API void *NimbleBridge_IdentityLoginParams_LoginParamsOriginAuthCode(const char 
 API void *NimbleBridge_IdentityLoginParams_LoginParamsOriginCredential(const char *u, const char *p) { (void)u; (void)p; return calloc(1, 8); }
 API void NimbleBridge_IdentityLoginParams_dispose(void *p) { free(p); }
 API char **NimbleBridge_MigrationLoginResolver_getLoggedInAuthenticatorIds(Resolver *r) { (void)r; return authenticatorIds(1); }
-API char *NimbleBridge_MigrationLoginResolver_getLoggingInAuthenticatorId(Resolver *r) { return copyString(r ? r->authenticatorId : ""); }
+API const char *NimbleBridge_MigrationLoginResolver_getLoggingInAuthenticatorId(Resolver *r) { return r ? r->authenticatorId : ""; }
 API void NimbleBridge_MigrationLoginResolver_ignore(Resolver *r) { (void)r; }
 API void NimbleBridge_MigrationLoginResolver_dispose(Resolver *r) { (void)r; }
 API char **NimbleBridge_MigrationLogoutResolver_getStillLoggedInAuthenticatorIds(Resolver *r) { (void)r; return authenticatorIds(1); }
-API char *NimbleBridge_MigrationLogoutResolver_getLoggingOutAuthenticatorId(Resolver *r) { return copyString(r ? r->authenticatorId : ""); }
+API const char *NimbleBridge_MigrationLogoutResolver_getLoggingOutAuthenticatorId(Resolver *r) { return r ? r->authenticatorId : ""; }
 API void NimbleBridge_MigrationLogoutResolver_resolve(Resolver *r, const char *main) { if (r && main) snprintf(r->otherAuthenticatorId, sizeof r->otherAuthenticatorId, "%s", main); }
 API void NimbleBridge_MigrationLogoutResolver_dispose(Resolver *r) { (void)r; }
-API char *NimbleBridge_PendingMigrationResolver_getMigrationSourceAuthenticatorId(Resolver *r) { return copyString(r ? r->authenticatorId : ""); }
-API char *NimbleBridge_PendingMigrationResolver_getMigrationTargetAuthenticatorId(Resolver *r) { return copyString(r ? r->otherAuthenticatorId : ""); }
+API const char *NimbleBridge_PendingMigrationResolver_getMigrationSourceAuthenticatorId(Resolver *r) { return r ? r->authenticatorId : ""; }
+API const char *NimbleBridge_PendingMigrationResolver_getMigrationTargetAuthenticatorId(Resolver *r) { return r ? r->otherAuthenticatorId : ""; }
 API void NimbleBridge_PendingMigrationResolver_dispose(Resolver *r) { (void)r; }
 API int NimbleBridge_AgeCompliance_getBirthdate(void) { return birthdate; }
 API void NimbleBridge_AgeCompliance_setBirthdate(int b) { birthdate = b; }
