@@ -88,11 +88,7 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
         if (nimbleNexus.GetStatusInfo().status != NimbleBridge_NexusService.StatusInfo.Status.READY)
         {
             OnAddFriendInvalid();
-            if (sendFriendRequestDelegate.callback != null)
-            {
-                sendFriendRequestDelegate.callback(null);
-                sendFriendRequestDelegate.callback = null;
-            }
+            AnswerFriendRequest(null);
         }
         else
         {
@@ -105,11 +101,7 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
         if (nimbleNexus.GetStatusInfo().status != NimbleBridge_NexusService.StatusInfo.Status.READY)
         {
             OnAddFriendInvalid();
-            if (sendFriendRequestDelegate.callback != null)
-            {
-                sendFriendRequestDelegate.callback(null);
-                sendFriendRequestDelegate.callback = null;
-            }
+            AnswerFriendRequest(null);
         }
         else
         {
@@ -205,11 +197,7 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
         {
             AntFarmLog.LogError("=> Persona Get By Display Name Error: " + error.GetReason());
             OnGetPersonaByNameInvalid();
-            if (sendFriendRequestDelegate.callback != null)
-            {
-                sendFriendRequestDelegate.callback(error);
-                sendFriendRequestDelegate.callback = null;
-            }
+            AnswerFriendRequest(error);
         }
         else
         {
@@ -229,6 +217,12 @@ public class AntFarmWrapper : SingletonMonoBehaviour<AntFarmWrapper>
         {
             OnSendInvitationSuccess();
         }
+        AnswerFriendRequest(error);
+    }
+
+    // Hands the pending friend request's callback its answer, once.
+    private void AnswerFriendRequest(NimbleBridge_Error error)
+    {
         if (sendFriendRequestDelegate.callback != null)
         {
             sendFriendRequestDelegate.callback(error);
